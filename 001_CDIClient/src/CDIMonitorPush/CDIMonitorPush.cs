@@ -1,0 +1,10 @@
+namespace CDIClient.CDIMonitorPush {
+    using System.Web.Services;
+    using System.Web.Services.Protocols;
+    using System.Xml.Serialization;
+
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.1433")]
+    public delegate void PushClientDataCompletedEventHandler(object sender, PushClientDataCompletedEventArgs e);
+}

@@ -1,0 +1,6 @@
+using System;
+
+namespace VELLETRA.Collections
+{
+    public delegate void BusinessObjectListChangedEventHandler(object sender, EventArgs e);
+}

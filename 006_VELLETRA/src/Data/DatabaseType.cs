@@ -1,0 +1,8 @@
+namespace VELLETRA.Data
+{
+    public enum DatabaseType
+    {
+        Access,
+        SQLServer
+    }
+}

@@ -1,0 +1,8 @@
+namespace VELLETRA.IO.Compression.Zip
+{
+    public enum CompressionMethod
+    {
+        Stored = 0,
+        Deflated = 8
+    };
+}

@@ -1,0 +1,8 @@
+namespace VELLETRA.Security.Cryptography
+{
+    public enum EncryptDecrypt
+    {
+            Encrypt,
+            Decrypt
+    }
+}

@@ -1,0 +1,10 @@
+namespace VELLETRA.Security.Cryptography
+{
+    public enum EncryptionAlgorithmType
+    {
+        Des = 1,
+        Rc2,
+        Rijndael,
+        TripleDes,
+    }
+}

@@ -1,0 +1,8 @@
+namespace VELLETRA.Web
+{
+    public enum EmailSystemType
+    {
+        SMTP,
+        MAPI
+    }
+}

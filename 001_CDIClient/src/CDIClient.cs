@@ -79,14 +79,14 @@ namespace CDIClient
 					folderNode.Nodes.Add(subNode);
 
 					// build all nodes for the undercoming reports
-					foreach (Report report in subFolder.Reports)
+					foreach (VELLETRA.CDIMonitorObjects.Report report in subFolder.Reports)
 					{
 						subNode.Nodes.Add(new TreeNode(report.ReportName));
 					}
 				}
 
 				// add all of the reports in this folder
-				foreach (Report report in folder.Reports)
+				foreach (VELLETRA.CDIMonitorObjects.Report report in folder.Reports)
 				{
 					folderNode.Nodes.Add(new TreeNode(report.ReportName));
 				}
@@ -193,7 +193,7 @@ namespace CDIClient
 		{
 			int recID = 0;
 
-			foreach(Report report in reports)
+			foreach(VELLETRA.CDIMonitorObjects.Report report in reports)
 			{
 				if (reportName == report.ReportName)
 				{
@@ -236,7 +236,7 @@ namespace CDIClient
 				// skipped.
 				if (reportIDList[i] != "0")
 				{
-					foreach (Report report in reports)
+					foreach (VELLETRA.CDIMonitorObjects.Report report in reports)
 					{
 						if (report.RecID.ToString() == reportIDList[i])
 						{

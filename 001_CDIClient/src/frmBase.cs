@@ -9,7 +9,6 @@ using System.Data.OleDb;
 using VELLETRA;
 using VELLETRA.Data;
 using VELLETRA.Web;
-using VELLETRA.Imaging;
 using VELLETRA.CDIMonitorObjects;
 using VELLETRA.Collections;
 
@@ -466,7 +465,7 @@ namespace CDIClient
 						emailSubject = frmEmailPreSendEdit.EmailSubject;
 						string emailCCAddress = frmEmailPreSendEdit.EmailCCAddresses;
 
-						Mail.SendMail(parameters.SmtpEmailIndicator ? EmailSystemType.Smtp : EmailSystemType.Mapi,
+						Mail.SendMail(parameters.SmtpEmailIndicator ? EmailSystemType.SMTP : EmailSystemType.MAPI,
 							parameters.SmtpServer, 
 							parameters.MapiProfile, 
 							parameters.MapiPassword, 
@@ -557,7 +556,7 @@ namespace CDIClient
 						emailSubject = frmEmailPreSendEdit.EmailSubject;
 						string emailCCAddress = frmEmailPreSendEdit.EmailCCAddresses;
 
-						Mail.SendMail(parameters.SmtpEmailIndicator ? EmailSystemType.Smtp : EmailSystemType.Mapi,
+						Mail.SendMail(parameters.SmtpEmailIndicator ? EmailSystemType.SMTP : EmailSystemType.MAPI,
 							parameters.SmtpServer, 
 							parameters.MapiProfile, 
 							parameters.MapiPassword, 

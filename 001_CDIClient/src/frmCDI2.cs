@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using Excel = Microsoft.Office.Interop.Excel; //link to Microsoft Excel 11.0 Object Library
 using Win32 = Microsoft.Win32;
-using VELLETRA.Utils;
 using VELLETRA.Data;
 using VELLETRA.Security;
 using VELLETRA.Windows.Forms;
@@ -302,7 +301,7 @@ namespace CDIClient
       bindPaymentDate.Format += new ConvertEventHandler(FormatBoundDate);
       txtPaymentDate.DataBindings.Add(bindPaymentDate);
 
-      ((BaseItem)cdi).BusinessObjectChanged += new EventHandler(base.BusinessObjectChanged);
+      ((BaseItem)cdi).BusinessObjectChanged += new EventHandler(base.base_BusinessObjectChanged);
       SetMode(FormMode.View);
 
       // The handlers are called directly so the notes tab captions show the asterisk correctly for

@@ -220,7 +220,7 @@ namespace CDIClient
                 VELLETRA.CDIMonitorObjects.Activity.Initialize(cdiMonitorUser.UserName, parameters.DatabaseVersion, dbAccess.GetDatabaseType(), parameters);
 
                 //Log logins.
-                VELLETRA.CDIMonitorObjects.Activity.LogSecurityActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Security.LOGIN);
+                VELLETRA.CDIMonitorObjects.Activity.LogSecurityActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Security.ApplicationStart);
 
             } //end try
             catch (Exception ex)
@@ -1728,7 +1728,7 @@ namespace CDIClient
                     currentReport.Show();
 
                     //Log the report
-                    VELLETRA.CDIMonitorObjects.Activity.LogReportActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Report.RUN, reportToRun.ReportName, parameterLogText);
+                    VELLETRA.CDIMonitorObjects.Activity.LogReportActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Report.ReportRequest, reportToRun.ReportName, parameterLogText);
                 }
             } //end try
             catch (Exception ex)
@@ -2143,7 +2143,7 @@ namespace CDIClient
                 frmAutoLogout autoLogout = new frmAutoLogout(cdiMonitorUser, dbAccess, this.CurrentFormMode, autoLogoutMinutes);
                 // The auto-logout is logged before the dialog opens, so it is recorded even when
                 // the user quits instead of signing back in.
-                VELLETRA.CDIMonitorObjects.Activity.LogSecurityActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Security.AUTOLOGOUT, this.cdiMonitorUser.UserName);
+                VELLETRA.CDIMonitorObjects.Activity.LogSecurityActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Security.UserLogout, this.cdiMonitorUser.UserName);
 
                 // Forms that throw on Show are collected here and removed only after the loop.
                 // Removing items from an ArrayList while a foreach walks it makes the enumerator
@@ -2152,7 +2152,7 @@ namespace CDIClient
 
                 if (autoLogout.ShowDialog() == DialogResult.OK)
                 {
-                    VELLETRA.CDIMonitorObjects.Activity.LogSecurityActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Security.RELOGIN, this.cdiMonitorUser.UserName);
+                    VELLETRA.CDIMonitorObjects.Activity.LogSecurityActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Security.UserLogin, this.cdiMonitorUser.UserName);
                     this.Show();
 
                     foreach (Form f in ChildForms)
@@ -3310,7 +3310,7 @@ namespace CDIClient
             {
                 // Logging the exit is best-effort. When startup ended before login, Activity was
                 // never initialized, and any error raised here is ignored.
-                VELLETRA.CDIMonitorObjects.Activity.LogSecurityActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Security.EXIT);
+                VELLETRA.CDIMonitorObjects.Activity.LogSecurityActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Security.ApplicationShutdown);
             }
             catch
             {}

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using VELLETRA.CDIMonitorObjects;
 using VELLETRA.Data;
-using VELLETRA.Logging;
 using VELLETRA.Collections;
 
 namespace CDIClient

@@ -8,7 +8,6 @@ using VELLETRA.Data;
 using System.Reflection;
 using VELLETRA.CDIMonitorObjects;
 using System.Data;
-using ADODB;
 
 namespace CDIClient
 {
@@ -283,7 +282,7 @@ namespace CDIClient
 						WriteExcel(destinationDirectory + "CDIMonitorExport.xls", new DataSet[1]{ds});
 					}
 					//log the export activity
-					Activity.LogExportActivity(Activity.ActivityType.Export.ExportedToExcel, destinationDirectory + "CDIMonitorExport.xls");
+					Activity.LogExportActivity(Activity.ActivityType.Export.ExportToExcel, destinationDirectory + "CDIMonitorExport.xls");
 
 					MessageBox.Show("The data has been exported and saved to the following file: \n\n" + destinationDirectory + "CDIMonitorExport.xls", "Data Export Complete", 
 						MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -296,9 +295,9 @@ namespace CDIClient
 						// Each CSV file is logged right after it is written, so if the second
 						// write fails the first one still has an activity entry.
 						WriteCSV(destinationDirectory + "CDIMonitorExportEncounter.csv", ds);
-						Activity.LogExportActivity(Activity.ActivityType.Export.ExportedToComDelimited, destinationDirectory + "CDIMonitorExportEncounter.csv");
+						Activity.LogExportActivity(Activity.ActivityType.Export.ExportToCSV, destinationDirectory + "CDIMonitorExportEncounter.csv");
 						WriteCSV(destinationDirectory + "CDIMonitorExportQuery.csv", dsQuery);
-						Activity.LogExportActivity(Activity.ActivityType.Export.ExportedToComDelimited, destinationDirectory + "CDIMonitorExportQuery.csv");
+						Activity.LogExportActivity(Activity.ActivityType.Export.ExportToCSV, destinationDirectory + "CDIMonitorExportQuery.csv");
 
 						// This second path is built from the raw text box plus a backslash, so it
 						// can show a doubled separator when the folder text already ends with one.
@@ -308,7 +307,7 @@ namespace CDIClient
 					else
 					{
 						WriteCSV(destinationDirectory + "CDIMonitorExport.csv", ds);
-						Activity.LogExportActivity(Activity.ActivityType.Export.ExportedToComDelimited, destinationDirectory + "CDIMonitorExport.csv");
+						Activity.LogExportActivity(Activity.ActivityType.Export.ExportToCSV, destinationDirectory + "CDIMonitorExport.csv");
 
 						MessageBox.Show("The data has been exported and saved to the following file:\n\n" + destinationDirectory + "CDIMonitorExport.csv", "Data Export Complete", 
 							MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

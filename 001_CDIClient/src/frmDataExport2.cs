@@ -204,7 +204,7 @@ namespace CDIClient
 						}
 					}
 					WriteExcel(directory + filename, ds, dateType);
-					Activity.LogExportActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Export.ExcelFileCreated, directory + filename);
+					Activity.LogExportActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Export.ExportToExcel, directory + filename);
 					MessageBox.Show("The data has been exported and saved to the following file: \n\n" + directory + filename, "Data Export Complete", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 				else
@@ -233,7 +233,7 @@ namespace CDIClient
 						}
 					}
 					WriteCSV(directory + filename, ds, dateType);
-					Activity.LogExportActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Export.CSVFileCreated, directory + filename);
+					Activity.LogExportActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Export.ExportToCSV, directory + filename);
 					MessageBox.Show("The data has been exported and saved to the following file:\n\n" + directory + filename, "Data Export Complete", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 				this.dbAccess.CloseConnection();

@@ -635,7 +635,7 @@ namespace CDIClient
 				}
 				// Access date literals are delimited with #, and other databases get a quoted
 				// string. Both forms use the current culture's DateTime text.
-				if(dbAccess.GetDatabaseType() == DatabaseType.MicrosoftAccess)
+				if(dbAccess.GetDatabaseType() == DatabaseType.Access)
 				{
 					insert.Append("#" + System.DateTime.Now.ToString() + "#");
 				}
@@ -655,7 +655,7 @@ namespace CDIClient
 				string recID=dbCommand.ExecuteScalar().ToString();
 				
 				// Decrypt client ID.
-				Decryptor descryptor=new Decryptor(EncryptionAlgorithmType.Rijndael, "<ENCRYPTION_KEY>", "<ENCRYPTION_IV>");
+				Decryptor descryptor=new Decryptor();
 				string hp3ClientID=descryptor.Decrypt(dbAccess.ExecuteScalar("Select Value1 FROM Params WHERE ParameterName = 'VELLETRA_ClientID'"));
 				
 				// Create insert statement to add record to CDI table.
@@ -703,7 +703,7 @@ namespace CDIClient
 				{
 					insert.Append(importRec.InsuranceId.ToString() + ", ");
 				}
-				if(dbAccess.GetDatabaseType() == DatabaseType.MicrosoftAccess)
+				if(dbAccess.GetDatabaseType() == DatabaseType.Access)
 				{
 					insert.Append("#" + System.DateTime.Now.ToString() + "#");
 				}
@@ -714,7 +714,7 @@ namespace CDIClient
 				insert.Append(", " + hp3ClientID + ")");
 				
 				// Log the activity.
-				Activity.LogDatabaseActivity(Activity.ActivityType.Database.Insert, dbCommand, insert.ToString().Replace("#", "'").Replace("'","''"), importRec.Encounter.Replace("'","''"));
+				Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, dbCommand, insert.ToString().Replace("#", "'").Replace("'","''"), importRec.Encounter.Replace("'","''"));
 				transaction.Commit();
 				connection.Close();
 			}
@@ -780,7 +780,7 @@ namespace CDIClient
 				// without a commit.
 				if(updateStatement != "")
 				{
-					if(dbAccess.GetDatabaseType() == DatabaseType.MicrosoftAccess)
+					if(dbAccess.GetDatabaseType() == DatabaseType.Access)
 					{
 						updateStatement = updateStatement + " BillingImportDate = #" + System.DateTime.Now + "#";
 					}
@@ -797,7 +797,7 @@ namespace CDIClient
 					dbCommand.ExecuteNonQuery();
 
 					// Log the activity.
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.Update, dbCommand, update.ToString().Replace("#", "'").Replace("'","''"), importRec.Encounter.Replace("'","''"));
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseUpdate, dbCommand, update.ToString().Replace("#", "'").Replace("'","''"), importRec.Encounter.Replace("'","''"));
 					transaction.Commit();
 				}
 			}
@@ -857,7 +857,7 @@ namespace CDIClient
 				
 				if(updateStatement != "")
 				{
-					if(dbAccess.GetDatabaseType() == DatabaseType.MicrosoftAccess)
+					if(dbAccess.GetDatabaseType() == DatabaseType.Access)
 					{
 						updateStatement = updateStatement + " PaymentImportDate = #" + System.DateTime.Now + "#";
 					}
@@ -872,7 +872,7 @@ namespace CDIClient
 					dbCommand.ExecuteNonQuery();
 
 					// Log the activity.
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.Update, dbCommand, update.ToString().Replace("#", "'").Replace("'","''"), importRec.Encounter.Replace("'","''"));
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseUpdate, dbCommand, update.ToString().Replace("#", "'").Replace("'","''"), importRec.Encounter.Replace("'","''"));
 					transaction.Commit();
 				}
 			}
@@ -1817,13 +1817,13 @@ namespace CDIClient
 				{
 					switch (drgType)
 					{
-						case DRGType.AdmissionPriority:
+						case DRGType.AP:
 							drgIsValid = this.IsValidDrgAp(drg, this.DischargeDate, this.InsuranceIsMedicare);
 							break;
-						case DRGType.AprSoi:
+						case DRGType.APR:
 							drgIsValid = this.IsValidDrgApr(drg, this.DischargeDate, severity);
 							break;
-						case DRGType.CmsMs:
+						case DRGType.CMS:
 							drgIsValid = IsValidDrgCms(drg,this.DischargeDate);
 							break;
 						default:
@@ -2333,7 +2333,7 @@ namespace CDIClient
 				if(FinalDrgIsProvided & !FinalDrgIsValid)
 				{
 					returnBoolean=false;
-					if(drgType == DRGType.AprSoi)
+					if(drgType == DRGType.APR)
 					{
 						errorList.Add("Invalid Final DRG/Severity combination.");
 					}
@@ -2379,7 +2379,7 @@ namespace CDIClient
 				if(ReimbursedDrgIsProvided && !ReimbursedDrgIsValid)
 				{
 					returnBoolean=false;
-					if(drgType == DRGType.AprSoi)
+					if(drgType == DRGType.APR)
 					{
 						errorList.Add("Invalid Reimbursement DRG/Severity combination.");
 					}

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using VELLETRA.Data;
 using VELLETRA.Collections;
-using VELLETRA.Environment;
 using VELLETRA.CDIMonitorObjects;
 
 namespace CDIClient

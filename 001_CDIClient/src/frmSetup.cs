@@ -447,34 +447,34 @@ namespace CDIClient {
             // Ignore is always added first, at index 0. The combo reset in
             // SetColumnNameFromComboBox and the FirstIdentifierIsIgnored flag both rely on that
             // position.
-            this.importFile.Identifiers.Add("---  Ignore  ---","Ignored",ImporterDataType.Ignored.ToString(),false);
+            this.importFile.Identifiers.Add("---  Ignore  ---","Ignored",ImporterDataType.None.ToString(),false);
 
             // The profile name is trimmed and upper-cased before matching. A name outside these
             // three leaves only the Ignore entry.
             switch (this.selectedProfile.ProfileName.Trim().ToUpper()) {
                 case "ADMISSION":
-                    this.importFile.Identifiers.Add("Medical Record Number","MedicalRecordNumber",ImporterDataType.Text.ToString(),true);
-                    this.importFile.Identifiers.Add("Encounter","Encounter",ImporterDataType.Text.ToString(),true);
-                    this.importFile.Identifiers.Add("Admit Date","AdmitDate",ImporterDataType.Date.ToString(),true);
-                    this.importFile.Identifiers.Add("Patient Name","PatientName",ImporterDataType.Text.ToString(),false);
-                    this.importFile.Identifiers.Add("Facility ID","FacilityID",ImporterDataType.Text.ToString(),false);
-                    this.importFile.Identifiers.Add("Insurance ID","InsuranceID",ImporterDataType.Text.ToString(),false);
-                    this.importFile.Identifiers.Add("Physician ID","PhysicianID",ImporterDataType.Text.ToString(),false);
-                    this.importFile.Identifiers.Add("Patient Care Unit ID","PatientCareUnitID",ImporterDataType.Text.ToString(),false);
+                    this.importFile.Identifiers.Add("Medical Record Number","MedicalRecordNumber",ImporterDataType.String.ToString(),true);
+                    this.importFile.Identifiers.Add("Encounter","Encounter",ImporterDataType.String.ToString(),true);
+                    this.importFile.Identifiers.Add("Admit Date","AdmitDate",ImporterDataType.DateTime.ToString(),true);
+                    this.importFile.Identifiers.Add("Patient Name","PatientName",ImporterDataType.String.ToString(),false);
+                    this.importFile.Identifiers.Add("Facility ID","FacilityID",ImporterDataType.String.ToString(),false);
+                    this.importFile.Identifiers.Add("Insurance ID","InsuranceID",ImporterDataType.String.ToString(),false);
+                    this.importFile.Identifiers.Add("Physician ID","PhysicianID",ImporterDataType.String.ToString(),false);
+                    this.importFile.Identifiers.Add("Patient Care Unit ID","PatientCareUnitID",ImporterDataType.String.ToString(),false);
                     break;
                 case "PAYMENT" :
-                    this.importFile.Identifiers.Add("Encounter","Encounter",ImporterDataType.Text.ToString(),true);
-                    this.importFile.Identifiers.Add("Reimbursed DRG","ReimbursedDRG",ImporterDataType.Text.ToString(),false);
-                    this.importFile.Identifiers.Add("Reimbursed Severity","ReimbursedSeverity",ImporterDataType.Integer.ToString(),false);
-                    this.importFile.Identifiers.Add("Payment Date","PaymentDate",ImporterDataType.Date.ToString(),false);
-                    this.importFile.Identifiers.Add("Payment Amount","PaymentAmount",ImporterDataType.Money.ToString(),false);
+                    this.importFile.Identifiers.Add("Encounter","Encounter",ImporterDataType.String.ToString(),true);
+                    this.importFile.Identifiers.Add("Reimbursed DRG","ReimbursedDRG",ImporterDataType.String.ToString(),false);
+                    this.importFile.Identifiers.Add("Reimbursed Severity","ReimbursedSeverity",ImporterDataType.Int.ToString(),false);
+                    this.importFile.Identifiers.Add("Payment Date","PaymentDate",ImporterDataType.DateTime.ToString(),false);
+                    this.importFile.Identifiers.Add("Payment Amount","PaymentAmount",ImporterDataType.Double.ToString(),false);
                     break;
                 case "BILLING" :
-                    this.importFile.Identifiers.Add("Encounter","Encounter",ImporterDataType.Text.ToString(),true);
-                    this.importFile.Identifiers.Add("Final DRG","FinalDRG",ImporterDataType.Text.ToString(),false);
-                    this.importFile.Identifiers.Add("Final Severity","FinalSeverity",ImporterDataType.Integer.ToString(),false);
-                    this.importFile.Identifiers.Add("Discharge Date","DischargeDate",ImporterDataType.Date.ToString(),false);
-                    this.importFile.Identifiers.Add("Coder ID","CoderID",ImporterDataType.Text.ToString(),false);
+                    this.importFile.Identifiers.Add("Encounter","Encounter",ImporterDataType.String.ToString(),true);
+                    this.importFile.Identifiers.Add("Final DRG","FinalDRG",ImporterDataType.String.ToString(),false);
+                    this.importFile.Identifiers.Add("Final Severity","FinalSeverity",ImporterDataType.Int.ToString(),false);
+                    this.importFile.Identifiers.Add("Discharge Date","DischargeDate",ImporterDataType.DateTime.ToString(),false);
+                    this.importFile.Identifiers.Add("Coder ID","CoderID",ImporterDataType.String.ToString(),false);
                     break;
             }
         }

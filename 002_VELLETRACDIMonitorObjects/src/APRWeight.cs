@@ -86,7 +86,7 @@ namespace VELLETRA.CDIMonitorObjects
 				++i;
 				dRG = dataReader[i].GetType() == typeof(System.DBNull) ? "" : dataReader.GetString(i);
 				++i;
-				if (this.dbAccess.GetDatabaseType() == DatabaseType.Microsoft) {
+				if (this.dbAccess.GetDatabaseType() == DatabaseType.Access) {
 					severity = dataReader[i].GetType() == typeof(System.DBNull) ? System.Convert.ToInt16(0) : dataReader.GetInt16(i);
 					++i;
 				}
@@ -431,7 +431,7 @@ namespace VELLETRA.CDIMonitorObjects
 						"'" + potentialDRG.Replace("'", "''") + "', " + potentialSeverity + ", " +
 						potentialRW + ", " + DatabaseAccess.FormatBool(inactive, databaseType) + ")";
 					command.ExecuteNonQuery();
-					Activity.LogDatabaseActivity(VELLETRA.Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
 
 					command.CommandText = "SELECT MAX(RecID) FROM Weights_APR";
 					recID = System.Convert.ToInt32(command.ExecuteScalar());
@@ -444,7 +444,7 @@ namespace VELLETRA.CDIMonitorObjects
 						"PotentialRW = " + potentialRW + ", Inactive = " + DatabaseAccess.FormatBool(inactive, databaseType) + " " +
 						"WHERE RecID = " + recID;
 					command.ExecuteNonQuery();
-					Activity.LogDatabaseActivity(VELLETRA.Activity.ActivityType.Database.DatabaseUpdate, command, command.CommandText.ToString());
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseUpdate, command, command.CommandText.ToString());
 				}
 			}
 		}
@@ -455,7 +455,7 @@ namespace VELLETRA.CDIMonitorObjects
 			{
 				command.CommandText = "UPDATE Weights_APR SET Inactive = " + DatabaseAccess.FormatBool("True", databaseType) + " WHERE RecID = " + recID;
 				command.ExecuteNonQuery();
-				Activity.LogDatabaseActivity(VELLETRA.Activity.ActivityType.Database.DatabaseUpdate, command, command.CommandText.ToString());
+				Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseUpdate, command, command.CommandText.ToString());
 			}
 		}
 

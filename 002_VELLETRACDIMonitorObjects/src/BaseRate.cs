@@ -7,10 +7,6 @@ using VELLETRA.Collections;
 namespace VELLETRA.CDIMonitorObjects
 {
 	/// <summary>
-	/// None is the default value and means no type was chosen. Validate rejects it.
-	/// </summary>
-	public enum DRGType {None, CMS, MDC}
-	/// <summary>
 	/// Summary description for BaseRate.
 	/// 
 	/// This object represents a DB table BaseRate.

@@ -248,7 +248,7 @@ namespace VELLETRA.CDIMonitorObjects
 						"VALUES('" + lastName.Replace("'", "''") + "', " + DatabaseAccess.FormatBool(inactive, databaseType) + ", " + 
 						facilityRecID + ", '" + email.Replace("'", "''") + "', '" + clientID.Replace("'", "''") + "')";
 					command.ExecuteNonQuery();
-					Activity.LogDatabaseActivity(VELLETRA.Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
 
 					command.CommandText = "SELECT MAX(RecID) FROM Coder";
 					recID = System.Convert.ToInt32(command.ExecuteScalar());
@@ -259,7 +259,7 @@ namespace VELLETRA.CDIMonitorObjects
 						" LastName = '" + lastName.Replace("'", "''") + "', Inactive = " + DatabaseAccess.FormatBool(inactive, databaseType) + ", FacilityRecID = " + 
 						facilityRecID + ", Email = '" + email.Replace("'", "''") + "', ClientID = '" + clientID.Replace("'", "''") + "' WHERE RecID = " + this.RecID;
 					command.ExecuteNonQuery();
-					Activity.LogDatabaseActivity(VELLETRA.Activity.ActivityType.Database.DatabaseUpdate, command, command.CommandText.ToString());
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseUpdate, command, command.CommandText.ToString());
 				}
 			}
 		}
@@ -270,7 +270,7 @@ namespace VELLETRA.CDIMonitorObjects
 			{
 				command.CommandText = "UPDATE Coder SET Inactive = " + DatabaseAccess.FormatBool(true, databaseType) + " WHERE RecID = " + recID;
 				command.ExecuteNonQuery();
-				Activity.LogDatabaseActivity(VELLETRA.Activity.ActivityType.Database.DatabaseUpdate, command, command.CommandText.ToString());
+				Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseUpdate, command, command.CommandText.ToString());
 			}
 		}
 

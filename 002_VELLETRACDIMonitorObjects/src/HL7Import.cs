@@ -235,7 +235,7 @@ namespace VELLETRA.CDIMonitorObjects
 				cdiMonitorCommand.CommandText="SELECT Max(RecID) FROM CDI";
 				string CDIID=cdiMonitorCommand.ExecuteScalar().ToString();
 
-				Decryptor decryptor=new Decryptor(EncryptionAlgorithmType.Des, "KEY_HERE", "IV__HERE");
+				Decryptor decryptor=new Decryptor();
 				string clientID=decryptor.Decrypt(cdiMonitorDbAccess.ExecuteScalar("Select Value1 FROM Params WHERE ParameterName = 'VELLETRA_ClientID'"));
 
 				commandBuilder=new StringBuilder(150);

@@ -611,7 +611,7 @@ namespace VELLETRA.CDIMonitorObjects
       set
       {
         this.webServiceConcurrentDatabaseUploadPath = value;
-        SetParameterValue("VELLETRA_WebServiceConcurrentDatabaseUploadPath", value);
+        SetParameterValue("VELLETRA_WebServiceCompleteDatabaseUploadPath", value);
       }
     }
 

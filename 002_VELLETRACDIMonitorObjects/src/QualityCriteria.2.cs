@@ -309,7 +309,7 @@ namespace VELLETRA.CDIMonitorObjects
 			{
 				if (IsNewObject())
 				{
-					command.CommandText = String.Format("INSERT INTO QualityCriteria([Criteria], QualityMeasureRecID, StartDate, EndDate, Inactive, EmailMessage, EmailSubject) VALUES('{0}', {1}, {2}, {3}, {4}, '{5}', '{6}')", criteria.ToString().Replace("'", "''"), qualityMeasureRecID.ToString(), DatabaseAccess.FormatDate(startDate, DatabaseType.SqlServer2000), DatabaseAccess.FormatDate(endDate, DatabaseType.SqlServer2000), DatabaseAccess.FormatBool(inactive, databaseType), emailMessage.Replace("'", "''"), emailSubject.Replace("'", "''"));
+					command.CommandText = String.Format("INSERT INTO QualityCriteria([Criteria], QualityMeasureRecID, StartDate, EndDate, Inactive, EmailMessage, EmailSubject) VALUES('{0}', {1}, {2}, {3}, {4}, '{5}', '{6}')", criteria.ToString().Replace("'", "''"), qualityMeasureRecID.ToString(), DatabaseAccess.FormatDate(startDate, databaseType), DatabaseAccess.FormatDate(endDate, databaseType), DatabaseAccess.FormatBool(inactive, databaseType), emailMessage.Replace("'", "''"), emailSubject.Replace("'", "''"));
 					command.ExecuteNonQuery();
 
 					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
@@ -321,7 +321,7 @@ namespace VELLETRA.CDIMonitorObjects
 				//Performs Update
 				else
 				{
-					command.CommandText = String.Format("UPDATE QualityCriteria SET  [Criteria] = '{0}', QualityMeasureRecID = {1}, StartDate = {2}, EndDate = {3}, Inactive = {4}, EmailMessage = '{5}', EmailSubject = '{6}' WHERE RecID = {7}", criteria.ToString().Replace("'", "''"), qualityMeasureRecID.ToString(), DatabaseAccess.FormatDate(startDate, DatabaseType.SqlServer2000), DatabaseAccess.FormatDate(endDate, DatabaseType.SqlServer2000), DatabaseAccess.FormatBool(inactive, databaseType), emailMessage.Replace("'", "''"), emailSubject.Replace("'", "''"), recID.ToString());
+					command.CommandText = String.Format("UPDATE QualityCriteria SET  [Criteria] = '{0}', QualityMeasureRecID = {1}, StartDate = {2}, EndDate = {3}, Inactive = {4}, EmailMessage = '{5}', EmailSubject = '{6}' WHERE RecID = {7}", criteria.ToString().Replace("'", "''"), qualityMeasureRecID.ToString(), DatabaseAccess.FormatDate(startDate, databaseType), DatabaseAccess.FormatDate(endDate, databaseType), DatabaseAccess.FormatBool(inactive, databaseType), emailMessage.Replace("'", "''"), emailSubject.Replace("'", "''"), recID.ToString());
 					command.ExecuteNonQuery();
 
 					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseUpdate, command, command.CommandText.ToString());

@@ -148,7 +148,7 @@ namespace VELLETRA.CDIMonitorObjects
 				command.CommandText = sql;
 				command.CommandType = System.Data.CommandType.Text;
 				command.ExecuteNonQuery();
-				VELLETRA.Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseUpdate
+				Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseUpdate
 					, command
 					, command.CommandText.ToString());
 				transaction.Commit();

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using VELLETRA.Data;
 using VELLETRA.Collections;
-using VELLETRA.Encounter;
 
 namespace VELLETRA.CDIMonitorObjects
 {

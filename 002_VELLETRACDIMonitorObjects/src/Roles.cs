@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using VELLETRA.Data;
 using VELLETRA.Collections;
-using VELLETRA.Encounter;
 using System.Data.OleDb;
 
 namespace VELLETRA.CDIMonitorObjects

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.Globalization;
 using VELLETRA.Data;
-using CDIMonitorObjects;
 
 namespace CDIMonitorReporting
 {
@@ -11,7 +10,7 @@ namespace CDIMonitorReporting
 	/// Static builders for report data sets. Each one renames its first table so reports can find
 	/// it by name.
 	/// </summary>
-	public class ReportData
+	public partial class ReportData
 	{
 		#region Constructors
 		/// <summary>
@@ -345,7 +344,7 @@ namespace CDIMonitorReporting
 
 			// The UPDATE-with-join syntax differs between engines. SQL Server takes the join in a
 			// FROM clause after SET, while Access puts the join before SET.
-			if (dbAccess.GetDatabaseType() == DatabaseType.SqlServer) // Is SQL Server
+			if (dbAccess.GetDatabaseType() == DatabaseType.SQLServer) // Is SQL Server
 			{
 				arrayList.Add(new SqlPackage("UPDATE TempReport1 SET YesQueryExists = CDIQuery.RecID FROM TempReport1 LEFT OUTER JOIN CDIQuery ON TempReport1.RecID = CDIQuery.CDIRecID WHERE CDIQuery.CDSRecID > 0 AND CDIQuery.Response = 'Agree'"));
 			}
@@ -503,6 +502,12 @@ namespace CDIMonitorReporting
 				case "CoderReview":
 				case "CoderReviewDate":
 					column = "CoderReviewDate";
+					break;
+				case "ConcurrentReviewDate":
+					column = "QualityConcurrentReviewDate";
+					break;
+				case "RetrospectiveReviewDate":
+					column = "QualityRetroReviewDate";
 					break;
 			}
 			return column;

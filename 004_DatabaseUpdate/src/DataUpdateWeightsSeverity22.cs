@@ -1,5 +1,4 @@
 using System.Collections;
-using CDIMonitorObjects;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 

@@ -1,10 +1,4 @@
-using Light;
-using Light.DataBase.Db;
-using Light.Database.Dml;
-using Light.Database.Schema;
-using Light.Library.Security;
-using Light.Library.Security.Query;
-using Light.Layer03.QaiDB;
+using System.Collections;
 
 namespace DatabaseUpdate
 {
@@ -15,6 +9,15 @@ namespace DatabaseUpdate
         /// </summary>
         public DataUpdateWeights_APR20()
         {
+        }
+
+        /// <summary>
+        /// Replacement APR version 20 weights, each a string[4] {DRG, Description, Severity, RW}.
+        /// This project holds no table of that version, so the list is empty.
+        /// </summary>
+        public static ArrayList GetAPR20UpdatedWeights()
+        {
+            return new ArrayList();
         }
     }
 }

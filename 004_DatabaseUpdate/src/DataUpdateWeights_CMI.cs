@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Data.SqlClient;
 using VELLETRA;
-using CDIMonitorObjects;
 
 namespace DatabaseUpdate
 {

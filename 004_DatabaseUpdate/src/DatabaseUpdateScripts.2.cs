@@ -466,9 +466,7 @@ namespace DatabaseUpdate
 				clientID = dbAccess.ExecuteScalar("SELECT Value1 FROM Params WHERE ParameterName = 'VELLETRA_ClientID'");
 				
 				// Decrypt ClientID
-				VELLETRA.Security.Cryptography.Decryptor decryptor = new Decryptor(VELLETRA.Security.Cryptography.EncryptionAlgorithmType.Des, 
-					"<DES_IV_PLACEHOLDER>", 
-					"<DES_KEY_PLACEHOLDER>");
+				VELLETRA.Security.Cryptography.Decryptor decryptor = new Decryptor();
 				
 				clientID = decryptor.Decrypt(clientID);
 

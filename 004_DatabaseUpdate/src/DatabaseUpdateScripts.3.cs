@@ -67,7 +67,7 @@ namespace DatabaseUpdate
 					// INSERT ALL OLD DATA INTO THE NEW SQLARCHIVE TABLE //
 					/////////////////////////////////////////////////////
 					string clientID = dbAccess.ExecuteScalar("SELECT Value1 FROM Params WHERE ParameterName = 'VELLETRA_ClientID'");
-					VELLETRA.Security.Cryptography.Decryptor decryptor = new VELLETRA.Security.Cryptography.Decryptor(VELLETRA.Security.Cryptography.EncryptionAlgorithmType.TripleDES, "<ENCRYPTION_KEY>", "<ENCRYPTION_IV>");
+					VELLETRA.Security.Cryptography.Decryptor decryptor = new VELLETRA.Security.Cryptography.Decryptor();
 					// Every archived statement embeds this decrypted client ID unquoted, so it is
 					// expected to be numeric text; a decrypt failure is caught below and the whole
 					// update returns false.

@@ -37,7 +37,7 @@ namespace DatabaseUpdate
 					string clientID = "";
 					clientID = dbAccess.ExecuteScalar("SELECT Value1 FROM Params WHERE ParameterName = 'VELLETRA_ClientID'");
 
-					Decryptor dec = new Decryptor(EncryptionAlgorithmType.Des, "<des-key>", "<des-iv>");
+					Decryptor dec = new Decryptor();
 
 					clientID = dec.Decrypt(clientID);
 			
@@ -94,7 +94,7 @@ namespace DatabaseUpdate
 				{
 					//need to decrypt velletra_clientid
 					string clientID = "";
-					Decryptor dec = new Decryptor(EncryptionAlgorithmType.Des, "<des-key>", "<des-iv>");
+					Decryptor dec = new Decryptor();
 					clientID = dec.Decrypt(dbAccess.ExecuteScalar("SELECT Value1 FROM Params WHERE ParameterName = 'VELLETRA_ClientID'"));
 
 					//add the new DB parameters
@@ -142,7 +142,7 @@ namespace DatabaseUpdate
 				// A concurrent rebuild skips the weight load and only moves the version.
 				if(concurrentRebuildClientID == 0)
 				{
-					Decryptor dec = new Decryptor(EncryptionAlgorithmType.Des, "<des-key>", "<des-iv>");
+					Decryptor dec = new Decryptor();
 					string clientID = dec.Decrypt(dbAccess.ExecuteScalar("SELECT Value1 FROM Params WHERE ParameterName = 'VELLETRA_ClientID'"));
 					// The archive entries are stamped with the version read before this step runs,
 					// not with 20040916.
@@ -280,7 +280,7 @@ namespace DatabaseUpdate
 
 				//need to decrypt velletra_clientid
 				string clientID = dbAccess.ExecuteScalar("SELECT Value1 FROM Params WHERE ParameterName = 'VELLETRA_ClientID'");
-				Decryptor dec = new Decryptor(EncryptionAlgorithmType.Des, "<des-key>", "<des-iv>");
+				Decryptor dec = new Decryptor();
 				clientID = dec.Decrypt(clientID);
 				// Convert.ToInt32 throws when the decrypted id is not numeric. The step then goes
 				// to the error log before any statement runs.

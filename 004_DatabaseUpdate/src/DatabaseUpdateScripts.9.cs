@@ -70,13 +70,13 @@ namespace DatabaseUpdate
                 // Version 24 rows are deleted first, so running this step again replaces the
                 // weights instead of duplicating them.
                 arr.Add(new SqlPackage("DELETE FROM Weight WHERE Version = '24'"));
-                // Each entry is a string array whose first element holds one pipe-separated weight
-                // row, read here by position: 0 DRG, 1 MDC, 2 description, 3 RW, 4 medical flag, 5
-                // surgical flag, 6 potential DRG, 7 potential RW.
+                // Each entry is a string array of one weight row's fields, read here by position:
+                // 0 DRG, 1 MDC, 2 description, 3 RW, 4 medical flag, 5 surgical flag, 6 potential
+                // DRG, 7 potential RW.
                 ArrayList wgts = DataUpdateWeightsCMS2007.GetCMS2007UpdatedWeights();
                 foreach (object o in wgts)
                 {
-                    string[] row = ((string[])o)[0].Split("|".ToCharArray());
+                    string[] row = (string[])o;
                     // RW and PotentialRW are inserted without quotes, so they must be numeric
                     // text. Only the description is escaped for quotes. The dates are formatted
                     // per database type through FormatDate.

@@ -1056,7 +1056,7 @@ namespace DatabaseUpdate
 				string[] datum;
 				// Each row gives a DRG at index 0 and its potential DRG at index 1, so every row
 				// needs at least two elements.
-				string[][] potCMSData = DataPotentialCMSDRG.GetPotentialCMSDRGUpdateData();
+				string[][] potCMSData = (string[][])DataPotentialCMSDRG.GetPotentialCMSDRGUpdateData().ToArray(typeof(string[]));
 
 				System.Collections.ArrayList pkgs = new System.Collections.ArrayList();
 

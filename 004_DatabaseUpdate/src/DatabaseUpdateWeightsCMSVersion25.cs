@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Data.SqlClient;
-using CDIMonitorObjects;
 using VELLETRA;
 
 namespace DatabaseUpdate

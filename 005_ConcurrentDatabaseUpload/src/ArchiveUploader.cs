@@ -127,7 +127,7 @@ namespace ConcurrentDatabaseUpload
 			{
 				VELLETRA_ClientID = DB.ExecuteScalar("SELECT Value1 FROM Params WHERE " + 
 					"ParameterName = 'VELLETRA_ClientID'");
-				HP3Encryptor = new Encryptor(EncryptionAlgorithmType.DES, "KEY_HERE", "IV__HERE");
+				HP3Encryptor = new Encryptor(EncryptionAlgorithmType.Des, "KEY_HERE", "IV__HERE");
 			}
 			catch(Exception Exc)
 			{

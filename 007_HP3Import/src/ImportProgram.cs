@@ -259,7 +259,7 @@ namespace HP3Import
 
                     Complete:
                     string strBuffer = "";
-                    if( args.Length == 11 && bolEncryptFileIndicator != false )
+                    if( args.Length == 11 && bolEncryptFileIndicator != false && strInitVector != "" ) // an error in the encryption arguments is not encrypted
                     {
                         VELLETRA.Security.Cryptography.Encryptor encryptor = new VELLETRA.Security.Cryptography.Encryptor( enumAlgorithmType , strKey , strInitVector );
                         strBuffer = encryptor.Encrypt( dsConfiguration.GetXml() );
@@ -267,7 +267,7 @@ namespace HP3Import
                     else
                         strBuffer = dsConfiguration.GetXml();
 
-                    if( !bolGenerateFileIndicator )
+                    if( !bolGenerateFileIndicator || ( bolNetworkFileIndicator ? strPath : strFTPPassword ) == "" ) // nor sent to an incomplete destination
                         Console.WriteLine( strBuffer );
                     else
                     {
@@ -317,7 +317,7 @@ namespace HP3Import
             {
                 switch( importDataType )
                 {
-                    case VELLETRA.Products.HP3Import.ImporterDataType.Boolean:
+                    case VELLETRA.Products.HP3Import.ImporterDataType.Bool:
                         try
                         {
                             Convert.ToBoolean( data );
@@ -327,7 +327,7 @@ namespace HP3Import
                             isValid = false;
                         }
                         break;
-                    case VELLETRA.Products.HP3Import.ImporterDataType.Date:
+                    case VELLETRA.Products.HP3Import.ImporterDataType.DateTime:
                         try
                         {
                             Convert.ToDateTime( data );
@@ -337,7 +337,7 @@ namespace HP3Import
                             isValid = false;
                         }
                         break;
-                    case VELLETRA.Products.HP3Import.ImporterDataType.Dollar:
+                    case VELLETRA.Products.HP3Import.ImporterDataType.Double:
                         try
                         {
                             Convert.ToDouble( data );
@@ -347,7 +347,7 @@ namespace HP3Import
                             isValid = false;
                         }
                         break;
-                    case VELLETRA.Products.HP3Import.ImporterDataType.Number:
+                    case VELLETRA.Products.HP3Import.ImporterDataType.Int:
                         try
                         {
                             Convert.ToInt32( data );

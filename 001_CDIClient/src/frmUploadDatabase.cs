@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -113,8 +112,9 @@ namespace CDIClient
 			}
 
 			/// <summary>
-			/// Reads the Facility and CDI rows of each chosen facility into the tables "Facility"
-			/// and "CDI".
+			/// Reads the Facility and CDI rows of the chosen facilities into the tables "Facility"
+			/// and "CDI". The rows are picked by a filter on the read table, so no value goes into
+			/// the SQL.
 			/// </summary>
 			private DataSet GetClientData()
 			{
@@ -122,24 +122,13 @@ namespace CDIClient
 				string[] tableNames = new string[] {"Facility", "CDI"};
 				string[] facilityColumns = new string[] {"RecID", "FacilityRecID"};
 
-				OleDbConnection connection = new OleDbConnection(dbAccess.ConnectionString);
-				connection.Open();
-				try
+				for (int i = 0; i < tableNames.Length; i++)
 				{
-					foreach (string facilityID in facilityIDList.Split(",".ToCharArray()))
-					{
-						for (int i = 0; i < tableNames.Length; i++)
-						{
-							OleDbCommand command = new OleDbCommand("SELECT * FROM " + tableNames[i] + " WHERE " + facilityColumns[i] + " = ?", connection);
-							command.Parameters.AddWithValue("?", Convert.ToInt32(facilityID.Trim()));
-							new OleDbDataAdapter(command).Fill(clientData, tableNames[i]);
-						}
-					}
+					DataTable table = dbAccess.ExecuteDataSet("SELECT * FROM " + tableNames[i]).Tables[0];
+					DataView chosenRows = new DataView(table, facilityColumns[i] + " IN (" + facilityIDList + ")", "", DataViewRowState.CurrentRows);
+					clientData.Tables.Add(chosenRows.ToTable(tableNames[i]));
 				}
-				finally
-				{
-					connection.Close();
-				}
+				dbAccess.CloseConnection();
 				return clientData;
 			}
 		#endregion

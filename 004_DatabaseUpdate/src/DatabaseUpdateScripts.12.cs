@@ -11,7 +11,6 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 
 using VELLETRA.Data;
-using CDIMonitorObjects;
 
 namespace DatabaseUpdate
 {

@@ -399,7 +399,7 @@ namespace DatabaseUpdate
                     new ArrayList();
 
                 //Add report folder.
-                if(dbAccess.GetDatabaseType() == DatabaseType.MS_SQL2005)
+                if(dbAccess.GetDatabaseType() == DatabaseType.SQLServer)
                 {
                     // Identity insert is switched on only for MS_SQL2005 databases; on any other
                     // database type the explicit RecID 8 is sent without it, so that path relies
@@ -412,7 +412,7 @@ namespace DatabaseUpdate
                 // must keep this value.
                 pkgs.Add(new SqlPackage(
                     "INSERT INTO ReportFolders(RecID, [Name]) VALUES(8, 'Quality Measure')"));
-                if (dbAccess.GetDatabaseType() == DatabaseType.MS_SQL2005)
+                if (dbAccess.GetDatabaseType() == DatabaseType.SQLServer)
                 {
                     pkgs.Add(new SqlPackage(
                         "SET IDENTITY_INSERT ReportFolders OFF"));
@@ -430,7 +430,7 @@ namespace DatabaseUpdate
                     "SET IDENTITY_INSERT Reports OFF"));
 
                 //Add report parameters.
-                if (dbAccess.GetDatabaseType() == DatabaseType.MS_SQL2005)
+                if (dbAccess.GetDatabaseType() == DatabaseType.SQLServer)
                 {
                     pkgs.Add(new SqlPackage(
                         "SET IDENTITY_INSERT ReportParameters ON"));
@@ -449,7 +449,7 @@ namespace DatabaseUpdate
                 pkgs.Add(new SqlPackage(
                     "INSERT INTO ReportParameters(RecID, ReportRecID, [Name], CrystalName, DataType) " +
                     "VALUES(123, 41, 'Sort By', 'SortBy', 'RadioButton')"));
-                if (dbAccess.GetDatabaseType() == DatabaseType.MS_SQL2005)
+                if (dbAccess.GetDatabaseType() == DatabaseType.SQLServer)
                 {
                     pkgs.Add(new SqlPackage(
                         "SET IDENTITY_INSERT ReportParameters OFF"));
@@ -479,7 +479,7 @@ namespace DatabaseUpdate
                     "VALUES('Patient Care Unit', 'PatientCareUnit', 123)"));
                 // This only turns identity insert off for ReportParameterOptions; it is never
                 // turned on in this update, because the option rows above do not give a RecID.
-                if (dbAccess.GetDatabaseType() == DatabaseType.MS_SQL2005)
+                if (dbAccess.GetDatabaseType() == DatabaseType.SQLServer)
                 {
                     pkgs.Add(new SqlPackage(
                         "SET IDENTITY_INSERT ReportParameterOptions OFF"));
@@ -534,7 +534,7 @@ namespace DatabaseUpdate
                 pkgs.Add(new SqlPackage(
                     "SET IDENTITY_INSERT Reports OFF"));
 
-                if (dbAccess.GetDatabaseType() == DatabaseType.MS_SQL2005)
+                if (dbAccess.GetDatabaseType() == DatabaseType.SQLServer)
                 {
                     pkgs.Add(new SqlPackage(
                         "SET IDENTITY_INSERT ReportParameters ON"));
@@ -573,7 +573,7 @@ namespace DatabaseUpdate
                 pkgs.Add(new SqlPackage(
                     "INSERT INTO ReportParameters(RecID, ReportRecID, [Name], CrystalName, DataType) " +
                     "VALUES(133, 43, 'Include No Response', 'NoResponse', 'Boolean')"));
-                if (dbAccess.GetDatabaseType() == DatabaseType.MS_SQL2005)
+                if (dbAccess.GetDatabaseType() == DatabaseType.SQLServer)
                 {
                     pkgs.Add(new SqlPackage(
                         "SET IDENTITY_INSERT ReportParameters OFF"));
@@ -601,7 +601,7 @@ namespace DatabaseUpdate
                     "VALUES('Patient Care Unit', 'PatientCareUnit', 129)"));
                 // As in the previous update, this is the only identity insert statement for
                 // ReportParameterOptions; the option rows above do not give a RecID.
-                if (dbAccess.GetDatabaseType() == DatabaseType.MS_SQL2005)
+                if (dbAccess.GetDatabaseType() == DatabaseType.SQLServer)
                 {
                     pkgs.Add(new SqlPackage(
                         "SET IDENTITY_INSERT ReportParameterOptions OFF"));

@@ -300,7 +300,7 @@ namespace DatabaseUpdate {
                         if (row[dc.ColumnName].ToString() == "") { result += "0, "; } else { result += row[dc.ColumnName].ToString() + ", "; }
                         break;
                     case "System.Boolean":
-                        if (row[dc.ColumnName].ToString() == "") { result += "0, "; } else { result += DatabaseAccess.FormatBool(row[dc.ColumnName].ToString(), DatabaseType.MSSQL_SERVER) + ", "; }
+                        if (row[dc.ColumnName].ToString() == "") { result += "0, "; } else { result += DatabaseAccess.FormatBool(row[dc.ColumnName].ToString(), DatabaseType.SQLServer) + ", "; }
                         break;
                     case "System.DateTime":
                         if (row[dc.ColumnName].ToString() == "") {

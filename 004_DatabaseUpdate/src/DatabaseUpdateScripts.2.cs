@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 
-using VELLETRA.CDIMonitor;
-using VELLETRA.CDI;
 using VELLETRA.Security.Cryptography;
 
 namespace DatabaseUpdate
@@ -24,7 +22,7 @@ namespace DatabaseUpdate
 
 				// The desktop engine puts the join before SET, while the server engine needs
 				// UPDATE ... SET ... FROM. The two branches must stay equivalent.
-				if (dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.Ace)
+				if (dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.Access)
 				{
 					// Only version '21' rows of Weight supply PotentialDRG values.
 					sqlPackageList.Add(new VELLETRA.Data.SqlPackage("UPDATE Weights_CMI " +
@@ -119,7 +117,7 @@ namespace DatabaseUpdate
 				// The PotentialRW self-join must come after the PotentialDRG and PotentialSeverity
 				// updates above, since it joins on those two columns. Rows whose pair has no match
 				// keep a null PotentialRW.
-				if (dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.Ace)
+				if (dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.Access)
 				{
 					sqlPackageList.Add(new VELLETRA.Data.SqlPackage("UPDATE Weights_APR " +
 						" INNER JOIN Weights_APR AS Weights_APR1 ON (Weights_APR.PotentialDRG = Weights_APR1.DRG) AND (Weights_APR.PotentialSeverity = Weights_APR1.Severity) " +
@@ -188,7 +186,7 @@ namespace DatabaseUpdate
 			{
 				ArrayList sqlPackageList = new ArrayList();
 
-				if (dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.Ace)
+				if (dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.Access)
 				{
 					// These five renames must match the ones below on Query, so that
 					// CDIQuery.QRYNAME keeps matching Query.Name. That match is the join used in
@@ -348,7 +346,7 @@ namespace DatabaseUpdate
 
 
 				// Populate the new columns with the proper values
-				if (dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.Ace)
+				if (dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.Access)
 				{
 					// LEFT OUTER JOIN leaves the new RecID column null where no name matches.
 					// People are matched by LastName alone and places by Name.
@@ -413,7 +411,7 @@ namespace DatabaseUpdate
 				sqlPackageList.Add(new VELLETRA.Data.SqlPackage("ALTER TABLE Weights_CMI ADD [Inactive] BIT NULL DEFAULT 0, End_Date DATETIME NULL"));
 
 				// Populate the new columns with the proper values
-				if (dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.Ace)
+				if (dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.Access)
 				{
 					// Existing rows are set explicitly so they do not depend on the column
 					// default. The desktop engine takes false, the server engine 0.
@@ -522,7 +520,7 @@ namespace DatabaseUpdate
 				VELLETRA.Data.DatabaseType dbType = dbAccess.GetDatabaseType();
 
 				//Update Version 1 weights to have end date of 7/31/2004
-				if (dbType == VELLETRA.Data.DatabaseType.Ace)
+				if (dbType == VELLETRA.Data.DatabaseType.Access)
 				{
 					sqlPackageList.Add(new VELLETRA.Data.SqlPackage("UPDATE Weights_APR SET End_Date = #7/31/2004# WHERE Version='1'"));
 				}
@@ -538,7 +536,7 @@ namespace DatabaseUpdate
 					// insert. Any other value is written into HP3ClientID on every inserted row.
 					if (concurrentRebuildClientID == 0)
 					{
-						if (dbType == VELLETRA.Data.DatabaseType.Ace)
+						if (dbType == VELLETRA.Data.DatabaseType.Access)
 						{
 							// On the desktop engine each row is inserted at once with
 							// ExecuteNonQuery rather than queued, so these rows are written before
@@ -561,7 +559,7 @@ namespace DatabaseUpdate
 					}
 					else
 					{
-						if (dbType == VELLETRA.Data.DatabaseType.Ace)
+						if (dbType == VELLETRA.Data.DatabaseType.Access)
 						{
 							dbAccess.ExecuteNonQuery("INSERT INTO Weights_APR" +
 								"([Description], RW, DRG, Severity, Version, Effective_Date, End_Date, HP3ClientID) " +

@@ -418,7 +418,7 @@ namespace DatabaseUpdate
 
 				// SQL Server takes VARCHAR(2056) for the message columns. Access gets TEXT
 				// instead.
-				if(dbAccess.GetDatabaseType() == DatabaseType.SqlServer)
+				if(dbAccess.GetDatabaseType() == DatabaseType.SQLServer)
 				{
 					//add the email message columns and widen the parameter value
 					sqlPackageArray.Add(new SqlPackage("ALTER TABLE Query ADD [EmailMessage] VARCHAR(2056) NULL, EmailSubject VARCHAR(255) NULL"));
@@ -471,7 +471,7 @@ namespace DatabaseUpdate
 				sqlPackageArray.Add(new SqlPackage("ALTER TABLE Security ADD MustChangePasswordIndicator BIT NULL"));
 
 				//alter the password column to support larger, encrypted value
-				if(dbAccess.GetDatabaseType() == DatabaseType.SqlServer)
+				if(dbAccess.GetDatabaseType() == DatabaseType.SQLServer)
 				{
 					// Both the SQL Server and Access forms allow NULL, so existing rows stay valid
 					// while the column is widened.
@@ -521,7 +521,7 @@ namespace DatabaseUpdate
 				ArrayList sqlPackageArray = new ArrayList();
 
 				//alter the password column to support larger, encrypted value
-				if(dbAccess.GetDatabaseType() == DatabaseType.SqlServer)
+				if(dbAccess.GetDatabaseType() == DatabaseType.SQLServer)
 				{
 					// This is the same Password change as step 20050304, applied again. Altering
 					// the column to the type it already has leaves it as it is.

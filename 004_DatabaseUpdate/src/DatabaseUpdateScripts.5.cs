@@ -312,7 +312,7 @@ namespace DatabaseUpdate
 				// 4. Allow longer values in the params table
 				//********************************************
 
-				if(dbAccess.GetDatabaseType()==DatabaseType.SqlServer)
+				if(dbAccess.GetDatabaseType()==DatabaseType.SQLServer)
 				{
 					// Only SQL Server is widened to TEXT. The profile XML stored below may be
 					// long, so this must be queued before that insert.

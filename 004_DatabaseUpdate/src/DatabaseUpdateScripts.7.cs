@@ -3,7 +3,6 @@ using System.Collections;
 
 using System;
 using System.Data.OleDb;
-using CDIMonitorObjects;
 
 
 namespace DatabaseUpdate
@@ -26,7 +25,7 @@ namespace DatabaseUpdate
 				ArrayList sqlStatements = new ArrayList(); 
 
 				// Create the new tables
-				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.MsSql)
+				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.SQLServer)
 				{
 					// ParentReportFolderRecID is nullable and refers back to this same table, so
 					// folders form a tree. A NULL parent marks a top-level folder.
@@ -54,7 +53,7 @@ namespace DatabaseUpdate
 				}
 
 				// Turn on Identity Inserts
-				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.MsSql)
+				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.SQLServer)
 				{
 					// SQL Server rejects explicit values for an IDENTITY column unless
 					// IDENTITY_INSERT is ON for that table. Only one table per session can have it
@@ -78,7 +77,7 @@ namespace DatabaseUpdate
 				sqlStatements.Add(new VELLETRA.Data.SqlPackage("INSERT INTO ReportFolders(RecID, [Name]) VALUES(7, 'Activity')"));
 
 				// Turn off Identity Inserts
-				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.MsSql)
+				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.SQLServer)
 				{
 					// This must come before the IDENTITY_INSERT ON for Reports. SQL Server fails
 					// the second ON while ReportFolders still has the setting active.
@@ -86,7 +85,7 @@ namespace DatabaseUpdate
 				}
 
 				// Turn on Identity Inserts
-				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.MsSql)
+				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.SQLServer)
 				{
 					sqlStatements.Add(new VELLETRA.Data.SqlPackage("SET IDENTITY_INSERT Reports ON"));
 				}
@@ -144,7 +143,7 @@ namespace DatabaseUpdate
 				sqlStatements.Add(new VELLETRA.Data.SqlPackage("INSERT INTO Reports(RecID, [Name], [FileName], ReportFolderRecID) VALUES(37, 'CDS Exceptions', 'rptCDSException.rpt', 5)"));
 
 				// Turn off Identity Inserts
-				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.MsSql)
+				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.SQLServer)
 				{
 					// Reports must be switched OFF before ReportParameters is switched ON, for the
 					// same one-table-per-session rule as above.
@@ -152,7 +151,7 @@ namespace DatabaseUpdate
 				}
 
 				// Turn on Identity Inserts
-				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.MsSql)
+				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.SQLServer)
 				{
 					sqlStatements.Add(new VELLETRA.Data.SqlPackage("SET IDENTITY_INSERT ReportParameters ON"));
 				}
@@ -280,7 +279,7 @@ namespace DatabaseUpdate
 				sqlStatements.Add(new VELLETRA.Data.SqlPackage("INSERT INTO ReportParameters(RecID, ReportRecID, [Name], CrystalName, DataType) VALUES(90, 37, 'Discharge End Date', 'EndDate', 'DateTime')"));
 
 				// Turn off Identity Inserts
-				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.MsSql)
+				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.SQLServer)
 				{
 					// ReportParameters must be switched OFF before ReportParameterOptions is
 					// switched ON.
@@ -288,7 +287,7 @@ namespace DatabaseUpdate
 				}
 
 				// Turn on Identity Inserts
-				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.MsSql)
+				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.SQLServer)
 				{
 					sqlStatements.Add(new VELLETRA.Data.SqlPackage("SET IDENTITY_INSERT ReportParameterOptions ON"));
 				}
@@ -345,7 +344,7 @@ namespace DatabaseUpdate
 				sqlStatements.Add(new VELLETRA.Data.SqlPackage("INSERT INTO ReportParameterOptions(RecID, [Name], CrystalName, ReportParameterRecID) VALUES(37, 'Exclude Encounter Activities', 'WithoutEncounters', 85)"));
 
 				// Turn off Identity Inserts
-				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.MsSql)
+				if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.SQLServer)
 				{
 					// This is the last table switched OFF, so no table is left with
 					// IDENTITY_INSERT active when the version update runs.

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using VELLETRA;
 using VELLETRA.Data;
-using CDIMonitorObjects;
 
 namespace DatabaseUpdate
 {

@@ -109,7 +109,7 @@ namespace DatabaseUpdate
                 ArrayList arr = new ArrayList();
 
                 // tables
-                if (dbAccess.GetDatabaseType() == DatabaseType.MSAccess)
+                if (dbAccess.GetDatabaseType() == DatabaseType.Access)
                 {
                     arr.Add(new SqlPackage("CREATE TABLE PatientCareUnit (RecID int NOT NULL IDENTITY (1, 1) PRIMARY KEY, FacilityRecID int NOT NULL DEFAULT 0, [Name] varchar(20) NOT NULL DEFAULT '', ClientID varchar(20) NOT NULL DEFAULT '', Inactive BIT NOT NULL DEFAULT 0)"));
                 }
@@ -187,7 +187,7 @@ namespace DatabaseUpdate
                 arr.Add(new SqlPackage("UPDATE Physician SET [ID] = LastName WHERE [ID] = '' OR [ID] IS NULL"));
 
                 // stop here if they are using MS Access
-                if (dbAccess.GetDatabaseType() == DatabaseType.MSAccess) throw new Exception();
+                if (dbAccess.GetDatabaseType() == DatabaseType.Access) throw new Exception();
 
                 // The old unique constraints have to be dropped before the per-facility ones are
                 // added under the same names, or the ADD would fail on a name clash.

@@ -1074,7 +1074,7 @@ namespace DatabaseUpdate
 				// Matching on Version as well takes the weight from the same version's table.
 				// Access needs the UPDATE ... INNER JOIN ... SET form, while SQL Server uses
 				// UPDATE ... FROM.
-				if(dbAccess.GetDatabaseType() == DatabaseType.MSAccess)
+				if(dbAccess.GetDatabaseType() == DatabaseType.Access)
 					pkgs.Add(new SqlPackage("UPDATE Weight INNER JOIN Weight AS Weight_1 ON (Weight.PotentialDRG = Weight_1.DRG) AND (Weight.Version = Weight_1.Version) SET Weight.PotentialRW = Weight_1.RW;"));
 				else
 					pkgs.Add(new SqlPackage("UPDATE Weight SET Weight.PotentialRW = Weight_1.RW FROM Weight INNER JOIN Weight AS Weight_1 ON (Weight.PotentialDRG = Weight_1.DRG AND Weight.Version = Weight_1.Version)"));
@@ -1102,7 +1102,7 @@ namespace DatabaseUpdate
 			{
 				System.Collections.ArrayList pkgs = new System.Collections.ArrayList();
 
-				if(dbAccess.GetDatabaseType() != DatabaseType.MSAccess)
+				if(dbAccess.GetDatabaseType() != DatabaseType.Access)
 				{
 					// The new table is built under a temporary name so that existing rows can be
 					// copied before the old table is dropped.

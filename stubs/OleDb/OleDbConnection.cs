@@ -42,11 +42,9 @@ namespace System.Data.OleDb
 			if (!source.Success || source.Groups[1].Value.Trim() == "")
 				throw new ArgumentException("The connection string names no Data Source: " + ConnectionString);
 			// Like a server, a database that does not exist is an error rather than a new empty file.
-			SqliteConnection sqlite = new SqliteConnection("Data Source=" + source.Groups[1].Value.Trim() + ";FailIfMissing=True");
-			sqlite.Open();
 			// WAL lets one connection read while another holds a write transaction.
-			using (SqliteCommand wal = new SqliteCommand("PRAGMA journal_mode=WAL", sqlite))
-				wal.ExecuteNonQuery();
+			SqliteConnection sqlite = new SqliteConnection("Data Source=" + source.Groups[1].Value.Trim() + ";FailIfMissing=True;Journal Mode=WAL");
+			sqlite.Open();
 			Sqlite = sqlite;
 		}
 

@@ -33,6 +33,10 @@ namespace System.Data.OleDb
 
 		int Load(DataSet dataSet, int startRecord, int maxRecords, string srcTable, bool withRows)
 		{
+			// As a data adapter does, a closed connection is opened for the fill and closed again.
+			bool closed = selectCommand.Connection.State == ConnectionState.Closed;
+			if (closed)
+				selectCommand.Connection.Open();
 			OleDbDataReader reader = selectCommand.ExecuteReader();
 			try
 			{
@@ -72,6 +76,8 @@ namespace System.Data.OleDb
 			finally
 			{
 				reader.Close();
+				if (closed)
+					selectCommand.Connection.Close();
 			}
 		}
 	}

@@ -37,8 +37,8 @@ namespace VELLETRA.Security.Cryptography
 		}
 
 		/// <summary>
-		/// Creates the algorithm; the key and init vector text are cut or padded with zeros to
-		/// the algorithm's key and block sizes.
+		/// Creates the algorithm; the key and init vector bytes are the SHA-256 hash of their
+		/// text, cut to the algorithm's key and block sizes, so any text serves any algorithm.
 		/// </summary>
 		internal static SymmetricAlgorithm CreateAlgorithm(EncryptionAlgorithmType algorithmType, string key, string initVector)
 		{
@@ -68,8 +68,7 @@ namespace VELLETRA.Security.Cryptography
 		static byte[] FitBytes(string text, int length)
 		{
 			byte[] fitted = new byte[length];
-			byte[] bytes = Encoding.UTF8.GetBytes(text);
-			Array.Copy(bytes, fitted, Math.Min(bytes.Length, length));
+			Array.Copy(SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes(text)), fitted, length);
 			return fitted;
 		}
 	}

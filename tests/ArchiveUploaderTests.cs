@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Xml.Linq;
 using Mono.Data.Sqlite;
@@ -27,7 +28,11 @@ public class ArchiveUploaderTests : IClassFixture<ArchiveUploaderTests.Database>
 			DbFile = Path.Combine(Dir, "cdi.db");
 			using (SqliteConnection c = Open(DbFile))
 			using (SqliteCommand cmd = new SqliteCommand(File.ReadAllText(Root("004_DatabaseUpdate", "schema.sql")), c))
+			{
 				cmd.ExecuteNonQuery();
+				cmd.CommandText = "INSERT INTO Params (ParameterName, Value1) VALUES ('VELLETRA_ClientID', '" + new Encryptor().Encrypt("1001") + "')";
+				cmd.ExecuteNonQuery();
+			}
 			Process p = Run(Exe("DatabaseUpdate", "004_DatabaseUpdate"), Quote("Provider=SQLOLEDB;Data Source=" + DbFile), Quote(Path.Combine(Dir, "update.log")));
 			p.StandardOutput.ReadToEnd();
 			p.WaitForExit();
@@ -76,6 +81,8 @@ public class ArchiveUploaderTests : IClassFixture<ArchiveUploaderTests.Database>
 		Assert.Equal("2024-03-01T10:20:30", own.Element(Tempuri + "sQLDateTime").Value);
 		Assert.Equal("7", own.Element(Tempuri + "databaseVersion").Value);
 		Assert.All(requests, r => Assert.Equal(ServicePath, r.Attribute("path").Value));
+		string clientId = Rows("SELECT Value1 FROM Params WHERE ParameterName = 'VELLETRA_ClientID'")[0][0].ToString();
+		Assert.All(requests, r => Assert.Equal(clientId, r.Element(Tempuri + "encryptedClientID").Value));
 	}
 
 	[Fact]
@@ -236,12 +243,13 @@ public class ArchiveUploaderTests : IClassFixture<ArchiveUploaderTests.Database>
 		return d;
 	}
 
-	static string Root(params string[] parts)
+	/// <summary>The repo root: up from the test assembly to Backend.sln, else from this source file.</summary>
+	static string Root(string part, string file, [CallerFilePath] string source = "")
 	{
-		string d = AppDomain.CurrentDomain.BaseDirectory;
-		while (!File.Exists(Path.Combine(d, "Backend.sln")))
-			d = Path.GetDirectoryName(d.TrimEnd(Path.DirectorySeparatorChar));
-		return Path.Combine(new[] { d }.Concat(parts).ToArray());
+		string d = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+		while (d != "" && !File.Exists(Path.Combine(d, "Backend.sln")))
+			d = Path.GetDirectoryName(d) ?? "";
+		return Path.Combine(d != "" ? d : Path.GetDirectoryName(Path.GetDirectoryName(source)), part, file);
 	}
 
 	/// <summary>The exe beside the tests (one shared output path) or in its project's bin folder.</summary>
@@ -249,7 +257,7 @@ public class ArchiveUploaderTests : IClassFixture<ArchiveUploaderTests.Database>
 	{
 		string here = AppDomain.CurrentDomain.BaseDirectory;
 		string config = new DirectoryInfo(here).Name;
-		return new[] { Path.Combine(here, name + ".exe"), Root(projectDir, "bin", config, name + ".exe") }.First(File.Exists);
+		return new[] { Path.Combine(here, name + ".exe"), Root(Path.Combine(projectDir, "bin", config), name + ".exe") }.First(File.Exists);
 	}
 
 	#endregion

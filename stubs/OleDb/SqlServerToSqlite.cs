@@ -304,7 +304,7 @@ namespace System.Data.OleDb
 		{
 			if (args[0] == null || args[0] is DBNull || args[1] == null || args[1] is DBNull)
 				return DBNull.Value;
-			return (int)(Convert.ToDateTime(args[1], CultureInfo.InvariantCulture).Date - Convert.ToDateTime(args[0], CultureInfo.InvariantCulture).Date).TotalDays;
+			return (int)(((DateTime)OleDbDataReader.As(args[1], typeof(DateTime))).Date - ((DateTime)OleDbDataReader.As(args[0], typeof(DateTime))).Date).TotalDays;
 		}
 	}
 }

@@ -3,15 +3,15 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.CompilerServices;
+using CDIMonitorReporting;
 using Mono.Data.Sqlite;
+using VELLETRA.Data;
 using VELLETRA.Security.Cryptography;
 using Xunit;
 
-// Issue 6 (reports, export): the five eight-argument ReportData builders of 003, as compiled into
-// CDIClient.exe (loaded by reflection: the test project references DatabaseUpdate, which holds the
-// same 006 types), on a temp database made from schema.sql and brought up by DatabaseUpdate.exe.
+// Issue 6 (reports, export): the five eight-argument ReportData builders of 003 (compiled into
+// CDIClient.exe), on a temp database made from schema.sql and brought up by DatabaseUpdate.exe.
 public class ReportDataTests : IClassFixture<ReportDataTests.Database>
 {
 	readonly Database data;
@@ -26,7 +26,7 @@ public class ReportDataTests : IClassFixture<ReportDataTests.Database>
 	[Fact]
 	public void EncounterDataListsEachEncounterWithNamesBaseRateVarianceAndQueryCounts()
 	{
-		DataTable t = data.Get("GetEncounterDataSet", "1,2", "Admit", false, false);
+		DataTable t = data.Get(ReportData.GetEncounterDataSet, "1,2", "Admit", false, false);
 
 		Assert.Equal(new[] { "E1", "E2", "E4" }, Column(t, "Encounter"));
 		DataRow e1 = t.Rows[0];
@@ -40,7 +40,7 @@ public class ReportDataTests : IClassFixture<ReportDataTests.Database>
 	[Fact]
 	public void CDSPerformanceSumsTheEncountersOfEachCDSPerFacility()
 	{
-		DataTable t = data.Get("GetCDSPerformanceDataSet", "1,2", "Admit", false, true);
+		DataTable t = data.Get(ReportData.GetCDSPerformanceDataSet, "1,2", "Admit", false, true);
 
 		Assert.Equal(new[] { "North|Nurse|3|3.75|3000|3|2", "South|Nurse|1|2.5|0|1|0" },
 			Rows(t, "Facility", "CDSName", "Encounters", "RW_Final", "FinancialVariance", "Queries", "AgreeQueries"));
@@ -49,7 +49,7 @@ public class ReportDataTests : IClassFixture<ReportDataTests.Database>
 	[Fact]
 	public void CoderPerformanceCountsOnlyEncountersWithACoder()
 	{
-		DataTable t = data.Get("GetCoderPerformanceDataSet", "1,2", "Admit", false, true);
+		DataTable t = data.Get(ReportData.GetCoderPerformanceDataSet, "1,2", "Admit", false, true);
 
 		Assert.Equal(new[] { "North|Codey|2|2.5|3000|1|0", "South|Codey|1|2.5|0|0|0" },
 			Rows(t, "Facility", "CoderName", "Encounters", "RW_Coder", "FinancialVariance", "Queries", "AgreeQueries"));
@@ -58,7 +58,7 @@ public class ReportDataTests : IClassFixture<ReportDataTests.Database>
 	[Fact]
 	public void PhysicianPerformanceCountsTheQueriedPhysiciansResponses()
 	{
-		DataTable t = data.Get("GetPhysicianPerformanceDataSet", "1,2", "Admit", false, true);
+		DataTable t = data.Get(ReportData.GetPhysicianPerformanceDataSet, "1,2", "Admit", false, true);
 
 		Assert.Equal(new[] { "North|House|Cardiology|3|1|1|1|0", "North|Wilson|Oncology|1|1|0|0|0", "South|House|Cardiology|1|0|0|0|1" },
 			Rows(t, "Facility", "PhysicianName", "PhysicianSpecialty", "Queries", "AgreeQueries", "DisagreeQueries", "AwaitingQueries", "NoResponseQueries"));
@@ -67,7 +67,7 @@ public class ReportDataTests : IClassFixture<ReportDataTests.Database>
 	[Fact]
 	public void QueryPerformanceCountsEachQueryNamesResponses()
 	{
-		DataTable t = data.Get("GetQueryPerformanceDataSet", "1,2", "Admit", false, true);
+		DataTable t = data.Get(ReportData.GetQueryPerformanceDataSet, "1,2", "Admit", false, true);
 
 		Assert.Equal(new[] { "North|Principal Diagnosis|1|1|0", "North|Severity|3|1|1", "South|Severity|1|0|0" },
 			Rows(t, "Facility", "QueryName", "Queries", "AgreeQueries", "DisagreeQueries"));
@@ -80,36 +80,37 @@ public class ReportDataTests : IClassFixture<ReportDataTests.Database>
 	[Fact]
 	public void OnlyTheListedFacilitiesCount()
 	{
-		Assert.Equal(new[] { "E1", "E2" }, Column(data.Get("GetEncounterDataSet", "1", "Admit", false, false), "Encounter"));
-		Assert.Equal(new[] { "South" }, Column(data.Get("GetCDSPerformanceDataSet", "2", "Admit", false, false), "Facility"));
+		Assert.Equal(new[] { "E1", "E2" }, Column(data.Get(ReportData.GetEncounterDataSet, "1", "Admit", false, false), "Encounter"));
+		Assert.Equal(new[] { "South" }, Column(data.Get(ReportData.GetCDSPerformanceDataSet, "2", "Admit", false, false), "Facility"));
 	}
 
 	[Fact]
 	public void TheDateTypeChoosesWhichDateTheRangeFilters()
 	{
 		// E5 was admitted in 2008 but discharged in 2009.
-		Assert.Equal(new[] { "E1", "E2", "E5", "E4" }, Column(data.Get("GetEncounterDataSet", "1,2", "Discharge", false, false), "Encounter"));
+		Assert.Equal(new[] { "E1", "E2", "E5", "E4" }, Column(data.Get(ReportData.GetEncounterDataSet, "1,2", "Discharge", false, false), "Encounter"));
 	}
 
 	[Fact]
 	public void IncompleteEncountersCountOnlyWhenIncluded()
 	{
 		// E3 has no coder, no coder DRG and no discharge date.
-		Assert.Equal(new[] { "E1", "E2", "E3", "E4" }, Column(data.Get("GetEncounterDataSet", "1,2", "Admit", false, true), "Encounter"));
-		Assert.Equal(new[] { "North|2|2", "South|1|1" }, Rows(data.Get("GetCDSPerformanceDataSet", "1,2", "Admit", false, false), "Facility", "Encounters", "Queries"));
+		Assert.Equal(new[] { "E1", "E2", "E3", "E4" }, Column(data.Get(ReportData.GetEncounterDataSet, "1,2", "Admit", false, true), "Encounter"));
+		Assert.Equal(new[] { "North|2|2", "South|1|1" }, Rows(data.Get(ReportData.GetCDSPerformanceDataSet, "1,2", "Admit", false, false), "Facility", "Encounters", "Queries"));
 	}
 
 	[Fact]
 	public void FinancialVarianceOnlyKeepsEncountersWhoseRWChanged()
 	{
-		Assert.Equal(new[] { "E1", "E4" }, Column(data.Get("GetEncounterDataSet", "1,2", "Admit", true, false), "Encounter"));
-		// Through the seven-argument overload, as the Financial Variance report by query calls it.
-		Assert.Equal(new[] { "North|Principal Diagnosis|1", "North|Severity|2", "South|Severity|1" }, Rows(data.Get("GetQueryPerformanceDataSet", "1,2", "Admit", true), "Facility", "QueryName", "Queries"));
+		Assert.Equal(new[] { "E1", "E4" }, Column(data.Get(ReportData.GetEncounterDataSet, "1,2", "Admit", true, false), "Encounter"));
+		Assert.Equal(new[] { "North|Principal Diagnosis|1", "North|Severity|2", "South|Severity|1" }, Rows(data.GetQueryPerformance("1,2", "Admit", true), "Facility", "QueryName", "Queries"));
 	}
 
 	#endregion
 
 	#region Helpers
+
+	public delegate DataSet Builder(DatabaseAccess dbAccess, DateTime startDate, DateTime endDate, string facilityIDList, string drgType, string dateType, bool financialVarianceEncountersOnly, bool includeIncomplete);
 
 	static string[] Column(DataTable t, string column)
 	{
@@ -128,8 +129,7 @@ public class ReportDataTests : IClassFixture<ReportDataTests.Database>
 	public class Database : IDisposable
 	{
 		readonly string dir = Path.Combine(Path.GetTempPath(), "ReportDataTests-" + Guid.NewGuid().ToString("N"));
-		readonly object dbAccess;
-		readonly Type reportData;
+		readonly DatabaseAccess dbAccess;
 
 		public Database()
 		{
@@ -166,22 +166,24 @@ public class ReportDataTests : IClassFixture<ReportDataTests.Database>
 				INSERT INTO CDIQuery (CDIRecID, QueryRecID, PhysicianRecID, CDSRecID, CoderRecID, Response) VALUES
 					(1, 901, 1, 1, 0, 'Agree'), (1, 901, 1, 0, 1, 'Disagree'), (1, 902, 2, 1, 0, 'Agree'), (3, 901, 1, 1, 0, 'Awaiting'), (4, 901, 1, 1, 0, 'No Response');");
 
-			Assembly client = Assembly.LoadFrom(Exe("001_CDIClient", "CDIClient.exe"));
-			dbAccess = Activator.CreateInstance(client.GetType("VELLETRA.Data.DatabaseAccess"), "Provider=SQLOLEDB;Data Source=" + db);
-			reportData = client.GetType("CDIMonitorReporting.ReportData");
+			dbAccess = new DatabaseAccess("Provider=SQLOLEDB;Data Source=" + db);
 		}
 
-		/// <summary>A builder's first table for 2009, drgType CMS, with the eighth argument when given.</summary>
-		public DataTable Get(string method, string facilityIDList, string dateType, params bool[] flags)
+		/// <summary>A builder's first table for 2009, drgType CMS.</summary>
+		public DataTable Get(Builder builder, string facilityIDList, string dateType, bool financialVarianceEncountersOnly, bool includeIncomplete)
 		{
-			object[] args = new object[] { dbAccess, new DateTime(2009, 1, 1), new DateTime(2009, 12, 31), facilityIDList, "CMS", dateType }.Concat(flags.Cast<object>()).ToArray();
-			MethodInfo m = reportData.GetMethods().Single(x => x.Name == method && x.GetParameters().Length == args.Length);
-			return ((DataSet)m.Invoke(null, args)).Tables[0];
+			return builder(dbAccess, new DateTime(2009, 1, 1), new DateTime(2009, 12, 31), facilityIDList, "CMS", dateType, financialVarianceEncountersOnly, includeIncomplete).Tables[0];
+		}
+
+		/// <summary>The seven-argument overload, as the Financial Variance report by query calls it.</summary>
+		public DataTable GetQueryPerformance(string facilityIDList, string dateType, bool financialVarianceEncountersOnly)
+		{
+			return ReportData.GetQueryPerformanceDataSet(dbAccess, new DateTime(2009, 1, 1), new DateTime(2009, 12, 31), facilityIDList, "CMS", dateType, financialVarianceEncountersOnly).Tables[0];
 		}
 
 		public void Dispose()
 		{
-			dbAccess.GetType().GetMethod("CloseConnection", Type.EmptyTypes).Invoke(dbAccess, null);
+			dbAccess.CloseConnection();
 			Directory.Delete(dir, true);
 		}
 

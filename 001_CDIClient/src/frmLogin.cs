@@ -220,6 +220,9 @@ namespace CDIClient
 
 				try
 				{
+					// Save logs its SQL through Activity, which frmCDIMain initializes only after
+					// the login; the database type is needed for the archived date now.
+					Activity.Initialize(cdiMonitorUser.UserName, parameters.DatabaseVersion, dbAccess.GetDatabaseType(), parameters);
 					cdiMonitorUser.Password = txtNewPassword.Text;
 					cdiMonitorUser.MustChangePasswordIndicator = false;
 					if (parameters.UserPasswordAgingIndicator)

@@ -129,6 +129,8 @@ namespace CDIClient
 					clientData.Tables.Add(chosenRows.ToTable(tableNames[i]));
 				}
 				dbAccess.CloseConnection();
+				// The rows go as read, not as inserted changes.
+				clientData.AcceptChanges();
 				return clientData;
 			}
 		#endregion

@@ -1,5 +1,6 @@
-// Stand-in for the maker's ASP.NET upload web service (ConcurrentDatabaseUpload.asmx, which
-// 005_ConcurrentDatabaseUpload calls), which cannot be had. It takes the real SOAP 1.1 requests
+// Stand-in for the maker's ASP.NET upload web services (ConcurrentDatabaseUpload.asmx, which
+// 005_ConcurrentDatabaseUpload calls, and BulkDatabaseUpload.asmx, which CDIClient's
+// frmUploadDatabase calls), which cannot be had. It takes the real SOAP 1.1 requests
 // on 127.0.0.1 at any path, writes each request's fields, with the zipped payload unzipped, to
 // <folder>/<nnnn>-<Operation>.xml and answers true (false when started with /false).
 // Usage: mono ArchiveUploadService.exe <port> <folder> [/false]
@@ -19,10 +20,12 @@ namespace ArchiveUploadService
 		static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
 		static readonly XNamespace Tempuri = "http://tempuri.org/";
 
-		// The operations served, each with the name of its GZip-compressed base64Binary parameter.
+		// The operations served, each with the name of its GZip-compressed base64Binary parameter
+		// (null when it has none).
 		static readonly Dictionary<string, string> ZippedParameter = new Dictionary<string, string>
 		{
 			{ "UploadArchiveRecord", "zippedStreamArray" },
+			{ "PushClientData", null },
 		};
 
 		static void Main(string[] args)
@@ -49,8 +52,11 @@ namespace ArchiveUploadService
 					XElement operation = XDocument.Load(context.Request.InputStream)
 						.Root.Element(Soap + "Body").Elements().First();
 					string name = operation.Name.LocalName;
-					XElement zipped = operation.Element(Tempuri + ZippedParameter[name]);
-					zipped.Value = Unzip(Convert.FromBase64String(zipped.Value));
+					if(ZippedParameter[name] != null)
+					{
+						XElement zipped = operation.Element(Tempuri + ZippedParameter[name]);
+						zipped.Value = Unzip(Convert.FromBase64String(zipped.Value));
+					}
 					operation.SetAttributeValue("path", context.Request.Url.AbsolutePath);
 					operation.Save(Path.Combine(folder, count.ToString("0000") + "-" + name + ".xml"));
 					Console.WriteLine(count + ": " + name + " " + context.Request.Url.AbsolutePath);

@@ -34,19 +34,32 @@ namespace VELLETRA.Collections
 
 		#region List Operations
 
+		/// <summary>
+		/// Adds an item; an item loaded without a DatabaseAccess takes the list's.
+		/// </summary>
 		public int Add(object item)
 		{
 			IsValidType(item);
-			if (!((BaseItem)item).IsNewObject())
+			BaseItem baseItem = (BaseItem)item;
+			baseItem.UseDatabase(dbAccess);
+			if (!baseItem.IsNewObject())
 			{
-				((BaseItem)item).AcceptValues();
+				baseItem.AcceptValues();
 			}
-			return this.List.Add(item);
+			// InnerList, as List would call this Add again through IList.
+			int index = this.InnerList.Add(item);
+			OnInsertComplete(index, item);
+			return index;
 		}
 
 		public void Remove(object item)
 		{
-			this.List.Remove(item);
+			int index = this.InnerList.IndexOf(item);
+			if (index >= 0)
+			{
+				this.InnerList.RemoveAt(index);
+				OnRemoveComplete(index, item);
+			}
 		}
 
 		protected override void OnInsertComplete(int index, object value)
@@ -186,7 +199,7 @@ namespace VELLETRA.Collections
 		{
 			BaseItem item = (BaseItem)GetNewItem();
 			item.SetParentID(GetParentID());
-			this.List.Add(item);
+			Add(item);
 			return item;
 		}
 

@@ -124,6 +124,14 @@ namespace VELLETRA.Data
 			itemChanged = false;
 		}
 
+		internal void UseDatabase(DatabaseAccess listDbAccess)
+		{
+			if (dbAccess == null)
+			{
+				dbAccess = listDbAccess;
+			}
+		}
+
 		void RunInTransaction(Action<OleDbCommand> work)
 		{
 			OleDbTransaction transaction = null;

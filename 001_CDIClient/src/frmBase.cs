@@ -150,7 +150,7 @@ namespace CDIClient
 
 		protected void searchGrid_CurrentCellChanged(object sender, System.EventArgs e)
 		{
-			if(searchGrid.CurrentRowIndex > -1)
+			if(searchGrid.CurrentRowIndex > -1 && searchGrid.CurrentRowIndex < ((DataView)searchGrid.DataSource).Count)	// Mono's DataGrid answers 0, not -1, for an empty list
 			{
 				SetExistingBusinessObject(Convert.ToInt32(((DataView)searchGrid.DataSource)[searchGrid.CurrentRowIndex]["RecID"]));
 			}
@@ -233,7 +233,7 @@ namespace CDIClient
 			}
 			else
 			{
-				if((GetBusinessObject() == null || GetRecID() == 0) && searchGrid.CurrentRowIndex > -1)
+				if((GetBusinessObject() == null || GetRecID() == 0) && searchGrid.CurrentRowIndex > -1 && searchGrid.CurrentRowIndex < ((DataView)searchGrid.DataSource).Count)
 				{
 					SetExistingBusinessObject(Convert.ToInt32(((DataView)searchGrid.DataSource)[searchGrid.CurrentRowIndex]["RecID"]));
 

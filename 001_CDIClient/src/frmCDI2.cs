@@ -1002,7 +1002,9 @@ namespace CDIClient
 
 			// The query starts as the first query name in the list, to be edited in the grid.
 			childObj.QueryRecID = queries[0].RecID;
+			grdQuery.DataSource = null;	// Mono's DataGrid fails on a first row added while bound
 			cdi.CDIQueries.Add(childObj);
+			grdQuery.DataSource = cdi.CDIQueries;
 		}
 
     /// <summary>

@@ -1665,9 +1665,10 @@ namespace CDIClient
                             case "DateTime":
                             case "DateMonthYear":
                             {
-                                // The picker's Text is parsed back into a DateTime, so it must be
-                                // in a format the current culture can read.
-                                objParameter.DataValue = Convert.ToDateTime(((DateTimePicker)objControls[i]).Text);
+                                // Mono's picker answers an empty Text once the dialog has closed, so
+                                // the date is read from Value, without the time of day the Short
+                                // format hid.
+                                objParameter.DataValue = ((DateTimePicker)objControls[i]).Value.Date;
                             } break;
                             
                             case "Boolean":
@@ -2152,7 +2153,7 @@ namespace CDIClient
 
                 if (autoLogout.ShowDialog() == DialogResult.OK)
                 {
-                    VELLETRA.CDIMonitorObjects.Activity.LogSecurityActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Security.UserLogin, this.cdiMonitorUser.UserName);
+                    // The re-login is already logged as UserLogin by IsValidUser in frmAutoLogout.
                     this.Show();
 
                     foreach (Form f in ChildForms)
@@ -2325,6 +2326,9 @@ namespace CDIClient
         //--------------------------------------------------------------------------
         protected override void Dispose(bool disposing)
         {
+            // The menu is taken off first: when Application.Exit runs inside CDIMain_Load, Mono
+            // would otherwise set it on the destroyed window once Load returns, and crash.
+            Menu = null;
             if (disposing && components != null)
             {
                 components.Dispose();

@@ -21,6 +21,16 @@ namespace CDIClient
 		}
 
 		/// <summary>
+		/// The caller blocks right after Refresh, so the messages that map and expose the new
+		/// window are handled here first; otherwise it would stay blank until the update ends.
+		/// </summary>
+		public override void Refresh()
+		{
+			Application.DoEvents();
+			base.Refresh();
+		}
+
+		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
 		protected override void Dispose( bool disposing )

@@ -443,7 +443,9 @@ namespace CDIClient
 		{
 			ReimbursementConfiguration reimbConfig = new ReimbursementConfiguration(this.dbAccess);
 			reimbConfig.FacilityRecID = 1;
+			this.grdReimbursementConfigurations.DataSource = null;	// Mono's DataGrid fails on a first row added while bound
 			facility.ReimbursementConfigurations.Add(reimbConfig);
+			this.grdReimbursementConfigurations.DataSource = facility.ReimbursementConfigurations;
 		}
 
 		private void btnDeleteReimbursementConfiguration_Click(object sender, System.EventArgs e)
@@ -467,7 +469,7 @@ namespace CDIClient
 				}
 				else
 				{
-					this.grdReimbursementConfigurations.CurrentRowIndex = 0;
+					// Mono's DataGrid throws on any row index of an emptied list: this.grdReimbursementConfigurations.CurrentRowIndex = 0;
 				}
 			}
 		}

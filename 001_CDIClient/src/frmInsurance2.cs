@@ -481,7 +481,7 @@ namespace CDIClient
 				} 
 				else 
 				{
-					grdReimbursementConfigurations.CurrentRowIndex = 0;
+					// Mono's DataGrid throws on any row index of an emptied list: grdReimbursementConfigurations.CurrentRowIndex = 0;
 				}
 			}
 		}
@@ -489,7 +489,9 @@ namespace CDIClient
 		private void btnAddReimbursementConfiguration_Click(object sender, System.EventArgs e)
 		{
 			ReimbursementConfiguration r = new ReimbursementConfiguration(dbAccess);
+			this.grdReimbursementConfigurations.DataSource = null;	// Mono's DataGrid fails on a first row added while bound
 			this.insurance.ReimbursementConfigurations.Add(r);
+			this.grdReimbursementConfigurations.DataSource = this.insurance.ReimbursementConfigurations;
 		}
 
 		private void drpFacility_SelectedIndexChanged(object sender, EventArgs e)

@@ -197,7 +197,8 @@ namespace CDIClient
 				txtUserName.ReadOnly = true;
 				txtPassword.Enabled = false;
 				grpNewPassword.Visible = true;
-				this.ClientSize = new System.Drawing.Size(400, 240);
+				// The controls are already scaled to the screen's font, so the form grows to the group's edge.
+				this.ClientSize = new System.Drawing.Size(this.ClientSize.Width, grpNewPassword.Bottom + 8);
 				txtNewPassword.Focus();
 			}
 
@@ -357,7 +358,7 @@ namespace CDIClient
 			this.grpNewPassword.Controls.Add(this.lblPasswordRequirements);
 			this.grpNewPassword.Location = new System.Drawing.Point(16, 112);
 			this.grpNewPassword.Name = "grpNewPassword";
-			this.grpNewPassword.Size = new System.Drawing.Size(368, 120);
+			this.grpNewPassword.Size = new System.Drawing.Size(368, 136);
 			this.grpNewPassword.TabIndex = 7;
 			this.grpNewPassword.TabStop = false;
 			this.grpNewPassword.Text = "New Password";
@@ -401,7 +402,7 @@ namespace CDIClient
 			// 
 			this.lblPasswordRequirements.Location = new System.Drawing.Point(8, 76);
 			this.lblPasswordRequirements.Name = "lblPasswordRequirements";
-			this.lblPasswordRequirements.Size = new System.Drawing.Size(352, 40);
+			this.lblPasswordRequirements.Size = new System.Drawing.Size(352, 56);
 			this.lblPasswordRequirements.TabIndex = 4;
 			// 
 			// frmLogin

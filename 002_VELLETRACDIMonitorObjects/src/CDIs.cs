@@ -185,7 +185,7 @@ namespace VELLETRA.CDIMonitorObjects
 					foreach (QualityQuery qq in c.QualityQueries)
 					{
 						exSQL = string.Format("INSERT INTO QualityQueryArchive (RecID, CDIRecID, QueryDate, QualityReviewerRecID, "
-							+ "PhysicianRecID, QualityQueryRecID, CriteriaNotMetIndicator, [Note], Response, ResponseDate, "
+							+ "PhysicianRecID, QualityCriteriaRecID, CriteriaNotMetIndicator, [Note], Response, ResponseDate, "
 							+ "EmailDate, SentEmailMessage) VALUES({0}, {1}, {2}, {3}, {4}, {5}, {6}, '{7}', '{8}', {9}, {10}, '{11}')", 
 							qq.RecID, qq.CDIRecID, this.dbAccess.FormatDate(qq.QueryDate), qq.QualityReviewerRecID, qq.PhysicianRecID,
 							qq.QualityCriteriaRecID, this.dbAccess.FormatBool(qq.QualityCriteriaNotMetIndicator), qq.Note.Replace("'", "''"), 

@@ -299,7 +299,7 @@ public class ToolsTests : IClassFixture<ToolsTests.Database>, IDisposable
 
 	static SqliteConnection Open(string file)
 	{
-		SqliteConnection c = new SqliteConnection("Data Source=" + file);
+		SqliteConnection c = new SqliteConnection("Data Source=" + file + ";Journal Mode=WAL");
 		c.Open();
 		return c;
 	}

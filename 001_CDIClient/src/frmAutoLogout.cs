@@ -185,7 +185,7 @@ namespace CDIClient
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.Name = "frmAutoLogout";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Text = "CDI Monitor";
+			this.Text = "";
 			this.TopMost = true;
 			this.ResumeLayout(false);
 

@@ -159,6 +159,7 @@ namespace CDIClient
 				SetNewBusinessObject();
 			}
 
+			GetBusinessObject().AcceptValues();	// the loaded values are the unchanged ones: Mono's bindings write them back when the form is activated
 			dbAccess.CloseConnection();
 			
 			SetBindings();
@@ -253,6 +254,7 @@ namespace CDIClient
 				}
 			}
 
+			GetBusinessObject().AcceptValues();
 			dbAccess.CloseConnection();
 		}
 
@@ -478,7 +480,7 @@ namespace CDIClient
 						cdiQuery.EmailDate = DateTime.Now;
 						cdiQuery.SentEmailMessage = "DATE SENT: " + cdiQuery.EmailDate.ToShortDateString() + 
 							"\r\nTO: " + queriedPhysician.Email + 
-							"\r\nFROM: " + (cdiQuery.CDS ? cds.Email : coder.Email)+ 
+							"\r\nFROM: " + (cdiQuery.CDSRecID > 0 ? cds.Email : coder.Email)+ 
 							"\r\n\r\nSUBJECT: \r\n" + emailSubject + 
 							"\r\n\r\nMESSAGE:\r\n" + emailMessage;
 						cdiQuery.Save(cdiMonitorUser.UserName);

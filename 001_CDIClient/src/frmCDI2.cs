@@ -590,7 +590,8 @@ namespace CDIClient
 		protected override void SetLookupGrid()
 		{
       searchGrid.DataSource = CDIs.GetDisplayTable(dbAccess, cdiMonitorUser.FacilityIDList, FilterSQL());
-      searchGrid.CurrentCell = new DataGridCell(0, 1);
+      if (((System.Data.DataView)searchGrid.DataSource).Count > 0)	// Mono's DataGrid throws on a cell of an empty list
+        searchGrid.CurrentCell = new DataGridCell(0, 1);
 		}
 		#endregion
 
@@ -618,6 +619,9 @@ namespace CDIClient
       this.SetQualityQueryGridStyles();
 			this.SetFollowUpGridStyles();
       this.SetQualityFollowUpGridStyles();
+			// Mono writes every bound box back on EndCurrentEdit, edited or not: the two admit date boxes are kept alike.
+			this.txtAdmitDate.TextChanged += delegate { txtQualityAdmitDate.Text = txtAdmitDate.Text; };
+			this.txtQualityAdmitDate.TextChanged += delegate { txtAdmitDate.Text = txtQualityAdmitDate.Text; };
 			this.grdQuery.DoubleClick +=new EventHandler(grdQuery_DoubleClick);
       this.grdQualityQueries.DoubleClick += new EventHandler(grdQualityQueries_DoubleClick);
       this.qualityGridToolTip = new ToolTip();
@@ -969,6 +973,17 @@ namespace CDIClient
 
 		#region Add / Delete Query
 		/// <summary>
+		/// Adds a row to a list shown in a grid. Mono's DataGrid fails on a first row added while
+		/// bound, so the grid lets go of the list meanwhile.
+		/// </summary>
+		private void AddToGrid(DataGrid grid, BaseList list, BaseItem item)
+		{
+			grid.DataSource = null;
+			list.Add(item);
+			grid.DataSource = list;
+		}
+
+		/// <summary>
 		/// Adds a CDI query dated with the review date and issued by the current reviewer. Without
 		/// a physician on the record, the first physician in the facility list is used.
 		/// </summary>
@@ -1002,9 +1017,7 @@ namespace CDIClient
 
 			// The query starts as the first query name in the list, to be edited in the grid.
 			childObj.QueryRecID = queries[0].RecID;
-			grdQuery.DataSource = null;	// Mono's DataGrid fails on a first row added while bound
-			cdi.CDIQueries.Add(childObj);
-			grdQuery.DataSource = cdi.CDIQueries;
+			AddToGrid(grdQuery, cdi.CDIQueries, childObj);
 		}
 
     /// <summary>
@@ -1040,7 +1053,7 @@ namespace CDIClient
       form.ShowDialog(this);
       if (form.DialogResult == DialogResult.OK)
       {
-        cdi.QualityQueries.Add(form.QualityQuery);
+        AddToGrid(grdQualityQueries, cdi.QualityQueries, form.QualityQuery);
       }
 
     }
@@ -1066,7 +1079,7 @@ namespace CDIClient
 				}
 				else
 				{
-					this.grdQuery.CurrentRowIndex=0;
+					// Mono's DataGrid throws on any row index of an emptied list: this.grdQuery.CurrentRowIndex=0;
 				}
 			}
 		}
@@ -1088,7 +1101,7 @@ namespace CDIClient
         }
         else
         {
-          this.grdQualityQueries.CurrentRowIndex = 0;
+          // Mono's DataGrid throws on any row index of an emptied list: this.grdQualityQueries.CurrentRowIndex = 0;
         }
       }
     }
@@ -1300,7 +1313,7 @@ namespace CDIClient
             {
               FollowUpReview fup = new FollowUpReview(dbAccess, cdi.RecID);
               fup.ReviewDate = Convert.ToDateTime(txtReviewDate.Text);
-              cdi.FollowUpReviews.Add(fup);
+              AddToGrid(grdFollowUps2, cdi.FollowUpReviews, fup);
             }
           }
             #region Quality
@@ -1320,7 +1333,7 @@ namespace CDIClient
             {
               QualityFollowUpReview qfup = new QualityFollowUpReview(dbAccess, cdi.RecID);
               qfup.ReviewDate = Convert.ToDateTime(txtReviewDate.Text);
-              cdi.QualityFollowUpReviews.Add(qfup);
+              AddToGrid(grdQualityFollowUps, cdi.QualityFollowUpReviews, qfup);
             }
           }
             #endregion
@@ -1376,7 +1389,7 @@ namespace CDIClient
 					{
             FollowUpReview fup = new FollowUpReview(dbAccess, cdi.RecID);
             fup.SetReviewerAndType(CDS.GetCDSRecID(dbAccess, cbxReviewedBy.SelectedItem.ToString()), 0);
-						cdi.FollowUpReviews.Add(fup);
+						AddToGrid(grdFollowUps2, cdi.FollowUpReviews, fup);
 					}
 				}
         else if (cbxReviewType.SelectedItem.ToString() == CODER_INITIAL_REVIEW)
@@ -1398,7 +1411,7 @@ namespace CDIClient
           {
             FollowUpReview fup = new FollowUpReview(dbAccess, cdi.RecID);
             fup.SetReviewerAndType(0, Coder.GetCoderRecID(dbAccess, cbxReviewedBy.SelectedItem.ToString()));
-            cdi.FollowUpReviews.Add(fup);
+            AddToGrid(grdFollowUps2, cdi.FollowUpReviews, fup);
           }
         }
             #region Quality
@@ -1423,7 +1436,7 @@ namespace CDIClient
           {
             QualityFollowUpReview qfup = new QualityFollowUpReview(dbAccess, cdi.RecID);
             qfup.SetReviewerAndType(VELLETRA.CDIMonitorObjects.QualityReviewer.GetQualityReviewerRecID(dbAccess, cbxReviewedBy.SelectedItem.ToString()), true);
-            cdi.QualityFollowUpReviews.Add(qfup);
+            AddToGrid(grdQualityFollowUps, cdi.QualityFollowUpReviews, qfup);
           }
         }
 				else if (cbxReviewType.SelectedItem.ToString() == QUALITY_RETRO_INITIAL_REVIEW)
@@ -1445,7 +1458,7 @@ namespace CDIClient
           {
             QualityFollowUpReview qfup = new QualityFollowUpReview(dbAccess, cdi.RecID);
             qfup.SetReviewerAndType(VELLETRA.CDIMonitorObjects.QualityReviewer.GetQualityReviewerRecID(dbAccess, cbxReviewedBy.SelectedItem.ToString()), false);
-            cdi.QualityFollowUpReviews.Add(qfup);
+            AddToGrid(grdQualityFollowUps, cdi.QualityFollowUpReviews, qfup);
           }
         }
             #endregion

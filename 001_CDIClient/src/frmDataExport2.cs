@@ -120,54 +120,54 @@ namespace CDIClient
 						// Data ignores it.
 						if (this.cbxIncludeIncompleteRecords.Checked == true)
 						{
-							ds = ReportData.GetEncounterDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.cdiMonitorUser.FacilityIDList, this.parameters.DRG.ToString(), dateType, false, true);
+							ds = ReportData.GetEncounterDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.facilityIDList, this.parameters.DRG.ToString(), dateType, false, true);
 						}
 						else
 						{
-							ds = ReportData.GetEncounterDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.cdiMonitorUser.FacilityIDList, this.parameters.DRG.ToString(), dateType, false, false);
+							ds = ReportData.GetEncounterDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.facilityIDList, this.parameters.DRG.ToString(), dateType, false, false);
 						}
 						break;
 					case "Encounter Query Data":
-						ds = ReportData.GetEncounterQueryDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.cdiMonitorUser.FacilityIDList, this.parameters.DRG.ToString(), dateType);
+						ds = ReportData.GetEncounterQueryDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.facilityIDList, this.parameters.DRG.ToString(), dateType);
 						break;
 					case "CDS Performance Data":
 						if (this.cbxIncludeIncompleteRecords.Checked == true)
 						{
-							ds = ReportData.GetCDSPerformanceDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.cdiMonitorUser.FacilityIDList, this.parameters.DRG.ToString(), dateType, false, true);
+							ds = ReportData.GetCDSPerformanceDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.facilityIDList, this.parameters.DRG.ToString(), dateType, false, true);
 						}
 						else
 						{
-							ds = ReportData.GetCDSPerformanceDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.cdiMonitorUser.FacilityIDList, this.parameters.DRG.ToString(), dateType, false, false);
+							ds = ReportData.GetCDSPerformanceDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.facilityIDList, this.parameters.DRG.ToString(), dateType, false, false);
 						}
 						break;
 					case "Coder Performance Data":
 						if (this.cbxIncludeIncompleteRecords.Checked == true)
 						{
-							ds = ReportData.GetCoderPerformanceDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.cdiMonitorUser.FacilityIDList, this.parameters.DRG.ToString(), dateType, false, true);
+							ds = ReportData.GetCoderPerformanceDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.facilityIDList, this.parameters.DRG.ToString(), dateType, false, true);
 						}
 						else
 						{
-							ds = ReportData.GetCoderPerformanceDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.cdiMonitorUser.FacilityIDList, this.parameters.DRG.ToString(), dateType, false, false);
+							ds = ReportData.GetCoderPerformanceDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.facilityIDList, this.parameters.DRG.ToString(), dateType, false, false);
 						}
 						break;
 					case "Physician Performance Data":
 						if (this.cbxIncludeIncompleteRecords.Checked == true)
 						{
-							ds = ReportData.GetPhysicianPerformanceDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.cdiMonitorUser.FacilityIDList, this.parameters.DRG.ToString(), dateType, false, true);
+							ds = ReportData.GetPhysicianPerformanceDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.facilityIDList, this.parameters.DRG.ToString(), dateType, false, true);
 						}
 						else
 						{
-							ds = ReportData.GetPhysicianPerformanceDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.cdiMonitorUser.FacilityIDList, this.parameters.DRG.ToString(), dateType, false, false);
+							ds = ReportData.GetPhysicianPerformanceDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.facilityIDList, this.parameters.DRG.ToString(), dateType, false, false);
 						}
 						break;
 					case "Query Performance Data":
 						if (this.cbxIncludeIncompleteRecords.Checked == true)
 						{
-							ds = ReportData.GetQueryPerformanceDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.cdiMonitorUser.FacilityIDList, this.parameters.DRG.ToString(), dateType, false, true);
+							ds = ReportData.GetQueryPerformanceDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.facilityIDList, this.parameters.DRG.ToString(), dateType, false, true);
 						}
 						else
 						{
-							ds = ReportData.GetQueryPerformanceDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.cdiMonitorUser.FacilityIDList, this.parameters.DRG.ToString(), dateType, false, false);
+							ds = ReportData.GetQueryPerformanceDataSet(this.dbAccess, Convert.ToDateTime(this.datStartDate.Text), Convert.ToDateTime(this.datEndDate.Text), this.facilityIDList, this.parameters.DRG.ToString(), dateType, false, false);
 						}
 						break;
 				}

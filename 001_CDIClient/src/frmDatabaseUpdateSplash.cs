@@ -87,7 +87,7 @@ namespace CDIClient
 			this.Name = "frmDatabaseUpdateSplash";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Text = "CDI Monitor";
+			this.Text = "";
 			this.TopMost = true;
 			this.ResumeLayout(false);
 

@@ -130,7 +130,7 @@ namespace CDIClient
 			this.Name = "frmSplash";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Text = "CDI Monitor";
+			this.Text = "";
 			this.ResumeLayout(false);
 
 		}

@@ -56,6 +56,7 @@ namespace System.Data.OleDb
 						yield return inner;
 				yield break;
 			}
+			s = Regex.Replace(s, @"^DELETE\s+(?!FROM\b)", "DELETE FROM ", I);	// T-SQL's FROM is optional
 			if ((m = Regex.Match(s, @"^SELECT\s+(DISTINCT\s+)?TOP\s+(\d+)\s+(.*)$", I)).Success)
 				s = "SELECT " + m.Groups[1].Value + m.Groups[3].Value + " LIMIT " + m.Groups[2].Value;
 			if ((m = Regex.Match(s, @"^SELECT\s+(.*?)\s+INTO\s+([\w\[\]]+)\s+(FROM\s.*)$", I)).Success)

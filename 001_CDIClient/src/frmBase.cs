@@ -702,7 +702,8 @@ namespace CDIClient
 
 		protected void base_BusinessObjectChanged(object sender, System.EventArgs e)
 		{
-			SetMode(FormMode.Edit);
+			if(sender == GetBusinessObject())	// Mono keeps cleared bindings on the control's Validating, and they write into the records shown before
+				SetMode(FormMode.Edit);
 		}
 
 		public virtual BaseItem GetBusinessObject()

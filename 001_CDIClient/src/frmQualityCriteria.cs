@@ -372,7 +372,7 @@ namespace CDIClient
 			// 
 			this.btnEditEmailSubject.Location = new System.Drawing.Point(688, 216);
 			this.btnEditEmailSubject.Name = "btnEditEmailSubject";
-			this.btnEditEmailSubject.Size = new System.Drawing.Size(72, 20);
+			this.btnEditEmailSubject.Size = new System.Drawing.Size(72, 23);
 			this.btnEditEmailSubject.TabIndex = 13;
 			this.btnEditEmailSubject.Text = "Edit";
 			this.btnEditEmailSubject.Click += new System.EventHandler(this.btnEditEmailSubject_Click);
@@ -400,7 +400,7 @@ namespace CDIClient
 			// 
 			this.btnEditEmailMessage.Location = new System.Drawing.Point(688, 248);
 			this.btnEditEmailMessage.Name = "btnEditEmailMessage";
-			this.btnEditEmailMessage.Size = new System.Drawing.Size(72, 20);
+			this.btnEditEmailMessage.Size = new System.Drawing.Size(72, 23);
 			this.btnEditEmailMessage.TabIndex = 16;
 			this.btnEditEmailMessage.Text = "Edit";
 			this.btnEditEmailMessage.Click += new System.EventHandler(this.btnEditEmailMessage_Click);

@@ -344,7 +344,7 @@ public class StartupTests : IClassFixture<StartupTests.Database>, IDisposable
 
 	/// <summary>
 	/// Runs the action while a timer answers each message box with OK (their texts are returned) and
-	/// hands every other visible, unanswered form to the dialog step, one at a time.
+	/// hands every other visible, unanswered modal form to the dialog step, one at a time.
 	/// </summary>
 	static List<string> Answering(Action action, Action<Form> dialog)
 	{
@@ -363,9 +363,11 @@ public class StartupTests : IClassFixture<StartupTests.Database>, IDisposable
 					}
 					else if (dialog != null && !busy)
 					{
+						// Run after this tick: Mono fires no tick while one is running, and the step may
+						// open a message box that the next ticks must answer.
 						busy = true;
-						dialog(form);
-						busy = false;
+						Form current = form;
+						form.BeginInvoke((MethodInvoker)delegate { dialog(current); busy = false; });
 					}
 				}
 			};
@@ -402,11 +404,18 @@ public class StartupTests : IClassFixture<StartupTests.Database>, IDisposable
 	static void Wait(Func<bool> done, int seconds)
 	{
 		DateTime end = DateTime.Now.AddSeconds(seconds);
-		while (!done())
+		// A check that meets the program's lock on the database counts as not yet.
+		while (!Try(done))
 		{
 			Assert.True(DateTime.Now < end, "timed out");
 			Thread.Sleep(200);
 		}
+	}
+
+	static bool Try(Func<bool> check)
+	{
+		try { return check(); }
+		catch (SqliteException) { return false; }
 	}
 
 	List<string> SecurityLog()
@@ -417,13 +426,13 @@ public class StartupTests : IClassFixture<StartupTests.Database>, IDisposable
 	/// <summary>The user's password (decrypted), must-change flag and expiry date.</summary>
 	string UserRow(string name)
 	{
-		string[] row = Rows(db, "SELECT Password, MustChangePasswordIndicator, substr(PasswordExpirationDate, 1, 10) FROM Users WHERE UserName = '" + name + "'").Single().Split('|');
+		string[] row = Rows(db, "SELECT Password, CAST(MustChangePasswordIndicator AS INT), substr(PasswordExpirationDate, 1, 10) FROM Users WHERE UserName = '" + name + "'").Single().Split('|');
 		return new Decryptor().Decrypt(row[0]) + "|" + row[1] + "|" + row[2];
 	}
 
 	static string Version(string file)
 	{
-		return Rows(file, "SELECT Value1 FROM Params WHERE ParameterName = 'VELLETRA_DB_VER'").Single();
+		return Rows(file, "SELECT Value1 FROM Params WHERE ParameterName = 'VELLETRA_DB_VER'").SingleOrDefault();
 	}
 
 	static List<string> Rows(string file, string sql)
@@ -446,7 +455,8 @@ public class StartupTests : IClassFixture<StartupTests.Database>, IDisposable
 
 	static SqliteConnection Open(string file)
 	{
-		SqliteConnection c = new SqliteConnection("Data Source=" + file);
+		// WAL as the OleDb stand-in keeps it; another journal mode could not be set while CDIClient has it open.
+		SqliteConnection c = new SqliteConnection("Data Source=" + file + ";Journal Mode=WAL");
 		c.Open();
 		return c;
 	}

@@ -24,6 +24,7 @@ namespace VELLETRA.Windows.Forms
 			columnComboBox = new ComboBox();
 			columnComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 			columnComboBox.Visible = false;
+			columnComboBox.BindingContext = new BindingContext();	// Mono fills a DataSource list only for a box that has one when the source is set
 			columnComboBox.SelectionChangeCommitted += new EventHandler(columnComboBox_SelectionChangeCommitted);
 		}
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -153,14 +152,14 @@ public class RecordScreenTests : IClassFixture<RecordScreenTests.Database>, IDis
 	public void PatientCareUnits()
 	{
 		PatientCareUnit ward = Saved(new PatientCareUnit(dbAccess) { Name = "Ward 3", FacilityRecID = 1, ClientID = "W3" });
-		PatientCareUnit icu = Saved(new PatientCareUnit(dbAccess) { Name = "ICU", FacilityRecID = 2 });
+		PatientCareUnit ccu = Saved(new PatientCareUnit(dbAccess) { Name = "CCU", FacilityRecID = 1 });
 		PatientCareUnit shown = new PatientCareUnit(ward.RecID, dbAccess);
 		shown.Name = "Ward 4";
 		Saved(shown);
 
 		Assert.Equal(new[] { ward.RecID + "|Ward 4|North" }, Grid(VELLETRA.CDIMonitorObjects.PatientCareUnits.GetDisplayTable(dbAccess, "PatientCareUnit.[Name] LIKE 'War%'")));
-		new PatientCareUnit(icu.RecID, dbAccess).Delete(User);
-		Assert.Equal(new[] { "ICU|North", "Ward 4|North" }, new PatientCareUnits(dbAccess, 0, false).Cast<PatientCareUnit>().Select(p => p.Name + "|" + p.FacilityText));
+		new PatientCareUnit(ccu.RecID, dbAccess).Delete(User);
+		Assert.Equal(new[] { "ICU|North", "Ward 4|North" }, new PatientCareUnits(dbAccess, 1, false).Cast<PatientCareUnit>().Select(p => p.Name + "|" + p.FacilityText));
 	}
 
 	[Fact]
@@ -333,12 +332,16 @@ public class RecordScreenTests : IClassFixture<RecordScreenTests.Database>, IDis
 		Saved(north);
 
 		string archived = "|" + User + "|" + User + "|" + parameters.DatabaseVersion + "|False|";
+		// A changed child list marks its facility changed too.
+		string facility = "UPDATE Facility SET [Name] = 'North', ClientID = 'N', Inactive = 0 WHERE RecID = 1";
 		Assert.Equal(new[]
 		{
 			"2001" + archived + "INSERT INTO Specialty(Name, Inactive) VALUES('Neurology', 0)",
 			"2002" + archived + "UPDATE Specialty SET  Name = 'Neurology2', Inactive = 0 WHERE RecID = " + specialty.RecID,
 			"2002" + archived + "UPDATE Specialty SET Inactive = 1 WHERE RecID = " + specialty.RecID,
+			"2002" + archived + facility,
 			"2001" + archived + "INSERT INTO ReimbursementMapping(StartDate, EndDate, FacilityRecID, InsuranceRecID, DRGSystemRecID, BaseRate) VALUES('1/1/2009', '12/31/2009', 1, 0, 8, 1)",
+			"2002" + archived + facility,
 			"2003" + archived + "DELETE FROM ReimbursementMapping WHERE RecID = " + mapping,
 		}, Rows("SELECT a.ActivityId, a.UserName, s.UserName, s.DatabaseVersion, s.UploadedIndicator, s.[SQL] FROM ActivityLog a "
 			+ "JOIN ActivityLogToSqlArchive l ON l.ActivityLogRecid = a.RecID JOIN SQLArchive s ON s.RecID = l.SqlArchiveRecid WHERE a.RecID > " + last + " ORDER BY a.RecID"));
@@ -596,25 +599,15 @@ public class RecordScreenTests : IClassFixture<RecordScreenTests.Database>, IDis
 
 	long Scalar(string sql)
 	{
-		using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-		{
-			c.Open();
-			return Convert.ToInt64(cmd.ExecuteScalar());
-		}
+		long value = Convert.ToInt64(dbAccess.ExecuteScalar(sql));
+		dbAccess.CloseConnection();
+		return value;
 	}
 
 	List<string> Rows(string sql)
 	{
-		List<string> rows = new List<string>();
-		using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-		{
-			c.Open();
-			using (SqliteDataReader reader = cmd.ExecuteReader())
-				while (reader.Read())
-					rows.Add(string.Join("|", Enumerable.Range(0, reader.FieldCount).Select(i => reader[i].ToString())));
-		}
+		List<string> rows = dbAccess.ExecuteDataSet(sql).Tables[0].Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToList();
+		dbAccess.CloseConnection();
 		return rows;
 	}
 

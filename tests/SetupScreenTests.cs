@@ -271,8 +271,8 @@ public class SetupScreenTests : IClassFixture<SetupScreenTests.Database>, IDispo
 	[InlineData("Role", "Name=Administrator", "The Role you are adding already exists.")]
 	[InlineData("ReportCategory", "Name=", "Please enter a Report Category Name.")]
 	[InlineData("ReportCategory", "Name=All Reports", "The ReportCategory you are adding already exists.")]
-	// User: a name, not used already; a password (if any) as the security settings ask, not "password", not the name
-	[InlineData("CDIMonitorUser", "UserName=", "A user name is required.")]
+	// User: a name, not used already; a password (if any) as the security settings ask, not "password", not the name (a blank one is the blank name)
+	[InlineData("CDIMonitorUser", "UserName=", "A user name is required.{password}")]
 	[InlineData("CDIMonitorUser", "UserName=jdoe", "The user you are adding already exists.")]
 	[InlineData("CDIMonitorUser", "UserName=bob&Password=abc12", "{password}")]
 	[InlineData("CDIMonitorUser", "UserName=bob&Password=password", "{password}")]

@@ -93,7 +93,7 @@ public class StartupTests : IClassFixture<StartupTests.Database>, IDisposable
 	{
 		string program = Path.Combine(dir, "program");
 		Directory.CreateDirectory(program);
-		foreach (string file in new[] { "CDIClient.exe", "CDIClient.exe.config", "DatabaseUpdate.exe", "DatabaseUpdate.exe.config" })
+		foreach (string file in new[] { "CDIClient.exe", "CDIClient.exe.config", "DatabaseUpdate.exe" })
 			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(program, file));
 		string old = Path.Combine(program, "old.db");
 		Sql(old, File.ReadAllText(Root("004_DatabaseUpdate", "schema.sql")) + ClientIdRow);

@@ -126,7 +126,7 @@ public class WorksheetTests : IClassFixture<WorksheetTests.Database>, IDisposabl
 			Assert.Empty(Answering(() => Toolbar(main, "Save")));
 			Assert.Equal(new[] { "Jonas|1" }, Rows("SELECT PatientLastName, (SELECT COUNT(*) FROM FollowUpReviews) FROM CDI"));
 
-			Answering(() => Toolbar(main, "Delete"));
+			Assert.Equal(new[] { "Do you want to delete this record?" }, Answering(() => Toolbar(main, "Delete")));
 			Assert.Equal(0L, Scalar("SELECT (SELECT COUNT(*) FROM CDI) + (SELECT COUNT(*) FROM CDIQuery) + (SELECT COUNT(*) FROM FollowUpReviews)"));
 		}
 	}
@@ -165,9 +165,8 @@ public class WorksheetTests : IClassFixture<WorksheetTests.Database>, IDisposabl
 			frmCDI2 ws = Worksheet(main);
 			StartEncounter(main, ws, "E300", "Medicare", "CDS Initial Review", "Ann", "2/15/2007", "2/10/2007", "2/20/2007");
 			Click(ws, "btnAddQuery");
-			Click(ws, "btnAddQuery");
-			Field<DataGrid>(ws, "grdQuery").CurrentRowIndex = 1;
 			Answering(() => Click(ws, "btnDeleteQuery"));
+			Click(ws, "btnAddQuery");
 			Click(ws, "btnInsertSignature");
 			CDI cdi = (CDI)ws.GetBusinessObject();
 			cdi.CDIQueries[0].Response = "Agree";

@@ -103,12 +103,16 @@ public class WorksheetTests : IClassFixture<WorksheetTests.Database>, IDisposabl
 			Drgs(ws, "127", "121", "89", "121");
 			Click(ws, "btnAddQuery");
 			Enter(ws, "txtNotes", "Seen");
+			Enter(ws, "drpPaymentDRG", "121");
+			Enter(ws, "txtPaymentDate", "3/1/2007");
+			Enter(ws, "txtPaymentAmount", "8100.5");
 			Assert.Empty(Answering(() => Toolbar(main, "Save")));
 
 			// Discharged in FY2007: CMS v24 (system 7) weights.
 			Assert.Equal(new[] { "E100|MRNE100|Jones|127|121|089|121|1.049|1.6166|1.0376|1.6166|Seen|2007-02-15 00:00:00|1|1" },
 				Rows("SELECT Encounter, MedicalRecordNumber, PatientLastName, DRGInitial, DRGCDS, DRGCoder, DRGFinal, RW_Initial, RW_CDS, RW_Coder, RW_Final, Notes, CDSReview, CDSRecID, PatientCareUnitRecID FROM CDI"));
 			Assert.Equal(new[] { "1|Awaiting|2007-02-15 00:00:00|1" }, Rows("SELECT CDIRecID, RESPONSE, QRYDATE, CDSRecID FROM CDIQuery"));
+			Assert.Equal(new[] { "121|2007-03-01 00:00:00|8100.5" }, Rows("SELECT DRGPayment, PaymentDate, PaymentAmount FROM CDI"));
 
 			// The same encounter again at the facility: the duplicate message; then an empty save.
 			Toolbar(main, "Add");

@@ -2700,7 +2700,7 @@ namespace CDIClient
       // drpDRGWorking
       // 
       this.drpDRGWorking.BackColor = System.Drawing.Color.White;
-      // Mono draws no item text at this height: this.drpDRGWorking.ItemHeight = 13;
+      this.drpDRGWorking.ItemHeight = 13;
       this.drpDRGWorking.Location = new System.Drawing.Point(112, 32);
       this.drpDRGWorking.Name = "drpDRGWorking";
       this.drpDRGWorking.Size = new System.Drawing.Size(72, 21);
@@ -2710,7 +2710,7 @@ namespace CDIClient
       // drpDRGCDS
       // 
       this.drpDRGCDS.BackColor = System.Drawing.Color.White;
-      // Mono draws no item text at this height: this.drpDRGCDS.ItemHeight = 13;
+      this.drpDRGCDS.ItemHeight = 13;
       this.drpDRGCDS.Location = new System.Drawing.Point(112, 56);
       this.drpDRGCDS.Name = "drpDRGCDS";
       this.drpDRGCDS.Size = new System.Drawing.Size(72, 21);
@@ -2728,7 +2728,7 @@ namespace CDIClient
       // drpDRGCoder
       // 
       this.drpDRGCoder.BackColor = System.Drawing.Color.White;
-      // Mono draws no item text at this height: this.drpDRGCoder.ItemHeight = 13;
+      this.drpDRGCoder.ItemHeight = 13;
       this.drpDRGCoder.Location = new System.Drawing.Point(416, 32);
       this.drpDRGCoder.Name = "drpDRGCoder";
       this.drpDRGCoder.Size = new System.Drawing.Size(72, 21);
@@ -2746,7 +2746,7 @@ namespace CDIClient
       // drpDRGFinal
       // 
       this.drpDRGFinal.BackColor = System.Drawing.Color.White;
-      // Mono draws no item text at this height: this.drpDRGFinal.ItemHeight = 13;
+      this.drpDRGFinal.ItemHeight = 13;
       this.drpDRGFinal.Location = new System.Drawing.Point(416, 56);
       this.drpDRGFinal.Name = "drpDRGFinal";
       this.drpDRGFinal.Size = new System.Drawing.Size(72, 21);
@@ -2822,7 +2822,7 @@ namespace CDIClient
       // drpPaymentDRG
       // 
       this.drpPaymentDRG.BackColor = System.Drawing.Color.White;
-      // Mono draws no item text at this height: this.drpPaymentDRG.ItemHeight = 13;
+      this.drpPaymentDRG.ItemHeight = 13;
       this.drpPaymentDRG.Location = new System.Drawing.Point(112, 40);
       this.drpPaymentDRG.Name = "drpPaymentDRG";
       this.drpPaymentDRG.Size = new System.Drawing.Size(72, 21);

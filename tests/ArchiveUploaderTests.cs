@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Xml.Linq;
-using Mono.Data.Sqlite;
 using VELLETRA.Security.Cryptography;
 using Xunit;
+using static TestSupport;
 
 // Issue 9: ConcurrentDatabaseUpload.exe runs as a process against the ArchiveUploadService stand-in
 // on 127.0.0.1, on a copy of a database that DatabaseUpdate.exe built from schema.sql.
@@ -20,41 +17,21 @@ public class ArchiveUploaderTests : IClassFixture<ArchiveUploaderTests.Database>
 	static readonly XNamespace Tempuri = "http://tempuri.org/";
 
 	/// <summary>Builds the upgraded database once; each test works on its own copy.</summary>
-	public class Database : IDisposable
-	{
-		public readonly string Dir = Temp(), DbFile;
-		public Database()
-		{
-			DbFile = Path.Combine(Dir, "cdi.db");
-			using (SqliteConnection c = Open(DbFile))
-			using (SqliteCommand cmd = new SqliteCommand(File.ReadAllText(Root("004_DatabaseUpdate", "schema.sql")), c))
-			{
-				cmd.ExecuteNonQuery();
-				cmd.CommandText = "INSERT INTO Params (ParameterName, Value1) VALUES ('VELLETRA_ClientID', '" + new Encryptor().Encrypt("1001") + "')";
-				cmd.ExecuteNonQuery();
-			}
-			Process p = Run(Exe("DatabaseUpdate", "004_DatabaseUpdate"), Quote("Provider=SQLOLEDB;Data Source=" + DbFile), Quote(Path.Combine(Dir, "update.log")));
-			p.StandardOutput.ReadToEnd();
-			p.WaitForExit();
-		}
-		public void Dispose() { Directory.Delete(Dir, true); }
-	}
+	public class Database : TestSupport.Database { }
 
-	readonly string dir = Temp(), db, log, received;
+	readonly string dir = Temp("ArchiveUploaderTests"), db, log, received;
 	readonly List<Process> started = new List<Process>();
 
 	public ArchiveUploaderTests(Database database)
 	{
-		db = Path.Combine(dir, "cdi.db");
+		db = database.CopyTo(dir);
 		log = Path.Combine(dir, "errors.log");
 		received = Path.Combine(dir, "received");
-		File.Copy(database.DbFile, db);
 	}
 
 	public void Dispose()
 	{
-		foreach (Process p in started)
-			if (!p.HasExited) { p.Kill(); p.WaitForExit(); }
+		started.ForEach(Stop);
 		Directory.Delete(dir, true);
 	}
 
@@ -127,7 +104,7 @@ public class ArchiveUploaderTests : IClassFixture<ArchiveUploaderTests.Database>
 	[InlineData("onlyOneArgument", "The calling application failed to pass the required arguments.")]
 	public void HelpAndTooFewArguments(string argument, string expected)
 	{
-		Process p = Run(Exe("ConcurrentDatabaseUpload", "005_ConcurrentDatabaseUpload"), argument);
+		Process p = RunMono(Exe("ConcurrentDatabaseUpload.exe", "005_ConcurrentDatabaseUpload"), argument);
 		string output = p.StandardOutput.ReadToEnd();
 		Assert.True(p.WaitForExit(30000));
 		Assert.Contains(expected, output);
@@ -150,7 +127,7 @@ public class ArchiveUploaderTests : IClassFixture<ArchiveUploaderTests.Database>
 
 	Process StartUploader()
 	{
-		Process p = Run(Exe("ConcurrentDatabaseUpload", "005_ConcurrentDatabaseUpload"), Quote("Provider=SQLOLEDB;Data Source=" + db), Quote(log));
+		Process p = RunMono(Exe("ConcurrentDatabaseUpload.exe", "005_ConcurrentDatabaseUpload"), Quote("Provider=SQLOLEDB;Data Source=" + db) + " " + Quote(log));
 		started.Add(p);
 		return p;
 	}
@@ -158,7 +135,7 @@ public class ArchiveUploaderTests : IClassFixture<ArchiveUploaderTests.Database>
 	int StartService(bool answerFalse)
 	{
 		int port = FreePort();
-		Process p = Run(Exe("ArchiveUploadService", Path.Combine("stubs", "ArchiveUploadService")), port.ToString(), Quote(received), answerFalse ? "/false" : "");
+		Process p = RunMono(Exe("ArchiveUploadService.exe", Path.Combine("stubs", "ArchiveUploadService")), port + " " + Quote(received) + " " + (answerFalse ? "/false" : ""));
 		started.Add(p);
 		Assert.StartsWith("Listening", p.StandardOutput.ReadLine());
 		new Thread(() => p.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
@@ -168,7 +145,7 @@ public class ArchiveUploaderTests : IClassFixture<ArchiveUploaderTests.Database>
 	void Settings(string site, string port, string path)
 	{
 		foreach (KeyValuePair<string, string> s in new Dictionary<string, string> { { "VELLETRA_WebServiceSiteURL", site }, { "VELLETRA_WebServiceSitePort", port }, { "VELLETRA_WebServiceCompleteDatabaseUploadPath", path } })
-			Sql("UPDATE Params SET Value1 = @v WHERE ParameterName = @n", s.Value, s.Key);
+			Sql("UPDATE Params SET Value1 = @p0 WHERE ParameterName = @p1", s.Value, s.Key);
 	}
 
 	List<XElement> Requests()
@@ -176,89 +153,10 @@ public class ArchiveUploaderTests : IClassFixture<ArchiveUploaderTests.Database>
 		return Directory.Exists(received) ? Directory.GetFiles(received).OrderBy(f => f).Select(f => XElement.Load(f)).ToList() : new List<XElement>();
 	}
 
-	void Sql(string sql, params object[] values)
-	{
-		using (SqliteConnection c = Open(db))
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-		{
-			cmd.Parameters.AddWithValue("@v", values.Length > 0 ? values[0] : null);
-			cmd.Parameters.AddWithValue("@n", values.Length > 1 ? values[1] : null);
-			cmd.ExecuteNonQuery();
-		}
-	}
+	void Sql(string sql, params object[] values) { TestSupport.Sql(db, sql, values); }
 
 	long Scalar(string sql) { return Convert.ToInt64(Rows(sql)[0][0]); }
 
-	List<object[]> Rows(string sql)
-	{
-		List<object[]> rows = new List<object[]>();
-		using (SqliteConnection c = Open(db))
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-		using (SqliteDataReader r = cmd.ExecuteReader())
-			while (r.Read())
-			{
-				object[] row = new object[r.FieldCount];
-				r.GetValues(row);
-				rows.Add(row);
-			}
-		return rows;
-	}
-
-	static void Wait(Func<bool> done, int seconds)
-	{
-		for (DateTime end = DateTime.Now.AddSeconds(seconds); !done(); Thread.Sleep(200))
-			Assert.True(DateTime.Now < end, "timed out");
-	}
-
-	static SqliteConnection Open(string file)
-	{
-		SqliteConnection c = new SqliteConnection("Data Source=" + file);
-		c.Open();
-		return c;
-	}
-
-	static int FreePort()
-	{
-		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		return port;
-	}
-
-	static Process Run(string exe, params string[] args)
-	{
-		ProcessStartInfo psi = new ProcessStartInfo("mono", Quote(exe) + " " + string.Join(" ", args))
-		{ UseShellExecute = false, RedirectStandardOutput = true };
-		psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-		return Process.Start(psi);
-	}
-
-	static string Quote(string s) { return "\"" + s + "\""; }
-
-	static string Temp()
-	{
-		string d = Path.Combine(Path.GetTempPath(), "ArchiveUploaderTests-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(d);
-		return d;
-	}
-
-	/// <summary>The repo root: up from the test assembly to Backend.sln, else from this source file.</summary>
-	static string Root(string part, string file, [CallerFilePath] string source = "")
-	{
-		string d = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-		while (d != "" && !File.Exists(Path.Combine(d, "Backend.sln")))
-			d = Path.GetDirectoryName(d) ?? "";
-		return Path.Combine(d != "" ? d : Path.GetDirectoryName(Path.GetDirectoryName(source)), part, file);
-	}
-
-	/// <summary>The exe beside the tests (one shared output path) or in its project's bin folder.</summary>
-	static string Exe(string name, string projectDir)
-	{
-		string here = AppDomain.CurrentDomain.BaseDirectory;
-		string config = new DirectoryInfo(here).Name;
-		return new[] { Path.Combine(here, name + ".exe"), Root(Path.Combine(projectDir, "bin", config), name + ".exe") }.First(File.Exists);
-	}
-
+	List<object[]> Rows(string sql) { return TestSupport.Rows(db, sql); }
 	#endregion
 }

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Text;
 using Mono.Data.Sqlite;
 using VELLETRA.Security.Cryptography;
 using Xunit;
+using static TestSupport;
 
 // Issue 2: DatabaseUpdate.exe run as a process (mono, MONO_IOMAP=all) on a temp database made from
 // 004_DatabaseUpdate/schema.sql through the System.Data.OleDb stand-in (stubs/OleDb).
@@ -21,9 +21,7 @@ public class DatabaseUpdateTests : IDisposable
 		Directory.CreateDirectory(dir);
 		db = Path.Combine(dir, "cdi.db");
 		log = Path.Combine(dir, "errors.log");
-		using (SqliteConnection c = Open())
-		using (SqliteCommand cmd = new SqliteCommand(File.ReadAllText(Root("004_DatabaseUpdate", "schema.sql")), c))
-			cmd.ExecuteNonQuery();
+		Sql(File.ReadAllText(Root("004_DatabaseUpdate", "schema.sql")));
 	}
 
 	public void Dispose()
@@ -142,10 +140,7 @@ public class DatabaseUpdateTests : IDisposable
 
 	static string Run(params string[] args)
 	{
-		ProcessStartInfo psi = new ProcessStartInfo("mono", Quote(Exe()) + " " + string.Join(" ", args))
-		{ UseShellExecute = false, RedirectStandardOutput = true };
-		psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-		using (Process p = Process.Start(psi))
+		using (Process p = RunMono(Exe("DatabaseUpdate.exe", "004_DatabaseUpdate"), string.Join(" ", args)))
 		{
 			string output = p.StandardOutput.ReadToEnd();
 			if (!p.WaitForExit(300000))
@@ -156,13 +151,7 @@ public class DatabaseUpdateTests : IDisposable
 
 	string Connection() { return "Provider=SQLOLEDB;Data Source=" + db; }
 
-	static string Quote(string s) { return "\"" + s + "\""; }
-
-	/// <summary>VELLETRA_ClientID as CDIClient's frmClientID stores it: encrypted with the default Encryptor.</summary>
-	void SetClientId()
-	{
-		Sql("INSERT INTO Params (ParameterName, Value1) VALUES ('VELLETRA_ClientID', '" + new Encryptor().Encrypt("1001") + "')");
-	}
+	void SetClientId() { Sql(ClientIdRow()); }
 
 	string Version()
 	{
@@ -173,7 +162,7 @@ public class DatabaseUpdateTests : IDisposable
 	string Dump()
 	{
 		StringBuilder dump = new StringBuilder();
-		using (SqliteConnection c = Open())
+		using (SqliteConnection c = Open(db))
 		using (SqliteCommand tables = new SqliteCommand("SELECT name, sql FROM sqlite_master WHERE type = 'table' ORDER BY name", c))
 		using (SqliteDataReader t = tables.ExecuteReader())
 			while (t.Read())
@@ -192,56 +181,11 @@ public class DatabaseUpdateTests : IDisposable
 		return dump.ToString();
 	}
 
-	string Row(string sql)
-	{
-		using (SqliteConnection c = Open())
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-		using (SqliteDataReader r = cmd.ExecuteReader())
-		{
-			r.Read();
-			string[] values = new string[r.FieldCount];
-			for (int i = 0; i < values.Length; i++)
-				values[i] = Convert.ToString(r.GetValue(i));
-			return string.Join("|", values);
-		}
-	}
+	string Row(string sql) { return Lines(db, sql)[0]; }
 
-	long Scalar(string sql)
-	{
-		using (SqliteConnection c = Open())
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-			return Convert.ToInt64(cmd.ExecuteScalar());
-	}
+	long Scalar(string sql) { return Convert.ToInt64(TestSupport.Scalar(db, sql)); }
 
-	void Sql(string sql)
-	{
-		using (SqliteConnection c = Open())
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-			cmd.ExecuteNonQuery();
-	}
-
-	SqliteConnection Open()
-	{
-		SqliteConnection c = new SqliteConnection("Data Source=" + db);
-		c.Open();
-		return c;
-	}
-
-	/// <summary>The repo root: up from the test assembly to Backend.sln, else from this source file.</summary>
-	static string Root(string part, string file, [CallerFilePath] string source = "")
-	{
-		string d = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-		while (d != "" && !File.Exists(Path.Combine(d, "Backend.sln")))
-			d = Path.GetDirectoryName(d) ?? "";
-		return Path.Combine(d != "" ? d : Path.GetDirectoryName(Path.GetDirectoryName(source)), part, file);
-	}
-
-	/// <summary>DatabaseUpdate.exe beside the tests (the project reference copies it), else in its bin folder.</summary>
-	static string Exe()
-	{
-		string here = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseUpdate.exe");
-		return File.Exists(here) ? here : Root(Path.Combine("004_DatabaseUpdate", "bin", "Debug"), "DatabaseUpdate.exe");
-	}
+	void Sql(string sql) { TestSupport.Sql(db, sql); }
 
 	#endregion
 }

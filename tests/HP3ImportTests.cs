@@ -2,14 +2,12 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using System.Xml;
 using System.Xml.Linq;
 using VELLETRA.Products.HP3Import;
 using VELLETRA.Security.Cryptography;
 using Xunit;
+using static TestSupport;
 
 // Issue 7: HP3Import.exe runs as a process in a temp folder holding Profiles.xml (written with the
 // profile classes, as frmSetup does) and a fixed-width data file; FTP against pyftpdlib on 127.0.0.1.
@@ -28,14 +26,12 @@ public class HP3ImportTests : IDisposable
 	const string Good = "E0001 2  2024-01-15 123.45  true ";
 	const string BadSeverity = "E0002 X  2024-01-15 123.45  true ";
 
-	readonly string dir = Path.Combine(Path.GetTempPath(), "HP3ImportTests-" + Guid.NewGuid().ToString("N"));
+	readonly string dir = Temp("HP3ImportTests");
 	Process ftpServer;
-
-	public HP3ImportTests() { Directory.CreateDirectory(dir); }
 
 	public void Dispose()
 	{
-		if (ftpServer != null && !ftpServer.HasExited) { ftpServer.Kill(); ftpServer.WaitForExit(); }
+		Stop(ftpServer);
 		Directory.Delete(dir, true);
 	}
 
@@ -82,7 +78,8 @@ public class HP3ImportTests : IDisposable
 		Directory.CreateDirectory(Path.Combine(root, "in"));
 		Directory.CreateDirectory(Path.Combine(root, "out"));
 		File.WriteAllLines(Path.Combine(root, "in", "pay.txt"), new[] { Good, BadSeverity });
-		string host = "127.0.0.1:" + StartFtpServer(root);
+		ftpServer = Python("-m pyftpdlib -i 127.0.0.1 -p {0} -w -d \"" + root + "\" -u user -P pass", out int port);
+		string host = "127.0.0.1:" + port;
 		WriteProfile("Payment", false, "", host, "/in/pay.txt", 1, PaymentFields);
 
 		Assert.Contains("HP3Import file processing complete.", Run("Payment", "False", "", "", "", "True", "False", "/out/result.xml", host, "user", "pass"));
@@ -181,46 +178,12 @@ public class HP3ImportTests : IDisposable
 
 	string Run(params string[] args)
 	{
-		ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Exe() + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
-		{ UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = dir };
-		psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-		using (Process p = Process.Start(psi))
+		using (Process p = RunMono(Exe("HP3Import.exe", "007_HP3Import"), string.Join(" ", args.Select(Quote)), dir))
 		{
 			string output = p.StandardOutput.ReadToEnd();
 			Assert.True(p.WaitForExit(60000));
 			return output;
 		}
-	}
-
-	int StartFtpServer(string root)
-	{
-		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		ProcessStartInfo psi = new ProcessStartInfo(File.Exists("/usr/bin/python3") ? "/usr/bin/python3" : "python3",
-			"-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d \"" + root + "\" -u user -P pass")
-		{ UseShellExecute = false, RedirectStandardError = true };
-		ftpServer = Process.Start(psi);
-		ftpServer.ErrorDataReceived += (s, e) => { };
-		ftpServer.BeginErrorReadLine();
-		for (DateTime end = DateTime.Now.AddSeconds(20); ; Thread.Sleep(200))
-		{
-			try { using (new TcpClient("127.0.0.1", port)) return port; }
-			catch (SocketException) { Assert.True(DateTime.Now < end && !ftpServer.HasExited, "pyftpdlib did not start"); }
-		}
-	}
-
-	/// <summary>HP3Import.exe beside the tests (one shared output path) or in 007_HP3Import/bin/&lt;config&gt;.</summary>
-	static string Exe()
-	{
-		string here = AppDomain.CurrentDomain.BaseDirectory;
-		if (File.Exists(Path.Combine(here, "HP3Import.exe")))
-			return Path.Combine(here, "HP3Import.exe");
-		string root = here;
-		while (!File.Exists(Path.Combine(root, "Backend.sln")))
-			root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-		return Path.Combine(root, "007_HP3Import", "bin", new DirectoryInfo(here).Name, "HP3Import.exe");
 	}
 
 	#endregion

@@ -2,20 +2,17 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using CDIClient;
-using Mono.Data.Sqlite;
 using VELLETRA.CDIMonitorObjects;
 using VELLETRA.Data;
 using VELLETRA.Products.HP3Import;
 using VELLETRA.Security.Cryptography;
 using Xunit;
+using static TestSupport;
 
 // Issue 8: import profiles (frmSetup), Tools > Import Data (frmImport running HP3Import.exe), the auto
 // import at start (frmCDIMain.ProcessAutoImport) and the HL7 import (HL7Import) on temp databases made
@@ -50,7 +47,7 @@ public class ImportTests : IClassFixture<ImportTests.NewestDatabase>, IDisposabl
 		new object[] { "DischargeDate", "DateTime", 12, 11, false }, new object[] { "CoderID", "String", 23, 3, false },
 	};
 
-	readonly string dir = Path.Combine(Path.GetTempPath(), "ImportTests-" + Guid.NewGuid().ToString("N"));
+	readonly string dir = Temp("ImportTests");
 	readonly string cwd = Environment.CurrentDirectory;
 	readonly string db, connection;
 	readonly DatabaseAccess dbAccess;
@@ -60,9 +57,7 @@ public class ImportTests : IClassFixture<ImportTests.NewestDatabase>, IDisposabl
 
 	public ImportTests(NewestDatabase newest)
 	{
-		Directory.CreateDirectory(dir);
-		db = Path.Combine(dir, "cdi.db");
-		File.Copy(newest.File, db);
+		db = newest.CopyTo(dir);
 		// frmImport starts HP3Import.exe from the working directory, as CDIClient does from its own folder;
 		// Mono's Process.Start runs a managed .exe only when it is marked executable.
 		File.Copy(Exe("HP3Import.exe", "007_HP3Import"), Path.Combine(dir, "HP3Import.exe"));
@@ -75,10 +70,7 @@ public class ImportTests : IClassFixture<ImportTests.NewestDatabase>, IDisposabl
 			// Facility F01 bills CMS version 25 (DRGSystem 8) for discharges from 10/1/2024 to 9/30/2025.
 			"INSERT INTO ReimbursementMapping (StartDate, EndDate, FacilityRecID, InsuranceRecID, DRGSystemRecID, BaseRate) VALUES ('2024-10-01 00:00:00', '2025-09-30 00:00:00', 1, 0, 8, 5000)");
 		connection = "Provider=SQLOLEDB;Data Source=" + db;
-		dbAccess = new DatabaseAccess(connection);
-		Activity.ConnectionString = connection;
-		parameters = new Parameters(dbAccess, "tester");
-		Activity.Initialize("tester", parameters.DatabaseVersion, dbAccess.GetDatabaseType(), parameters);
+		parameters = Connect(db, "tester", out dbAccess);
 		user = new CDIMonitorUser(dbAccess);
 		user.UserName = "tester";
 	}
@@ -86,7 +78,7 @@ public class ImportTests : IClassFixture<ImportTests.NewestDatabase>, IDisposabl
 	public void Dispose()
 	{
 		Environment.CurrentDirectory = cwd;
-		if (ftpServer != null && !ftpServer.HasExited) { ftpServer.Kill(); ftpServer.WaitForExit(); }
+		Stop(ftpServer);
 		dbAccess.CloseConnection();
 		Directory.Delete(dir, true);
 	}
@@ -98,7 +90,8 @@ public class ImportTests : IClassFixture<ImportTests.NewestDatabase>, IDisposabl
 	{
 		Directory.CreateDirectory(Path.Combine(dir, "ftp"));
 		File.WriteAllLines(Path.Combine(dir, "ftp", "adm.txt"), AdmissionLines);
-		string host = "127.0.0.1:" + StartFtpServer(Path.Combine(dir, "ftp"));
+		ftpServer = Python("-m pyftpdlib -i 127.0.0.1 -p {0} -w -d \"" + Path.Combine(dir, "ftp") + "\" -u user -P pass", out int port);
+		string host = "127.0.0.1:" + port;
 
 		OnUiThread(() =>
 		{
@@ -326,96 +319,14 @@ public class ImportTests : IClassFixture<ImportTests.NewestDatabase>, IDisposabl
 			throw new Exception(error.Message, error);
 	}
 
-	static T Field<T>(object form, string name)
-	{
-		return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-	}
+	string Text(string sql, string file = null) { return Convert.ToString(Scalar(file ?? db, sql)); }
 
-	static object Call(object form, string name, params object[] args)
-	{
-		try { return form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args); }
-		catch (TargetInvocationException e) { throw e.InnerException; }
-	}
-
-	int StartFtpServer(string root)
-	{
-		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		ftpServer = Process.Start(new ProcessStartInfo(File.Exists("/usr/bin/python3") ? "/usr/bin/python3" : "python3",
-			"-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d \"" + root + "\" -u user -P pass") { UseShellExecute = false, RedirectStandardError = true });
-		ftpServer.ErrorDataReceived += (s, e) => { };
-		ftpServer.BeginErrorReadLine();
-		for (DateTime end = DateTime.Now.AddSeconds(20); ; Thread.Sleep(200))
-		{
-			try { using (new TcpClient("127.0.0.1", port)) return port; }
-			catch (SocketException) { Assert.True(DateTime.Now < end && !ftpServer.HasExited, "pyftpdlib did not start"); }
-		}
-	}
-
-	string Text(string sql, string file = null)
-	{
-		using (SqliteConnection c = Open(file ?? db))
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-			return Convert.ToString(cmd.ExecuteScalar());
-	}
-
-	void Sql(string sql, string file = null)
-	{
-		using (SqliteConnection c = Open(file ?? db))
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-			cmd.ExecuteNonQuery();
-	}
-
-	static SqliteConnection Open(string file)
-	{
-		SqliteConnection c = new SqliteConnection("Data Source=" + file + ";Journal Mode=WAL");	// as the OleDb stand-in opens it
-		c.Open();
-		return c;
-	}
-
-	/// <summary>The repo root: up from the test assembly to Backend.sln, else from this source file.</summary>
-	static string Root(string part, string file, [CallerFilePath] string source = "")
-	{
-		string d = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-		while (d != "" && !File.Exists(Path.Combine(d, "Backend.sln")))
-			d = Path.GetDirectoryName(d) ?? "";
-		return Path.Combine(d != "" ? d : Path.GetDirectoryName(Path.GetDirectoryName(source)), part, file);
-	}
-
-	/// <summary>A program beside the tests (CDIClient's build copies it), else in its project's bin folder.</summary>
-	static string Exe(string name, string project)
-	{
-		string here = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
-		return File.Exists(here) ? here : Root(Path.Combine(project, "bin", new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Name), name);
-	}
+	void Sql(string sql, string file = null) { TestSupport.Sql(file ?? db, sql); }
 
 	/// <summary>A database brought to the newest version once: schema.sql, the client id as frmClientID stores it, DatabaseUpdate.exe.</summary>
-	public class NewestDatabase : IDisposable
+	public class NewestDatabase : TestSupport.Database
 	{
-		readonly string folder = Path.Combine(Path.GetTempPath(), "ImportTests-base-" + Guid.NewGuid().ToString("N"));
-		public readonly string File;
-
-		public NewestDatabase()
-		{
-			Directory.CreateDirectory(folder);
-			File = Path.Combine(folder, "cdi.db");
-			using (SqliteConnection c = Open(File))
-			using (SqliteCommand cmd = new SqliteCommand(System.IO.File.ReadAllText(Root("004_DatabaseUpdate", "schema.sql")) +
-				"INSERT INTO Params (ParameterName, Value1) VALUES ('VELLETRA_ClientID', '" + new Encryptor().Encrypt("42") + "')", c))
-				cmd.ExecuteNonQuery();
-			ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Exe("DatabaseUpdate.exe", "004_DatabaseUpdate") + "\" \"Provider=SQLOLEDB;Data Source=" + File + "\" \"" + Path.Combine(folder, "err.log") + "\"")
-			{ UseShellExecute = false, RedirectStandardOutput = true };
-			psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-			using (Process p = Process.Start(psi))
-			{
-				Assert.Equal("", p.StandardOutput.ReadToEnd());
-				p.WaitForExit();
-			}
-		}
-
-		public void Dispose() { Directory.Delete(folder, true); }
+		public NewestDatabase() : base(null, "42") { }
 	}
 
 	#endregion

@@ -1,12 +1,9 @@
 using System;
 using System.Diagnostics;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using VELLETRA.Web;
 using Xunit;
+using static TestSupport;
 
 /// <summary>
 /// The query e-mail job (issue 5): VELLETRA.Web.Mail.SendMail over SMTP reaches a local SMTP
@@ -17,24 +14,11 @@ public class MailTests
 	[Fact]
 	public void SendMail_Smtp_ReachesLocalServer()
 	{
-		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
-
-		ProcessStartInfo startInfo = new ProcessStartInfo(File.Exists("/usr/bin/python3") ? "/usr/bin/python3" : "python3",
-			"-u -m aiosmtpd -n -l 127.0.0.1:" + port);
-		startInfo.UseShellExecute = false;
-		startInfo.RedirectStandardOutput = true;
 		StringBuilder received = new StringBuilder();
-
-		using (Process server = Process.Start(startInfo))
+		using (Process server = Python("-u -m aiosmtpd -n -l 127.0.0.1:{0}", out int port, line => { lock (received) received.AppendLine(line); }))
 		{
-			server.OutputDataReceived += (sender, e) => { lock (received) received.AppendLine(e.Data); };
-			server.BeginOutputReadLine();
 			try
 			{
-				WaitFor(() => CanConnect(port));
 				Mail.SendMail(EmailSystemType.SMTP, "127.0.0.1:" + port, "", "", "physician@example.org", "cds@example.org",
 					"Query for MRN 1001", "Please review the record.\r\nThank you.", "cc1@example.org;cc2@example.org");
 				WaitFor(() => { lock (received) return received.ToString().Contains("END MESSAGE"); });
@@ -51,22 +35,5 @@ public class MailTests
 		Assert.Contains("To: physician@example.org", message);
 		Assert.Contains("cc2@example.org", message);
 		Assert.Contains("Please review the record.", message);
-	}
-
-	private static bool CanConnect(int port)
-	{
-		try
-		{
-			using (TcpClient client = new TcpClient("127.0.0.1", port)) return true;
-		}
-		catch (SocketException)
-		{
-			return false;
-		}
-	}
-
-	private static void WaitFor(Func<bool> condition)
-	{
-		for (int i = 0; i < 100 && !condition(); i++) Thread.Sleep(100);
 	}
 }

@@ -2,18 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using CDIClient;
-using Mono.Data.Sqlite;
 using VELLETRA.CDIMonitorObjects;
 using VELLETRA.Data;
-using VELLETRA.Security.Cryptography;
 using Xunit;
+using static TestSupport;
 
 // Issue 4, the Forms screens (Coders, CDS, Physicians, Specialties, Queries, Patient Care Units,
 // Facilities, Insurance, DRG Systems): each job through the business objects as the forms join
@@ -28,44 +25,26 @@ public class RecordScreenTests : IClassFixture<RecordScreenTests.Database>, IDis
 	const string User = "tester";
 
 	/// <summary>The upgraded database with a few rows of each kind, built once.</summary>
-	public class Database : IDisposable
+	public class Database : TestSupport.Database
 	{
-		public readonly string Dir = Path.Combine(Path.GetTempPath(), "RecordScreenTests-" + Guid.NewGuid().ToString("N")), File;
-		public Database()
-		{
-			Directory.CreateDirectory(Dir);
-			File = Path.Combine(Dir, "cdi.db");
-			Sql(File, System.IO.File.ReadAllText(Root("004_DatabaseUpdate", "schema.sql"))
-				+ "INSERT INTO Params (ParameterName, Value1) VALUES ('VELLETRA_ClientID', '" + new Encryptor().Encrypt("1001") + "')");
-			ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Exe("DatabaseUpdate", "004_DatabaseUpdate") + "\" \"Provider=SQLOLEDB;Data Source=" + File + "\" \"" + Path.Combine(Dir, "update.log") + "\"")
-			{ UseShellExecute = false, RedirectStandardOutput = true };
-			psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-			using (Process p = Process.Start(psi)) { p.StandardOutput.ReadToEnd(); p.WaitForExit(); }
-			// Query 'CHF' and DRG system 7 'CMS Version 24' with its DRGs come with the upgrade.
-			Sql(File, "INSERT INTO Facility (Name, ClientID, Inactive) VALUES ('North', 'N', 0), ('South', 'S', 0);"
-				+ "INSERT INTO Specialty (Name, Inactive) VALUES ('Cardiology', 0);"
-				+ "INSERT INTO Coder (LastName, Inactive, FacilityRecID, Email, ClientID) VALUES ('Smith', 0, 1, '', 'C1');"
-				+ "INSERT INTO CDS (LastName, Inactive, FacilityRecID, Email) VALUES ('Adams', 0, 1, '');"
-				+ "INSERT INTO Physician (LastName, Inactive, ID, SpecialtyRecID, Email, FacilityRecID) VALUES ('Lee', 0, 'P1', 1, '', 1);"
-				+ "INSERT INTO PatientCareUnit (FacilityRecID, Name, ClientID, Inactive) VALUES (1, 'ICU', 'U1', 0);"
-				+ "INSERT INTO Insurance (Name, Pay_Level, ClientID, Inactive, MedicareIndicator, FacilityRecID) VALUES ('Medicare', 0, 'M1', 0, 0, 1);");
-		}
-		public void Dispose() { Directory.Delete(Dir, true); }
+		// Query 'CHF' and DRG system 7 'CMS Version 24' with its DRGs come with the upgrade.
+		public Database() : base("INSERT INTO Facility (Name, ClientID, Inactive) VALUES ('North', 'N', 0), ('South', 'S', 0);"
+			+ "INSERT INTO Specialty (Name, Inactive) VALUES ('Cardiology', 0);"
+			+ "INSERT INTO Coder (LastName, Inactive, FacilityRecID, Email, ClientID) VALUES ('Smith', 0, 1, '', 'C1');"
+			+ "INSERT INTO CDS (LastName, Inactive, FacilityRecID, Email) VALUES ('Adams', 0, 1, '');"
+			+ "INSERT INTO Physician (LastName, Inactive, ID, SpecialtyRecID, Email, FacilityRecID) VALUES ('Lee', 0, 'P1', 1, '', 1);"
+			+ "INSERT INTO PatientCareUnit (FacilityRecID, Name, ClientID, Inactive) VALUES (1, 'ICU', 'U1', 0);"
+			+ "INSERT INTO Insurance (Name, Pay_Level, ClientID, Inactive, MedicareIndicator, FacilityRecID) VALUES ('Medicare', 0, 'M1', 0, 0, 1);") { }
 	}
 
-	readonly string dir = Path.Combine(Path.GetTempPath(), "RecordScreenTests-" + Guid.NewGuid().ToString("N")), db;
+	readonly string dir = Temp("RecordScreenTests"), db;
 	readonly DatabaseAccess dbAccess;
 	readonly Parameters parameters;
 
 	public RecordScreenTests(Database database)
 	{
-		Directory.CreateDirectory(dir);
-		db = Path.Combine(dir, "cdi.db");
-		File.Copy(database.File, db);
-		dbAccess = new DatabaseAccess("Provider=SQLOLEDB;Data Source=" + db);
-		Activity.ConnectionString = dbAccess.ConnectionString;
-		parameters = new Parameters(dbAccess, User);
-		Activity.Initialize(User, parameters.DatabaseVersion, dbAccess.GetDatabaseType(), parameters);
+		db = database.CopyTo(dir);
+		parameters = Connect(db, User, out dbAccess);
 	}
 
 	public void Dispose()
@@ -501,12 +480,6 @@ public class RecordScreenTests : IClassFixture<RecordScreenTests.Database>, IDis
 
 	#region Helpers
 
-	T Saved<T>(T item) where T : BaseItem
-	{
-		Assert.True(item.Save(User), item.Error);
-		return item;
-	}
-
 	ReimbursementConfiguration Config(int year, string drgSystem, double baseRate)
 	{
 		ReimbursementConfiguration config = new ReimbursementConfiguration(dbAccess);
@@ -522,30 +495,11 @@ public class RecordScreenTests : IClassFixture<RecordScreenTests.Database>, IDis
 		return configs.Cast<ReimbursementConfiguration>().Select(c => c.StartDate.ToString("yyyy-MM-dd") + "|" + c.EndDate.ToString("yyyy-MM-dd") + "|" + c.DRGSystemText + "|" + c.BaseRate + "|" + c.FacilityRecID + "|" + c.InsuranceRecID);
 	}
 
-	static string Describe(object item, params string[] properties)
-	{
-		return string.Join("|", properties.Select(p => item.GetType().GetProperty(p).GetValue(item, null)));
-	}
-
-	static IEnumerable<string> Grid(DataView view)
-	{
-		return view.Cast<DataRowView>().Select(r => string.Join("|", r.Row.ItemArray));
-	}
-
 	/// <summary>frmCDIMain as after a login (without its Load, which runs the whole start), shown.</summary>
 	frmCDIMain MainForm(bool updateSeedData)
 	{
-		frmCDIMain main = new frmCDIMain();
-		main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "CDIMain_Load");
-		SetField(main, "dbAccess", dbAccess);
-		SetField(main, "parameters", parameters);
-		SetField(main, "errorLogPath", Path.Combine(dir, "CDIError.log"));
-		Role role = new Role(0, "Role", "", "") { CanViewSeedData = true, CanUpdateDeleteSeedData = updateSeedData, CanViewEncounters = true };
-		main.cdiMonitorUser = new CDIMonitorUser(dbAccess) { UserName = User };
-		main.cdiMonitorUser.SetRole(role);
-		main.Show();
-		main.SetMode(FormMode.Blank, FormType.NoForm);
-		return main;
+		return TestSupport.MainForm(dbAccess, parameters, dir, new CDIMonitorUser(dbAccess) { UserName = User },
+			new Role(0, "Role", "", "") { CanViewSeedData = true, CanUpdateDeleteSeedData = updateSeedData, CanViewEncounters = true });
 	}
 
 	static void Enter(frmBase form, string name, string facility, string clientId)
@@ -555,87 +509,15 @@ public class RecordScreenTests : IClassFixture<RecordScreenTests.Database>, IDis
 		Field<TextBox>(form, "txtCoderID").Text = clientId;
 	}
 
-	static void Toolbar(frmCDIMain main, string button)
-	{
-		ToolBar toolBar = Field<ToolBar>(main, "toolBarMain");
-		typeof(frmCDIMain).GetMethod("toolBarMain_ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
-			.Invoke(main, new object[] { toolBar, new ToolBarButtonClickEventArgs(toolBar.Buttons.Cast<ToolBarButton>().Single(b => b.Text == button)) });
-	}
-
 	/// <summary>Runs the action while a timer answers each message box with Yes; returns their texts.</summary>
 	static List<string> Answering(Action action)
 	{
-		List<string> texts = new List<string>();
-		using (Timer timer = new Timer { Interval = 50 })
-		{
-			timer.Tick += delegate
-			{
-				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None).ToList())
-				{
-					texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-					box.DialogResult = DialogResult.Yes;
-				}
-			};
-			timer.Start();
-			action();
-		}
-		return texts;
+		return TestSupport.Answering(action, () => DialogResult.Yes);
 	}
 
-	static T Field<T>(object owner, string name)
-	{
-		for (Type type = owner.GetType(); ; type = type.BaseType)
-		{
-			FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-			if (field != null)
-				return (T)field.GetValue(owner);
-		}
-	}
+	long Scalar(string sql) { return TestSupport.Scalar(dbAccess, sql); }
 
-	static void SetField(object owner, string name, object value)
-	{
-		owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
-	}
-
-	long Scalar(string sql)
-	{
-		long value = Convert.ToInt64(dbAccess.ExecuteScalar(sql));
-		dbAccess.CloseConnection();
-		return value;
-	}
-
-	List<string> Rows(string sql)
-	{
-		List<string> rows = dbAccess.ExecuteDataSet(sql).Tables[0].Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToList();
-		dbAccess.CloseConnection();
-		return rows;
-	}
-
-	static void Sql(string file, string sql)
-	{
-		using (SqliteConnection c = new SqliteConnection("Data Source=" + file))
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-		{
-			c.Open();
-			cmd.ExecuteNonQuery();
-		}
-	}
-
-	/// <summary>The repo root: up from the test assembly to Backend.sln, else from this source file.</summary>
-	static string Root(string part, string file, [CallerFilePath] string source = "")
-	{
-		string d = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-		while (d != "" && !File.Exists(Path.Combine(d, "Backend.sln")))
-			d = Path.GetDirectoryName(d) ?? "";
-		return Path.Combine(d != "" ? d : Path.GetDirectoryName(Path.GetDirectoryName(source)), part, file);
-	}
-
-	/// <summary>The exe beside the tests (one shared output path) or in its project's bin folder.</summary>
-	static string Exe(string name, string projectDir)
-	{
-		string here = AppDomain.CurrentDomain.BaseDirectory;
-		return new[] { Path.Combine(here, name + ".exe"), Root(Path.Combine(projectDir, "bin", new DirectoryInfo(here).Name), name + ".exe") }.First(File.Exists);
-	}
+	List<string> Rows(string sql) { return TestSupport.Rows(dbAccess, sql); }
 
 	#endregion
 }

@@ -1,13 +1,8 @@
 using System;
 using System.Data;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using CDIMonitorReporting;
-using Mono.Data.Sqlite;
 using VELLETRA.Data;
-using VELLETRA.Security.Cryptography;
 using Xunit;
 
 // Issue 6 (reports, export): the five eight-argument ReportData builders of 003 (compiled into
@@ -126,27 +121,11 @@ public class ReportDataTests : IClassFixture<ReportDataTests.Database>
 	/// One database for the class (the tests only read it): schema.sql, the client id, every
 	/// DatabaseUpdate step, then two facilities with five encounters and their queries.
 	/// </summary>
-	public class Database : IDisposable
+	public class Database : TestSupport.Database
 	{
-		readonly string dir = Path.Combine(Path.GetTempPath(), "ReportDataTests-" + Guid.NewGuid().ToString("N"));
 		readonly DatabaseAccess dbAccess;
 
-		public Database()
-		{
-			Directory.CreateDirectory(dir);
-			string db = Path.Combine(dir, "cdi.db");
-			Sql(db, File.ReadAllText(Root("004_DatabaseUpdate", "schema.sql")));
-			Sql(db, "INSERT INTO Params (ParameterName, Value1) VALUES ('VELLETRA_ClientID', '" + new Encryptor().Encrypt("1001") + "')");
-			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Exe("004_DatabaseUpdate", "DatabaseUpdate.exe") + "\" \"Provider=SQLOLEDB;Data Source=" + db + "\" \"" + Path.Combine(dir, "errors.log") + "\"");
-			start.UseShellExecute = false;
-			start.RedirectStandardOutput = true;
-			start.EnvironmentVariables["MONO_IOMAP"] = "all";
-			using (Process p = Process.Start(start))
-			{
-				Assert.Equal("", p.StandardOutput.ReadToEnd());
-				p.WaitForExit();
-			}
-			Sql(db, @"
+		public Database() : base(@"
 				INSERT INTO Facility (RecID, Name) VALUES (1, 'North'), (2, 'South');
 				INSERT INTO Insurance (RecID, Name, FacilityRecID) VALUES (1, 'Medicare', 1);
 				INSERT INTO Specialty (RecID, Name) VALUES (1, 'Cardiology'), (2, 'Oncology');
@@ -164,9 +143,9 @@ public class ReportDataTests : IClassFixture<ReportDataTests.Database>
 					(4, 'E4', 2, 0, 1, 1, 1, '2009-01-10 00:00:00', '2009-01-12 00:00:00', '2009-01-11 00:00:00', '2009-01-13 00:00:00', '400', '401', '401', '401', 2.0, 2.5, 2.5, 2.5),
 					(5, 'E5', 1, 0, 1, 1, 1, '2008-12-20 00:00:00', '2009-01-03 00:00:00', '2009-01-02 00:00:00', '2009-01-04 00:00:00', '500', '500', '500', '500', 1.0, 1.0, 1.0, 1.0);
 				INSERT INTO CDIQuery (CDIRecID, QueryRecID, PhysicianRecID, CDSRecID, CoderRecID, Response) VALUES
-					(1, 901, 1, 1, 0, 'Agree'), (1, 901, 1, 0, 1, 'Disagree'), (1, 902, 2, 1, 0, 'Agree'), (3, 901, 1, 1, 0, 'Awaiting'), (4, 901, 1, 1, 0, 'No Response');");
-
-			dbAccess = new DatabaseAccess("Provider=SQLOLEDB;Data Source=" + db);
+					(1, 901, 1, 1, 0, 'Agree'), (1, 901, 1, 0, 1, 'Disagree'), (1, 902, 2, 1, 0, 'Agree'), (3, 901, 1, 1, 0, 'Awaiting'), (4, 901, 1, 1, 0, 'No Response');")
+		{
+			dbAccess = new DatabaseAccess("Provider=SQLOLEDB;Data Source=" + File);
 		}
 
 		/// <summary>A builder's first table for 2009, drgType CMS.</summary>
@@ -181,37 +160,11 @@ public class ReportDataTests : IClassFixture<ReportDataTests.Database>
 			return ReportData.GetQueryPerformanceDataSet(dbAccess, new DateTime(2009, 1, 1), new DateTime(2009, 12, 31), facilityIDList, "CMS", dateType, financialVarianceEncountersOnly).Tables[0];
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
 			dbAccess.CloseConnection();
-			Directory.Delete(dir, true);
+			base.Dispose();
 		}
-
-		static void Sql(string db, string sql)
-		{
-			using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
-			{
-				c.Open();
-				using (SqliteCommand cmd = new SqliteCommand(sql, c))
-					cmd.ExecuteNonQuery();
-			}
-		}
-	}
-
-	/// <summary>The repo root: up from the test assembly to Backend.sln, else from this source file.</summary>
-	static string Root(string part, string file, [CallerFilePath] string source = "")
-	{
-		string d = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-		while (d != "" && !File.Exists(Path.Combine(d, "Backend.sln")))
-			d = Path.GetDirectoryName(d) ?? "";
-		return Path.Combine(d != "" ? d : Path.GetDirectoryName(Path.GetDirectoryName(source)), part, file);
-	}
-
-	/// <summary>A program beside the tests, else in its project's bin folder.</summary>
-	static string Exe(string project, string exe)
-	{
-		string here = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe);
-		return File.Exists(here) ? here : Root(Path.Combine(project, "bin", "Debug"), exe);
 	}
 
 	#endregion

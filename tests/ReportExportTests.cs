@@ -2,20 +2,17 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using CDIClient;
 using CrystalDecisions.Windows.Forms;
-using Mono.Data.Sqlite;
 using VELLETRA.CDIMonitorObjects;
 using VELLETRA.Data;
-using VELLETRA.Security.Cryptography;
 using Xunit;
+using static TestSupport;
 
 // Issue 6 jobs 1 and 2 as the program joins the classes: a report chosen in frmCDIMain's Reports menu
 // (facility picker, parameter dialog, CDIMonitorReporting.Report, frmReport with the Crystal viewer
@@ -28,7 +25,7 @@ public class ReportExportCollection { }
 [Collection("ReportExport")]
 public class ReportExportTests : IClassFixture<ReportExportTests.Database>, IDisposable
 {
-	readonly string dir = Path.Combine(Path.GetTempPath(), "ReportExportTests-" + Guid.NewGuid().ToString("N"));
+	readonly string dir = Temp("ReportExportTests");
 	readonly string db;
 	readonly DatabaseAccess dbAccess;
 	readonly Parameters parameters;
@@ -36,13 +33,8 @@ public class ReportExportTests : IClassFixture<ReportExportTests.Database>, IDis
 
 	public ReportExportTests(Database database)
 	{
-		Directory.CreateDirectory(dir);
-		db = Path.Combine(dir, "cdi.db");
-		File.Copy(database.File, db);
-		dbAccess = new DatabaseAccess("Provider=SQLOLEDB;Data Source=" + db);
-		Activity.ConnectionString = dbAccess.ConnectionString;
-		parameters = new Parameters(dbAccess, "anna");
-		Activity.Initialize("anna", parameters.DatabaseVersion, dbAccess.GetDatabaseType(), parameters);
+		db = database.CopyTo(dir);
+		parameters = Connect(db, "anna", out dbAccess);
 		user = new CDIMonitorUser(1, dbAccess);
 	}
 
@@ -205,91 +197,41 @@ public class ReportExportTests : IClassFixture<ReportExportTests.Database>, IDis
 	/// </summary>
 	static List<string> Answering(Action action, DateTime start = default(DateTime), DateTime end = default(DateTime), params string[] checks)
 	{
-		List<string> texts = new List<string>();
-		using (Timer timer = new Timer { Interval = 50 })
+		return TestSupport.Answering(action, () => DialogResult.OK, form =>
 		{
-			timer.Tick += delegate
+			if (form is frmSelectFacilities)
 			{
-				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && f.DialogResult == DialogResult.None).ToList())
+				foreach (TreeNode node in Field<TreeView>(form, "treeFacilities").Nodes)
+					node.Checked = node.Text == "North";
+				Click(form, "btnOK");
+			}
+			else if (form is frmParametersDynamic)
+			{
+				int i = 0;
+				foreach (ReportParameter parameter in (ArrayList)Field<object>(form, "parametersList"))
 				{
-					if (form.GetType().Name == "MessageBoxForm")
-					{
-						texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-						form.DialogResult = DialogResult.OK;
-					}
-					else if (form is frmSelectFacilities)
-					{
-						foreach (TreeNode node in Field<TreeView>(form, "treeFacilities").Nodes)
-							node.Checked = node.Text == "North";
-						Click(form, "btnOK");
-					}
-					else if (form is frmParametersDynamic)
-					{
-						int i = 0;
-						foreach (ReportParameter parameter in (ArrayList)Field<object>(form, "parametersList"))
-						{
-							Control control = (Control)((frmParametersDynamic)form).ParameterDataEntryControls[i++];
-							if (control is DateTimePicker)
-								((DateTimePicker)control).Value = parameter.CrystalParameterName.StartsWith("End") ? end : start;
-							else if (control is CheckBox)
-								((CheckBox)control).Checked = checks.Contains(parameter.CrystalParameterName);
-						}
-						Click(form, "ok");
-					}
+					Control control = (Control)((frmParametersDynamic)form).ParameterDataEntryControls[i++];
+					if (control is DateTimePicker)
+						((DateTimePicker)control).Value = parameter.CrystalParameterName.StartsWith("End") ? end : start;
+					else if (control is CheckBox)
+						((CheckBox)control).Checked = checks.Contains(parameter.CrystalParameterName);
 				}
-			};
-			timer.Start();
-			action();
-		}
-		return texts;
-	}
-
-	static void Click(Form form, string button)
-	{
-		form.GetType().GetMethod(button + "_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-	}
-
-	static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+				Click(form, "ok");
+			}
+		});
 	}
 
 	/// <summary>Read beside the program's open connection, in its journal mode.</summary>
-	string Value(string sql)
-	{
-		using (SqliteConnection c = new SqliteConnection("Data Source=" + db + ";Journal Mode=WAL"))
-		{
-			c.Open();
-			using (SqliteCommand cmd = new SqliteCommand(sql, c))
-				return Convert.ToString(cmd.ExecuteScalar());
-		}
-	}
+	string Value(string sql) { return Convert.ToString(Scalar(db, sql)); }
 
 	/// <summary>
 	/// One database for the class, copied per test: schema.sql, the client id, every DatabaseUpdate
 	/// step, then two facilities with encounters, queries, quality queries and a user of both
 	/// facilities whose role has the "All Reports" category only.
 	/// </summary>
-	public class Database : IDisposable
+	public class Database : TestSupport.Database
 	{
-		readonly string folder = Path.Combine(Path.GetTempPath(), "ReportExportTests-base-" + Guid.NewGuid().ToString("N"));
-		public readonly string File;
-
-		public Database()
-		{
-			Directory.CreateDirectory(folder);
-			File = Path.Combine(folder, "cdi.db");
-			Sql(System.IO.File.ReadAllText(Root("004_DatabaseUpdate", "schema.sql")) +
-				"INSERT INTO Params (ParameterName, Value1) VALUES ('VELLETRA_ClientID', '" + new Encryptor().Encrypt("1001") + "')");
-			ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Exe("004_DatabaseUpdate", "DatabaseUpdate.exe") + "\" \"Provider=SQLOLEDB;Data Source=" + File + "\" \"" + Path.Combine(folder, "err.log") + "\"")
-			{ UseShellExecute = false, RedirectStandardOutput = true };
-			psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-			using (Process p = Process.Start(psi))
-			{
-				Assert.Equal("", p.StandardOutput.ReadToEnd());
-				p.WaitForExit();
-			}
-			Sql(@"
+		public Database() : base(@"
 				INSERT INTO Facility (RecID, Name) VALUES (1, 'North'), (2, 'South');
 				INSERT INTO Specialty (RecID, Name) VALUES (1, 'Cardiology'), (2, 'Oncology');
 				INSERT INTO Physician (RecID, LastName, SpecialtyRecID, FacilityRecID) VALUES (1, 'House', 1, 1), (2, 'Wilson', 2, 1);
@@ -311,36 +253,7 @@ public class ReportExportTests : IClassFixture<ReportExportTests.Database>, IDis
 				INSERT INTO RolesToSystemPermissions (RoleRecID, SystemPermissionRecID) SELECT 1, RecID FROM SystemPermissions;
 				INSERT INTO RolesToReportCategories (RoleRecID, ReportCategoryRecID) VALUES (1, 1);
 				INSERT INTO Users (RecID, UserName, Password, RoleRecID, PasswordExpirationDate) VALUES (1, 'anna', 'x', 1, '2030-01-01 00:00:00');
-				INSERT INTO UsersToFacilities (UserRecID, FacilityRecID) VALUES (1, 1), (1, 2);");
-		}
-
-		public void Dispose() { Directory.Delete(folder, true); }
-
-		void Sql(string sql)
-		{
-			using (SqliteConnection c = new SqliteConnection("Data Source=" + File))
-			{
-				c.Open();
-				using (SqliteCommand cmd = new SqliteCommand(sql, c))
-					cmd.ExecuteNonQuery();
-			}
-		}
-	}
-
-	/// <summary>The repo root: up from the test assembly to Backend.sln, else from this source file.</summary>
-	static string Root(string part, string file, [CallerFilePath] string source = "")
-	{
-		string d = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-		while (d != "" && !File.Exists(Path.Combine(d, "Backend.sln")))
-			d = Path.GetDirectoryName(d) ?? "";
-		return Path.Combine(d != "" ? d : Path.GetDirectoryName(Path.GetDirectoryName(source)), part, file);
-	}
-
-	/// <summary>A program beside the tests, else in its project's bin folder.</summary>
-	static string Exe(string project, string exe)
-	{
-		string here = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe);
-		return File.Exists(here) ? here : Root(Path.Combine(project, "bin", "Debug"), exe);
+				INSERT INTO UsersToFacilities (UserRecID, FacilityRecID) VALUES (1, 1), (1, 2);") { }
 	}
 
 	#endregion

@@ -1,18 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using CDIClient;
-using Mono.Data.Sqlite;
 using VELLETRA.CDIMonitorObjects;
 using VELLETRA.Data;
-using VELLETRA.Security.Cryptography;
 using Xunit;
+using static TestSupport;
 
 // Issue 4, the quality screens (Quality Reviewers, Quality Measures, Quality Criteria, Query E-mail
 // CC Groups) and File > Setup (Settings, Security Settings, Manage Roles, Manage Users, Report
@@ -28,43 +25,25 @@ public class SetupScreenTests : IClassFixture<SetupScreenTests.Database>, IDispo
 	const string User = "tester";
 
 	/// <summary>The upgraded database with two facilities, a reviewer, a CC group and an administrator, built once.</summary>
-	public class Database : IDisposable
+	public class Database : TestSupport.Database
 	{
-		public readonly string Dir = Path.Combine(Path.GetTempPath(), "SetupScreenTests-" + Guid.NewGuid().ToString("N")), File;
-		public Database()
-		{
-			Directory.CreateDirectory(Dir);
-			File = Path.Combine(Dir, "cdi.db");
-			Sql(File, System.IO.File.ReadAllText(Root("004_DatabaseUpdate", "schema.sql"))
-				+ "INSERT INTO Params (ParameterName, Value1) VALUES ('VELLETRA_ClientID', '" + new Encryptor().Encrypt("1001") + "')");
-			ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Exe("DatabaseUpdate", "004_DatabaseUpdate") + "\" \"Provider=SQLOLEDB;Data Source=" + File + "\" \"" + Path.Combine(Dir, "update.log") + "\"")
-			{ UseShellExecute = false, RedirectStandardOutput = true };
-			psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-			using (Process p = Process.Start(psi)) { p.StandardOutput.ReadToEnd(); p.WaitForExit(); }
-			// The upgrade brings the quality measures (AMI = 1) with their criteria, the reports and category 1 'All Reports'.
-			Sql(File, "INSERT INTO Facility (Name, ClientID, Inactive) VALUES ('North', 'N', 0), ('South', 'S', 0);"
-				+ "INSERT INTO QualityReviewer (Name, Inactive, FacilityRecID, Email) VALUES ('Alice', 0, 1, '');"
-				+ "INSERT INTO QueryEmailCCGroup (QueryEmailCCGroup, EmailAddresses) VALUES ('Cardiology', 'a@example.org');"
-				+ "INSERT INTO Roles (Name) VALUES ('Administrator');"
-				+ "INSERT INTO RolesToReportCategories (RoleRecID, ReportCategoryRecID) VALUES (1, 1);"
-				+ "INSERT INTO Users (UserName, Password, RoleRecID, PasswordExpirationDate, MustChangePasswordIndicator) VALUES ('jdoe', '', 1, '1900-01-01 00:00:00', 1);");
-		}
-		public void Dispose() { Directory.Delete(Dir, true); }
+		// The upgrade brings the quality measures (AMI = 1) with their criteria, the reports and category 1 'All Reports'.
+		public Database() : base("INSERT INTO Facility (Name, ClientID, Inactive) VALUES ('North', 'N', 0), ('South', 'S', 0);"
+			+ "INSERT INTO QualityReviewer (Name, Inactive, FacilityRecID, Email) VALUES ('Alice', 0, 1, '');"
+			+ "INSERT INTO QueryEmailCCGroup (QueryEmailCCGroup, EmailAddresses) VALUES ('Cardiology', 'a@example.org');"
+			+ "INSERT INTO Roles (Name) VALUES ('Administrator');"
+			+ "INSERT INTO RolesToReportCategories (RoleRecID, ReportCategoryRecID) VALUES (1, 1);"
+			+ "INSERT INTO Users (UserName, Password, RoleRecID, PasswordExpirationDate, MustChangePasswordIndicator) VALUES ('jdoe', '', 1, '1900-01-01 00:00:00', 1);") { }
 	}
 
-	readonly string dir = Path.Combine(Path.GetTempPath(), "SetupScreenTests-" + Guid.NewGuid().ToString("N")), db;
+	readonly string dir = Temp("SetupScreenTests"), db;
 	readonly DatabaseAccess dbAccess;
 	readonly Parameters parameters;
 
 	public SetupScreenTests(Database database)
 	{
-		Directory.CreateDirectory(dir);
-		db = Path.Combine(dir, "cdi.db");
-		File.Copy(database.File, db);
-		dbAccess = new DatabaseAccess("Provider=SQLOLEDB;Data Source=" + db);
-		Activity.ConnectionString = dbAccess.ConnectionString;
-		parameters = new Parameters(dbAccess, User);
-		Activity.Initialize(User, parameters.DatabaseVersion, dbAccess.GetDatabaseType(), parameters);
+		db = database.CopyTo(dir);
+		parameters = Connect(db, User, out dbAccess);
 	}
 
 	public void Dispose()
@@ -481,12 +460,6 @@ public class SetupScreenTests : IClassFixture<SetupScreenTests.Database>, IDispo
 
 	#region Helpers
 
-	T Saved<T>(T item) where T : BaseItem
-	{
-		Assert.True(item.Save(User), item.Error);
-		return item;
-	}
-
 	/// <summary>The user as the login form checks it, or null when refused.</summary>
 	CDIMonitorUser LogIn(string userName, string password)
 	{
@@ -495,16 +468,6 @@ public class SetupScreenTests : IClassFixture<SetupScreenTests.Database>, IDispo
 		bool valid = user.IsValidUser(dbAccess);
 		dbAccess.CloseConnection();
 		return valid ? user : null;
-	}
-
-	static string Describe(object item, params string[] properties)
-	{
-		return string.Join("|", properties.Select(p => item.GetType().GetProperty(p).GetValue(item, null)).Select(v => v is DateTime ? ((DateTime)v).ToString("yyyy-MM-dd") : v));
-	}
-
-	static IEnumerable<string> Grid(DataView view)
-	{
-		return view.Cast<DataRowView>().Select(r => string.Join("|", r.Row.ItemArray));
 	}
 
 	long Last(string table)
@@ -522,24 +485,8 @@ public class SetupScreenTests : IClassFixture<SetupScreenTests.Database>, IDispo
 	/// <summary>frmCDIMain as after a login (without its Load, which runs the whole start), shown.</summary>
 	frmCDIMain MainForm(bool updateSeedData)
 	{
-		frmCDIMain main = new frmCDIMain();
-		main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "CDIMain_Load");
-		SetField(main, "dbAccess", dbAccess);
-		SetField(main, "parameters", parameters);
-		SetField(main, "errorLogPath", Path.Combine(dir, "CDIError.log"));
-		Role role = new Role(0, "Role", "", "") { CanAdminister = true, CanViewSeedData = true, CanUpdateDeleteSeedData = updateSeedData, CanViewQuality = true };
-		main.cdiMonitorUser = new CDIMonitorUser(dbAccess) { UserName = User };
-		main.cdiMonitorUser.SetRole(role);
-		main.Show();
-		main.SetMode(FormMode.Blank, FormType.NoForm);
-		return main;
-	}
-
-	static void Toolbar(frmCDIMain main, string button)
-	{
-		ToolBar toolBar = Field<ToolBar>(main, "toolBarMain");
-		typeof(frmCDIMain).GetMethod("toolBarMain_ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
-			.Invoke(main, new object[] { toolBar, new ToolBarButtonClickEventArgs(toolBar.Buttons.Cast<ToolBarButton>().Single(b => b.Text == button)) });
+		return TestSupport.MainForm(dbAccess, parameters, dir, new CDIMonitorUser(dbAccess) { UserName = User },
+			new Role(0, "Role", "", "") { CanAdminister = true, CanViewSeedData = true, CanUpdateDeleteSeedData = updateSeedData, CanViewQuality = true });
 	}
 
 	/// <summary>
@@ -548,84 +495,13 @@ public class SetupScreenTests : IClassFixture<SetupScreenTests.Database>, IDispo
 	/// </summary>
 	static List<string> Answering(Action action, Action<Form> dialog = null)
 	{
-		List<string> texts = new List<string>();
 		List<Form> seen = new List<Form>();
-		using (Timer timer = new Timer { Interval = 50 })
-		{
-			timer.Tick += delegate
-			{
-				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !seen.Contains(f)).ToList())
-				{
-					seen.Add(box);
-					if (box.GetType().Name == "MessageBoxForm")
-					{
-						texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-						box.DialogResult = DialogResult.Yes;
-					}
-					else
-						dialog(box);
-				}
-			};
-			timer.Start();
-			action();
-		}
-		return texts;
+		return TestSupport.Answering(action, () => DialogResult.Yes, box => { if (!seen.Contains(box)) { seen.Add(box); dialog(box); } });
 	}
 
-	static T Field<T>(object owner, string name)
-	{
-		for (Type type = owner.GetType(); ; type = type.BaseType)
-		{
-			FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-			if (field != null)
-				return (T)field.GetValue(owner);
-		}
-	}
+	long Scalar(string sql) { return TestSupport.Scalar(dbAccess, sql); }
 
-	static void SetField(object owner, string name, object value)
-	{
-		owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
-	}
-
-	long Scalar(string sql)
-	{
-		long value = Convert.ToInt64(dbAccess.ExecuteScalar(sql));
-		dbAccess.CloseConnection();
-		return value;
-	}
-
-	List<string> Rows(string sql)
-	{
-		List<string> rows = dbAccess.ExecuteDataSet(sql).Tables[0].Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToList();
-		dbAccess.CloseConnection();
-		return rows;
-	}
-
-	static void Sql(string file, string sql)
-	{
-		using (SqliteConnection c = new SqliteConnection("Data Source=" + file))
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-		{
-			c.Open();
-			cmd.ExecuteNonQuery();
-		}
-	}
-
-	/// <summary>The repo root: up from the test assembly to Backend.sln, else from this source file.</summary>
-	static string Root(string part, string file, [CallerFilePath] string source = "")
-	{
-		string d = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-		while (d != "" && !File.Exists(Path.Combine(d, "Backend.sln")))
-			d = Path.GetDirectoryName(d) ?? "";
-		return Path.Combine(d != "" ? d : Path.GetDirectoryName(Path.GetDirectoryName(source)), part, file);
-	}
-
-	/// <summary>The exe beside the tests (one shared output path) or in its project's bin folder.</summary>
-	static string Exe(string name, string projectDir)
-	{
-		string here = AppDomain.CurrentDomain.BaseDirectory;
-		return new[] { Path.Combine(here, name + ".exe"), Root(Path.Combine(projectDir, "bin", new DirectoryInfo(here).Name), name + ".exe") }.First(File.Exists);
-	}
+	List<string> Rows(string sql) { return TestSupport.Rows(dbAccess, sql); }
 
 	#endregion
 }

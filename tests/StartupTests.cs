@@ -4,15 +4,14 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using CDIClient;
-using Mono.Data.Sqlite;
 using VELLETRA.CDIMonitorObjects;
 using VELLETRA.Data;
 using VELLETRA.Security.Cryptography;
 using Xunit;
+using static TestSupport;
 
 // Issue 3: CDIClient's start. The connection-string prompt and the INI through frmCDIMain's own
 // methods, frmClientID, the upgrade and version check by running CDIClient.exe from a temp folder,
@@ -27,25 +26,22 @@ public class StartupCollection { }
 [Collection("Startup")]
 public class StartupTests : IClassFixture<StartupTests.Database>, IDisposable
 {
-	readonly string dir = Path.Combine(Path.GetTempPath(), "StartupTests-" + Guid.NewGuid().ToString("N"));
+	readonly string dir = Temp("StartupTests");
 	readonly string db, errorLog;
 	readonly DatabaseAccess dbAccess;
 	readonly List<Process> started = new List<Process>();
 
 	public StartupTests(Database database)
 	{
-		Directory.CreateDirectory(dir);
-		db = Path.Combine(dir, "cdi.db");
+		db = database.CopyTo(dir);
 		errorLog = Path.Combine(dir, "CDIError.log");
-		File.Copy(database.File, db);
 		dbAccess = new DatabaseAccess("Provider=SQLOLEDB;Data Source=" + db);
 		Activity.ConnectionString = dbAccess.ConnectionString;
 	}
 
 	public void Dispose()
 	{
-		foreach (Process p in started)
-			if (!p.HasExited) { p.Kill(); p.WaitForExit(); }
+		started.ForEach(Stop);
 		dbAccess.CloseConnection();
 		Directory.Delete(dir, true);
 	}
@@ -56,7 +52,7 @@ public class StartupTests : IClassFixture<StartupTests.Database>, IDisposable
 	public void TheConnectionStringIsAskedUntilGivenAndKeptEncryptedInTheIni()
 	{
 		string connection = "Provider=SQLOLEDB;Data Source=" + db;
-		frmCDIMain main = Main();
+		frmCDIMain main = NoLoad();
 		main.applicationPath = dir + Path.DirectorySeparatorChar;
 		string ini = Path.Combine(dir, "VELLETRA_CDI.INI");
 
@@ -96,8 +92,8 @@ public class StartupTests : IClassFixture<StartupTests.Database>, IDisposable
 		foreach (string file in new[] { "CDIClient.exe", "CDIClient.exe.config", "DatabaseUpdate.exe" })
 			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(program, file));
 		string old = Path.Combine(program, "old.db");
-		Sql(old, File.ReadAllText(Root("004_DatabaseUpdate", "schema.sql")) + ClientIdRow);
-		frmCDIMain main = Main();
+		Sql(old, File.ReadAllText(Root("004_DatabaseUpdate", "schema.sql")) + ClientIdRow());
+		frmCDIMain main = NoLoad();
 		main.applicationPath = program + Path.DirectorySeparatorChar;
 		main.SetConnectionString("Provider=SQLOLEDB;Data Source=" + old);
 		main.Dispose();
@@ -161,7 +157,7 @@ public class StartupTests : IClassFixture<StartupTests.Database>, IDisposable
 	public void AutoLogoutHidesTheWindowAndOnlyTheSameUsersPasswordBringsItBack()
 	{
 		CDIMonitorUser admin = Login(new Parameters(dbAccess, "System Startup"), "admin", "Secret123", out List<string> boxes, out DialogResult result);
-		frmCDIMain main = Main();
+		frmCDIMain main = NoLoad();
 		main.cdiMonitorUser = admin;
 		SetField(main, "dbAccess", dbAccess);
 		System.Windows.Forms.Timer logoutTimer = new System.Windows.Forms.Timer();
@@ -259,17 +255,6 @@ public class StartupTests : IClassFixture<StartupTests.Database>, IDisposable
 
 	#region Helpers
 
-	/// <summary>VELLETRA_ClientID as frmCDIMain stores frmClientID's number: encrypted with the default Encryptor.</summary>
-	static readonly string ClientIdRow = "INSERT INTO Params (ParameterName, Value1) VALUES ('VELLETRA_ClientID', '" + new Encryptor().Encrypt("1001") + "');";
-
-	/// <summary>frmCDIMain without its Load handler, which would run the whole start.</summary>
-	static frmCDIMain Main()
-	{
-		frmCDIMain main = new frmCDIMain();
-		main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "CDIMain_Load");
-		return main;
-	}
-
 	/// <summary>GetNewConnectionString with its prompt answered: the text and OK, or Cancel for null.</summary>
 	static string Prompt(frmCDIMain main, string entry)
 	{
@@ -333,7 +318,7 @@ public class StartupTests : IClassFixture<StartupTests.Database>, IDisposable
 	/// <summary>frmCDIMain.SetMenuOptions for the user; the Visible flag of each menu item it sets.</summary>
 	static Dictionary<string, bool> Menus(CDIMonitorUser user, Parameters parameters)
 	{
-		using (frmCDIMain main = Main())
+		using (frmCDIMain main = NoLoad())
 		{
 			main.cdiMonitorUser = user;
 			SetField(main, "parameters", parameters);
@@ -348,126 +333,39 @@ public class StartupTests : IClassFixture<StartupTests.Database>, IDisposable
 	/// </summary>
 	static List<string> Answering(Action action, Action<Form> dialog)
 	{
-		List<string> texts = new List<string>();
 		bool busy = false;
-		using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+		// Run after this tick: Mono fires no tick while one is running, and the step may
+		// open a message box that the next ticks must answer.
+		return TestSupport.Answering(action, () => DialogResult.OK, dialog == null ? null : (Action<Form>)(form =>
 		{
-			timer.Tick += delegate
-			{
-				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && f.DialogResult == DialogResult.None).ToList())
-				{
-					if (form.GetType().Name == "MessageBoxForm")
-					{
-						texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-						form.DialogResult = DialogResult.OK;
-					}
-					else if (dialog != null && !busy)
-					{
-						// Run after this tick: Mono fires no tick while one is running, and the step may
-						// open a message box that the next ticks must answer.
-						busy = true;
-						Form current = form;
-						form.BeginInvoke((MethodInvoker)delegate { dialog(current); busy = false; });
-					}
-				}
-			};
-			timer.Start();
-			action();
-		}
-		return texts;
-	}
-
-	static void Click(Form form, string button)
-	{
-		form.GetType().GetMethod(button + "_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { Field<Button>(form, button), EventArgs.Empty });
-	}
-
-	static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-	}
-
-	static void SetField(object owner, string name, object value)
-	{
-		owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
+			if (busy) return;
+			busy = true;
+			form.BeginInvoke((MethodInvoker)delegate { dialog(form); busy = false; });
+		}));
 	}
 
 	Process Start(string exe)
 	{
-		ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false };
-		psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-		Process p = Process.Start(psi);
+		Process p = RunMono(exe, "", output: false);
 		started.Add(p);
 		return p;
 	}
 
-	static void Wait(Func<bool> done, int seconds)
-	{
-		DateTime end = DateTime.Now.AddSeconds(seconds);
-		// A check that meets the program's lock on the database counts as not yet.
-		while (!Try(done))
-		{
-			Assert.True(DateTime.Now < end, "timed out");
-			Thread.Sleep(200);
-		}
-	}
-
-	static bool Try(Func<bool> check)
-	{
-		try { return check(); }
-		catch (SqliteException) { return false; }
-	}
-
 	List<string> SecurityLog()
 	{
-		return Rows(db, "SELECT UserName, ActivityID FROM SecurityLog ORDER BY RecID");
+		return Lines(db, "SELECT UserName, ActivityID FROM SecurityLog ORDER BY RecID");
 	}
 
 	/// <summary>The user's password (decrypted), must-change flag and expiry date.</summary>
 	string UserRow(string name)
 	{
-		string[] row = Rows(db, "SELECT Password, CAST(MustChangePasswordIndicator AS INT), substr(PasswordExpirationDate, 1, 10) FROM Users WHERE UserName = '" + name + "'").Single().Split('|');
+		string[] row = Lines(db, "SELECT Password, CAST(MustChangePasswordIndicator AS INT), substr(PasswordExpirationDate, 1, 10) FROM Users WHERE UserName = '" + name + "'").Single().Split('|');
 		return new Decryptor().Decrypt(row[0]) + "|" + row[1] + "|" + row[2];
 	}
 
 	static string Version(string file)
 	{
-		return Rows(file, "SELECT Value1 FROM Params WHERE ParameterName = 'VELLETRA_DB_VER'").SingleOrDefault();
-	}
-
-	static List<string> Rows(string file, string sql)
-	{
-		List<string> rows = new List<string>();
-		using (SqliteConnection c = Open(file))
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-		using (SqliteDataReader r = cmd.ExecuteReader())
-			while (r.Read())
-				rows.Add(string.Join("|", Enumerable.Range(0, r.FieldCount).Select(i => Convert.ToString(r.GetValue(i)))));
-		return rows;
-	}
-
-	static void Sql(string file, string sql)
-	{
-		using (SqliteConnection c = Open(file))
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-			cmd.ExecuteNonQuery();
-	}
-
-	static SqliteConnection Open(string file)
-	{
-		// WAL as the OleDb stand-in keeps it; another journal mode could not be set while CDIClient has it open.
-		SqliteConnection c = new SqliteConnection("Data Source=" + file + ";Journal Mode=WAL");
-		c.Open();
-		return c;
-	}
-
-	/// <summary>The repo root: up from the test assembly to Backend.sln, else from this source file.</summary>
-	static string Root(string part, string file, [CallerFilePath] string source = "")
-	{
-		string d = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-		while (d != "" && !File.Exists(Path.Combine(d, "Backend.sln")))
-			d = Path.GetDirectoryName(d) ?? "";
-		return Path.Combine(d != "" ? d : Path.GetDirectoryName(Path.GetDirectoryName(source)), part, file);
+		return Lines(file, "SELECT Value1 FROM Params WHERE ParameterName = 'VELLETRA_DB_VER'").SingleOrDefault();
 	}
 
 	/// <summary>
@@ -475,39 +373,19 @@ public class StartupTests : IClassFixture<StartupTests.Database>, IDisposable
 	/// Administrator role (every right, the first report category) and the Viewer role (View
 	/// Encounter Data), and the users admin / Secret123 and viewer / View1234 at the North facility.
 	/// </summary>
-	public class Database : IDisposable
+	public class Database : TestSupport.Database
 	{
-		readonly string folder = Path.Combine(Path.GetTempPath(), "StartupTests-base-" + Guid.NewGuid().ToString("N"));
-		public readonly string File;
-
-		public Database()
-		{
-			Directory.CreateDirectory(folder);
-			File = Path.Combine(folder, "cdi.db");
-			Sql(File, System.IO.File.ReadAllText(Root("004_DatabaseUpdate", "schema.sql")) + ClientIdRow);
-			ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseUpdate.exe") + "\" \"Provider=SQLOLEDB;Data Source=" + File + "\" \"" + Path.Combine(folder, "err.log") + "\"")
-			{ UseShellExecute = false, RedirectStandardOutput = true };
-			psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-			using (Process p = Process.Start(psi))
-			{
-				Assert.Equal("", p.StandardOutput.ReadToEnd());
-				p.WaitForExit();
-			}
-			Encryptor encryptor = new Encryptor();
-			Sql(File, @"
+		public Database() : base(@"
 				INSERT INTO Facility (RecID, Name) VALUES (1, 'North');
 				INSERT INTO Roles (RecID, Name) VALUES (1, 'Administrator'), (2, 'Viewer');
 				INSERT INTO RolesToSystemPermissions SELECT 1, RecID FROM SystemPermissions;
 				INSERT INTO RolesToSystemPermissions VALUES (2, 6);
 				INSERT INTO RolesToReportCategories VALUES (1, 1);
 				INSERT INTO Users (RecID, UserName, Password, RoleRecID, PasswordExpirationDate, MustChangePasswordIndicator) VALUES
-					(1, 'admin', '" + encryptor.Encrypt("Secret123") + @"', 1, '2999-01-01 00:00:00', 0),
-					(2, 'viewer', '" + encryptor.Encrypt("View1234") + @"', 2, '2999-01-01 00:00:00', 0);
+					(1, 'admin', '" + new Encryptor().Encrypt("Secret123") + @"', 1, '2999-01-01 00:00:00', 0),
+					(2, 'viewer', '" + new Encryptor().Encrypt("View1234") + @"', 2, '2999-01-01 00:00:00', 0);
 				INSERT INTO UsersToFacilities (UserRecID, FacilityRecID) VALUES (1, 1), (2, 1);
-				DELETE FROM SecurityLog;");
-		}
-
-		public void Dispose() { Directory.Delete(folder, true); }
+				DELETE FROM SecurityLog;") { }
 	}
 
 	#endregion

@@ -3,19 +3,15 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using CDIClient;
-using Mono.Data.Sqlite;
 using VELLETRA.CDIMonitorObjects;
 using VELLETRA.Data;
-using VELLETRA.Security.Cryptography;
 using Xunit;
+using static TestSupport;
 
 // Issue 6 jobs 3-5: Tools > Upload Database (frmUploadDatabase through the CDIMonitorPush proxy to the
 // ArchiveUploadService stand-in on 127.0.0.1), Help > View Application Logs (frmErrorLogs) and
@@ -31,7 +27,7 @@ public class ToolsTests : IClassFixture<ToolsTests.Database>, IDisposable
 	static readonly XNamespace Tempuri = "http://tempuri.org/";
 	static readonly string[] ArchivedTables = { "CDIQuery", "FollowUpReviews", "QualityQuery", "QualityFollowUpReviews" };
 
-	readonly string dir = Path.Combine(Path.GetTempPath(), "ToolsTests-" + Guid.NewGuid().ToString("N"));
+	readonly string dir = Temp("ToolsTests");
 	readonly string db, errorLog;
 	readonly DatabaseAccess dbAccess;
 	readonly Parameters parameters;
@@ -40,21 +36,16 @@ public class ToolsTests : IClassFixture<ToolsTests.Database>, IDisposable
 
 	public ToolsTests(Database database)
 	{
-		Directory.CreateDirectory(dir);
-		db = Path.Combine(dir, "cdi.db");
+		db = database.CopyTo(dir);
 		errorLog = Path.Combine(dir, "CDIError.log");
-		File.Copy(database.File, db);
-		dbAccess = new DatabaseAccess("Provider=SQLOLEDB;Data Source=" + db);
-		Activity.ConnectionString = dbAccess.ConnectionString;
-		parameters = new Parameters(dbAccess, "tester");
-		Activity.Initialize("tester", parameters.DatabaseVersion, dbAccess.GetDatabaseType(), parameters);
+		parameters = Connect(db, "tester", out dbAccess);
 		user = new CDIMonitorUser(dbAccess);
 		user.UserName = "tester";
 	}
 
 	public void Dispose()
 	{
-		if (service != null && !service.HasExited) { service.Kill(); service.WaitForExit(); }
+		Stop(service);
 		dbAccess.CloseConnection();
 		Directory.Delete(dir, true);
 	}
@@ -212,41 +203,15 @@ public class ToolsTests : IClassFixture<ToolsTests.Database>, IDisposable
 	/// <summary>Runs the action while a timer answers each message box in turn (OK when no answer is left); returns their texts.</summary>
 	static List<string> Answering(Action action, params DialogResult[] answers)
 	{
-		List<string> texts = new List<string>();
 		Queue<DialogResult> queue = new Queue<DialogResult>(answers);
-		using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
-		{
-			timer.Tick += delegate
-			{
-				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None).ToList())
-				{
-					texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-					box.DialogResult = queue.Count > 0 ? queue.Dequeue() : DialogResult.OK;
-				}
-			};
-			timer.Start();
-			action();
-		}
-		return texts;
-	}
-
-	static void Click(Form form, string button)
-	{
-		form.GetType().GetMethod(button + "_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { Field<Button>(form, button), EventArgs.Empty });
-	}
-
-	static T Field<T>(Form form, string name)
-	{
-		return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		return TestSupport.Answering(action, () => queue.Count > 0 ? queue.Dequeue() : DialogResult.OK);
 	}
 
 	/// <summary>Starts the stand-in service, points the web service settings at it and returns the upload URL.</summary>
 	string StartService(bool answerFalse)
 	{
 		int port = FreePort();
-		ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Exe("ArchiveUploadService.exe", Path.Combine("stubs", "ArchiveUploadService")) + "\" " + port + " \"" + Path.Combine(dir, "received") + "\"" + (answerFalse ? " /false" : ""))
-		{ UseShellExecute = false, RedirectStandardOutput = true };
-		service = Process.Start(psi);
+		service = RunMono(Exe("ArchiveUploadService.exe", Path.Combine("stubs", "ArchiveUploadService")), port + " " + Quote(Path.Combine(dir, "received")) + (answerFalse ? " /false" : ""));
 		Assert.StartsWith("Listening", service.StandardOutput.ReadLine());
 		parameters.WebServiceSiteURL = "http://127.0.0.1";
 		parameters.WebServiceSitePort = port.ToString();
@@ -273,87 +238,18 @@ public class ToolsTests : IClassFixture<ToolsTests.Database>, IDisposable
 
 	object[] Row(string sql) { return Rows(sql).Single(); }
 
-	List<object[]> Rows(string sql)
-	{
-		List<object[]> rows = new List<object[]>();
-		using (SqliteConnection c = Open(db))
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-		using (SqliteDataReader r = cmd.ExecuteReader())
-			while (r.Read())
-			{
-				object[] row = new object[r.FieldCount];
-				r.GetValues(row);
-				rows.Add(row);
-			}
-		return rows;
-	}
+	List<object[]> Rows(string sql) { return TestSupport.Rows(db, sql); }
 
-	void Sql(string sql) { Sql(db, sql); }
-
-	static void Sql(string file, string sql)
-	{
-		using (SqliteConnection c = Open(file))
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-			cmd.ExecuteNonQuery();
-	}
-
-	static SqliteConnection Open(string file)
-	{
-		SqliteConnection c = new SqliteConnection("Data Source=" + file + ";Journal Mode=WAL");
-		c.Open();
-		return c;
-	}
-
-	static int FreePort()
-	{
-		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		return port;
-	}
-
-	/// <summary>The repo root: up from the test assembly to Backend.sln, else from this source file.</summary>
-	static string Root(string part, string file, [CallerFilePath] string source = "")
-	{
-		string d = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-		while (d != "" && !File.Exists(Path.Combine(d, "Backend.sln")))
-			d = Path.GetDirectoryName(d) ?? "";
-		return Path.Combine(d != "" ? d : Path.GetDirectoryName(Path.GetDirectoryName(source)), part, file);
-	}
-
-	/// <summary>A program beside the tests, else in its project's bin folder.</summary>
-	static string Exe(string name, string project)
-	{
-		string here = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
-		return File.Exists(here) ? here : Root(Path.Combine(project, "bin", new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Name), name);
-	}
+	void Sql(string sql) { TestSupport.Sql(db, sql); }
 
 	/// <summary>
 	/// One database for the class: schema.sql, the client id as frmClientID stores it, DatabaseUpdate.exe,
 	/// then two facilities and four encounters (two admitted by 6/30/2008), the first and third with a
 	/// query, a follow-up review, a quality query and a quality follow-up review each.
 	/// </summary>
-	public class Database : IDisposable
+	public class Database : TestSupport.Database
 	{
-		readonly string folder = Path.Combine(Path.GetTempPath(), "ToolsTests-base-" + Guid.NewGuid().ToString("N"));
-		public readonly string File;
-
-		public Database()
-		{
-			Directory.CreateDirectory(folder);
-			File = Path.Combine(folder, "cdi.db");
-			Sql(File, System.IO.File.ReadAllText(Root("004_DatabaseUpdate", "schema.sql")) +
-				"INSERT INTO Params (ParameterName, Value1) VALUES ('VELLETRA_ClientID', '" + new Encryptor().Encrypt("1001") + "')");
-			ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Exe("DatabaseUpdate.exe", "004_DatabaseUpdate") + "\" \"Provider=SQLOLEDB;Data Source=" + File + "\" \"" + Path.Combine(folder, "err.log") + "\"")
-			{ UseShellExecute = false, RedirectStandardOutput = true };
-			psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-			using (Process p = Process.Start(psi))
-			{
-				Assert.Equal("", p.StandardOutput.ReadToEnd());
-				p.WaitForExit();
-			}
-			Sql(File, @"
+		public Database() : base(@"
 				INSERT INTO Facility (RecID, Name) VALUES (1, 'North'), (2, 'South');
 				INSERT INTO CDI (RecID, Encounter, MedicalRecordNumber, PatientLastName, FacilityRecID, Admitted, Discharged, DRGFinal, RW_Final, Notes) VALUES
 					(1, 'E1', 'M1', 'Old''s', 1, '2008-01-01 00:00:00', '2008-01-05 00:00:00', '101', 1.5, 'old one'),
@@ -365,10 +261,7 @@ public class ToolsTests : IClassFixture<ToolsTests.Database>, IDisposable
 				INSERT INTO QualityQuery (RecID, CDIRecID, QueryDate, QualityCriteriaRecID, CriteriaNotMetIndicator, Note, Response) VALUES
 					(1, 1, '2008-01-02 00:00:00', 7, 1, 'n', 'Agree'), (2, 3, '2009-03-02 00:00:00', 7, 0, 'm', '');
 				INSERT INTO QualityFollowUpReviews (RecID, CDIRecID, QualityReviewerRecID, ReviewDate, ConcurrentReviewIndicator) VALUES
-					(1, 1, 1, '2008-01-04 00:00:00', 1), (2, 3, 1, '2009-03-04 00:00:00', 0);");
-		}
-
-		public void Dispose() { Directory.Delete(folder, true); }
+					(1, 1, 1, '2008-01-04 00:00:00', 1), (2, 3, 1, '2009-03-04 00:00:00', 0);") { }
 	}
 
 	#endregion

@@ -4,19 +4,14 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using CDIClient;
-using Mono.Data.Sqlite;
 using VELLETRA.CDIMonitorObjects;
 using VELLETRA.Data;
-using VELLETRA.Security.Cryptography;
 using Xunit;
+using static TestSupport;
 
 // Issue 5, the CDI worksheet (Forms > CDI, frmCDI2) opened from frmCDIMain under Xvfb as after a
 // login: encounters with their DRGs and weights, the look-ups, CDI and quality queries, the query
@@ -32,40 +27,27 @@ public class WorksheetTests : IClassFixture<WorksheetTests.Database>, IDisposabl
 	const string User = "tester";
 
 	/// <summary>The upgraded database (its DRG tables loaded) with the rows the worksheet picks from.</summary>
-	public class Database : IDisposable
+	public class Database : TestSupport.Database
 	{
-		public readonly string Dir = Path.Combine(Path.GetTempPath(), "WorksheetTests-" + Guid.NewGuid().ToString("N")), File;
-		public Database()
-		{
-			Directory.CreateDirectory(Dir);
-			File = Path.Combine(Dir, "cdi.db");
-			Sql(File, System.IO.File.ReadAllText(Root("004_DatabaseUpdate", "schema.sql"))
-				+ "INSERT INTO Params (ParameterName, Value1) VALUES ('VELLETRA_ClientID', '" + new Encryptor().Encrypt("1001") + "')");
-			ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Exe("DatabaseUpdate", "004_DatabaseUpdate") + "\" \"Provider=SQLOLEDB;Data Source=" + File + "\" \"" + Path.Combine(Dir, "update.log") + "\"")
-			{ UseShellExecute = false, RedirectStandardOutput = true };
-			psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-			using (Process p = Process.Start(psi)) { p.StandardOutput.ReadToEnd(); p.WaitForExit(); }
-			// DRG systems 6-8 are CMS v23-25, 13 is HSCRC APR 7/2006-6/2007 (with severities).
-			Sql(File, "INSERT INTO Facility (Name, ClientID, Inactive) VALUES ('North', 'N', 0), ('South', 'S', 0);"
-				+ "INSERT INTO Specialty (Name, Inactive) VALUES ('Medicine', 0);"
-				+ "INSERT INTO Physician (LastName, Inactive, ID, SpecialtyRecID, Email, FacilityRecID) VALUES ('Adams', 0, 'P1', 1, 'adams@example.org', 1), ('Baker', 0, 'P2', 1, '', 1), ('Clark', 0, 'P3', 1, '', 2);"
-				+ "INSERT INTO CDS (LastName, Inactive, FacilityRecID, Email) VALUES ('Ann', 0, 1, 'ann@example.org');"
-				+ "INSERT INTO Coder (LastName, Inactive, FacilityRecID, Email, ClientID) VALUES ('Cole', 0, 1, 'cole@example.org', 'C1');"
-				+ "INSERT INTO Insurance (Name, Pay_Level, ClientID, Inactive, MedicareIndicator, FacilityRecID) VALUES ('Medicare', 1, 'M', 0, 1, 1), ('Blue Shield', 2, 'B', 0, 0, 1), ('Aetna', 2, 'A', 0, 0, 2);"
-				+ "INSERT INTO PatientCareUnit (FacilityRecID, Name, ClientID, Inactive) VALUES (1, 'ICU', 'U1', 0);"
-				+ "INSERT INTO Query (Name, Inactive, EmailSubject, EmailMessage) VALUES ('Malnutrition', 0, 'Query <<QueryName>> for <<PatientName>>', 'Dr. <<QueriedPhysician>>: <<MedicalRecordNumber>>/<<AccountNumber>> by <<CDSName>> (<<CoderName>>)');"
-				+ "INSERT INTO QualityMeasure (QualityMeasure, Inactive) VALUES ('Heart Failure', 0);"
-				+ "INSERT INTO QualityCriteria (Criteria, QualityMeasureRecID, StartDate, EndDate, Inactive, EmailSubject, EmailMessage) SELECT 'LVF assessment', MAX(RecID), '2009-01-01 00:00:00', '2030-01-01 00:00:00', 0, 'Quality <<QualityCriteria>> (<<QueryType>>)', 'Dr. <<QueriedPhysician>>, please review. <<QualityReviewer>>' FROM QualityMeasure;"
-				+ "INSERT INTO QualityReviewer (Name, FacilityRecID, Inactive, Email) VALUES ('Quinn', 1, 0, 'quinn@example.org');"
-				+ "INSERT INTO QueryEmailCCGroup (QueryEmailCCGroup, EmailAddresses) VALUES ('Managers', 'boss@example.org;chief@example.org');"
-				+ "INSERT INTO ReimbursementMapping (StartDate, EndDate, FacilityRecID, InsuranceRecID, DRGSystemRecID, BaseRate) VALUES "
-				+ "('2005-10-01 00:00:00', '2006-09-30 00:00:00', 1, 0, 6, 5000), ('2006-10-01 00:00:00', '2007-09-30 00:00:00', 1, 0, 7, 5100), "
-				+ "('2007-10-01 00:00:00', '2008-09-30 00:00:00', 1, 0, 8, 5200), ('2006-07-01 00:00:00', '2007-06-30 00:00:00', 1, 2, 13, 6000);");
-		}
-		public void Dispose() { Directory.Delete(Dir, true); }
+		// DRG systems 6-8 are CMS v23-25, 13 is HSCRC APR 7/2006-6/2007 (with severities).
+		public Database() : base("INSERT INTO Facility (Name, ClientID, Inactive) VALUES ('North', 'N', 0), ('South', 'S', 0);"
+			+ "INSERT INTO Specialty (Name, Inactive) VALUES ('Medicine', 0);"
+			+ "INSERT INTO Physician (LastName, Inactive, ID, SpecialtyRecID, Email, FacilityRecID) VALUES ('Adams', 0, 'P1', 1, 'adams@example.org', 1), ('Baker', 0, 'P2', 1, '', 1), ('Clark', 0, 'P3', 1, '', 2);"
+			+ "INSERT INTO CDS (LastName, Inactive, FacilityRecID, Email) VALUES ('Ann', 0, 1, 'ann@example.org');"
+			+ "INSERT INTO Coder (LastName, Inactive, FacilityRecID, Email, ClientID) VALUES ('Cole', 0, 1, 'cole@example.org', 'C1');"
+			+ "INSERT INTO Insurance (Name, Pay_Level, ClientID, Inactive, MedicareIndicator, FacilityRecID) VALUES ('Medicare', 1, 'M', 0, 1, 1), ('Blue Shield', 2, 'B', 0, 0, 1), ('Aetna', 2, 'A', 0, 0, 2);"
+			+ "INSERT INTO PatientCareUnit (FacilityRecID, Name, ClientID, Inactive) VALUES (1, 'ICU', 'U1', 0);"
+			+ "INSERT INTO Query (Name, Inactive, EmailSubject, EmailMessage) VALUES ('Malnutrition', 0, 'Query <<QueryName>> for <<PatientName>>', 'Dr. <<QueriedPhysician>>: <<MedicalRecordNumber>>/<<AccountNumber>> by <<CDSName>> (<<CoderName>>)');"
+			+ "INSERT INTO QualityMeasure (QualityMeasure, Inactive) VALUES ('Heart Failure', 0);"
+			+ "INSERT INTO QualityCriteria (Criteria, QualityMeasureRecID, StartDate, EndDate, Inactive, EmailSubject, EmailMessage) SELECT 'LVF assessment', MAX(RecID), '2009-01-01 00:00:00', '2030-01-01 00:00:00', 0, 'Quality <<QualityCriteria>> (<<QueryType>>)', 'Dr. <<QueriedPhysician>>, please review. <<QualityReviewer>>' FROM QualityMeasure;"
+			+ "INSERT INTO QualityReviewer (Name, FacilityRecID, Inactive, Email) VALUES ('Quinn', 1, 0, 'quinn@example.org');"
+			+ "INSERT INTO QueryEmailCCGroup (QueryEmailCCGroup, EmailAddresses) VALUES ('Managers', 'boss@example.org;chief@example.org');"
+			+ "INSERT INTO ReimbursementMapping (StartDate, EndDate, FacilityRecID, InsuranceRecID, DRGSystemRecID, BaseRate) VALUES "
+			+ "('2005-10-01 00:00:00', '2006-09-30 00:00:00', 1, 0, 6, 5000), ('2006-10-01 00:00:00', '2007-09-30 00:00:00', 1, 0, 7, 5100), "
+			+ "('2007-10-01 00:00:00', '2008-09-30 00:00:00', 1, 0, 8, 5200), ('2006-07-01 00:00:00', '2007-06-30 00:00:00', 1, 2, 13, 6000);") { }
 	}
 
-	readonly string dir = Path.Combine(Path.GetTempPath(), "WorksheetTests-" + Guid.NewGuid().ToString("N")), db;
+	readonly string dir = Temp("WorksheetTests"), db;
 	readonly DatabaseAccess dbAccess;
 	readonly Parameters parameters;
 	Process smtp;
@@ -73,18 +55,13 @@ public class WorksheetTests : IClassFixture<WorksheetTests.Database>, IDisposabl
 
 	public WorksheetTests(Database database)
 	{
-		Directory.CreateDirectory(dir);
-		db = Path.Combine(dir, "cdi.db");
-		File.Copy(database.File, db);
-		dbAccess = new DatabaseAccess("Provider=SQLOLEDB;Data Source=" + db);
-		Activity.ConnectionString = dbAccess.ConnectionString;
-		parameters = new Parameters(dbAccess, User);
-		Activity.Initialize(User, parameters.DatabaseVersion, dbAccess.GetDatabaseType(), parameters);
+		db = database.CopyTo(dir);
+		parameters = Connect(db, User, out dbAccess);
 	}
 
 	public void Dispose()
 	{
-		if (smtp != null && !smtp.HasExited) { smtp.Kill(); smtp.WaitForExit(); }
+		Stop(smtp);
 		foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 			form.Dispose();
 		dbAccess.CloseConnection();
@@ -396,17 +373,8 @@ public class WorksheetTests : IClassFixture<WorksheetTests.Database>, IDisposabl
 	/// <summary>frmCDIMain as after a login with every encounter and quality right (without its Load, which runs the whole start), shown.</summary>
 	frmCDIMain MainForm()
 	{
-		frmCDIMain main = new frmCDIMain();
-		main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "CDIMain_Load");
-		SetField(main, "dbAccess", dbAccess);
-		SetField(main, "parameters", parameters);
-		SetField(main, "errorLogPath", Path.Combine(dir, "CDIError.log"));
-		Role role = new Role(0, "Role", "", "") { CanViewEncounters = true, CanUpdateEncounters = true, CanDeleteEncounters = true, CanViewQuality = true, CanUpdateQuality = true, CanDeleteQuality = true };
-		main.cdiMonitorUser = new CDIMonitorUser(dbAccess) { UserName = User, FacilityIDList = "1,2" };
-		main.cdiMonitorUser.SetRole(role);
-		main.Show();
-		main.SetMode(FormMode.Blank, FormType.NoForm);
-		return main;
+		return TestSupport.MainForm(dbAccess, parameters, dir, new CDIMonitorUser(dbAccess) { UserName = User, FacilityIDList = "1,2" },
+			new Role(0, "Role", "", "") { CanViewEncounters = true, CanUpdateEncounters = true, CanDeleteEncounters = true, CanViewQuality = true, CanUpdateQuality = true, CanDeleteQuality = true });
 	}
 
 	/// <summary>Forms > CDI.</summary>
@@ -537,43 +505,29 @@ public class WorksheetTests : IClassFixture<WorksheetTests.Database>, IDisposabl
 		List<string> texts = new List<string>();
 		Queue<Func<Form, bool>> queue = new Queue<Func<Form, bool>>(answers);
 		HashSet<Form> seen = new HashSet<Form>();
-		using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+		TestSupport.Answering(action, null, form =>
 		{
-			timer.Tick += delegate
+			if (!seen.Add(form))
+				return;
+			// Answered after the tick, so that a dialog the answer opens gets its own tick.
+			form.BeginInvoke((MethodInvoker)delegate
 			{
-				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && seen.Add(f)).ToList())
-				{
-					// Answered after the tick, so that a dialog the answer opens gets its own tick.
-					form.BeginInvoke((MethodInvoker)delegate
-					{
-						bool box = form.GetType().Name == "MessageBoxForm";
-						if (box)
-							texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-						if (queue.Count > 0 && queue.Peek()(form))
-							queue.Dequeue();
-						else if (box)
-							form.DialogResult = DialogResult.Yes;
-					});
-				}
-			};
-			timer.Start();
-			action();
-		}
+				string text = BoxText(form);
+				if (text != null)
+					texts.Add(text);
+				if (queue.Count > 0 && queue.Peek()(form))
+					queue.Dequeue();
+				else if (text != null)
+					form.DialogResult = DialogResult.Yes;
+			});
+		});
 		return texts;
 	}
 
 	/// <summary>Starts python3-aiosmtpd on a free 127.0.0.1 port; what it prints goes to mail.</summary>
 	int StartSmtp()
 	{
-		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
-		smtp = Process.Start(new ProcessStartInfo(File.Exists("/usr/bin/python3") ? "/usr/bin/python3" : "python3", "-u -m aiosmtpd -n -l 127.0.0.1:" + port)
-		{ UseShellExecute = false, RedirectStandardOutput = true });
-		smtp.OutputDataReceived += (s, e) => { lock (mail) mail.Append(e.Data).Append('\n'); };
-		smtp.BeginOutputReadLine();
-		WaitFor(() => { try { using (new TcpClient("127.0.0.1", port)) return true; } catch (SocketException) { return false; } });
+		smtp = Python("-u -m aiosmtpd -n -l 127.0.0.1:{0}", out int port, line => { lock (mail) mail.Append(line).Append('\n'); });
 		return port;
 	}
 
@@ -582,82 +536,12 @@ public class WorksheetTests : IClassFixture<WorksheetTests.Database>, IDisposabl
 		lock (text) return (text.Length - text.ToString().Replace(part, "").Length) / part.Length;
 	}
 
-	static void WaitFor(Func<bool> condition)
-	{
-		for (int i = 0; i < 100 && !condition(); i++)
-			Thread.Sleep(100);
-	}
-
-	static object Call(object target, string method, params object[] args)
-	{
-		for (Type type = target.GetType(); ; type = type.BaseType)
-		{
-			MethodInfo m = type.GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
-				.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
-			if (m != null)
-				return m.Invoke(target, args);
-		}
-	}
-
-	static T Field<T>(object owner, string name)
-	{
-		for (Type type = owner.GetType(); ; type = type.BaseType)
-		{
-			FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-			if (field != null)
-				return (T)field.GetValue(owner);
-		}
-	}
-
-	static void SetField(object owner, string name, object value)
-	{
-		owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
-	}
-
 	long Scalar(string sql)
 	{
 		return Convert.ToInt64(Rows(sql).Single());
 	}
 
-	List<string> Rows(string sql)
-	{
-		List<string> rows = new List<string>();
-		using (SqliteConnection c = new SqliteConnection("Data Source=" + db))
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-		{
-			c.Open();
-			using (SqliteDataReader reader = cmd.ExecuteReader())
-				while (reader.Read())
-					rows.Add(string.Join("|", Enumerable.Range(0, reader.FieldCount).Select(i => reader.GetValue(i) is DateTime ? ((DateTime)reader.GetValue(i)).ToString("yyyy-MM-dd HH:mm:ss") : reader.GetValue(i).ToString())));
-		}
-		return rows;
-	}
-
-	static void Sql(string file, string sql)
-	{
-		using (SqliteConnection c = new SqliteConnection("Data Source=" + file))
-		using (SqliteCommand cmd = new SqliteCommand(sql, c))
-		{
-			c.Open();
-			cmd.ExecuteNonQuery();
-		}
-	}
-
-	/// <summary>The repo root: up from the test assembly to Backend.sln, else from this source file.</summary>
-	static string Root(string part, string file, [CallerFilePath] string source = "")
-	{
-		string d = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-		while (d != "" && !File.Exists(Path.Combine(d, "Backend.sln")))
-			d = Path.GetDirectoryName(d) ?? "";
-		return Path.Combine(d != "" ? d : Path.GetDirectoryName(Path.GetDirectoryName(source)), part, file);
-	}
-
-	/// <summary>The exe beside the tests (one shared output path) or in its project's bin folder.</summary>
-	static string Exe(string name, string projectDir)
-	{
-		string here = AppDomain.CurrentDomain.BaseDirectory;
-		return new[] { Path.Combine(here, name + ".exe"), Root(Path.Combine(projectDir, "bin", new DirectoryInfo(here).Name), name + ".exe") }.First(File.Exists);
-	}
+	List<string> Rows(string sql) { return Lines(db, sql); }
 
 	#endregion
 }

@@ -165,6 +165,21 @@ public class ImportTests : IClassFixture<ImportTests.NewestDatabase>, IDisposabl
 	}
 
 	[Fact]
+	public void ImportDataWithNoSavedProfileSaysThereAreNone()
+	{
+		OnUiThread(() =>
+		{
+			using (frmImport import = new frmImport(dbAccess, dir + "/", Path.Combine(dir, "CDIError.log"), parameters, user))
+			{
+				import.Show();
+				Click(import, "btnImport");
+				Assert.Equal("There are no import profiles defined.", Field<RichTextBox>(import, "richTextBox1").Text.Trim());
+				Assert.Equal("Done", Field<Button>(import, "btnDone").Text);
+			}
+		});
+	}
+
+	[Fact]
 	public void AutoImportAtStartRunsTheEnabledProfilesOnlyWhenTurnedOnAndTheFileIsNew()
 	{
 		File.WriteAllLines(Path.Combine(dir, "bill.txt"), new[] { "E1001   1   02/01/2025 C1 " });

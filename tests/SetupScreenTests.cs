@@ -307,6 +307,32 @@ public class SetupScreenTests : IClassFixture<SetupScreenTests.Database>, IDispo
 	}
 
 	/// <summary>
+	/// Manage Roles and Report Categories search their names: the text typed lists just the names it
+	/// begins and the first is loaded; a text that begins none gets frmBase's own message.
+	/// </summary>
+	[Theory]
+	[InlineData("menuSetupSecurityRoles", "INSERT INTO Roles (Name) VALUES ('Clerk')", "adm", "Administrator")]
+	[InlineData("menuSetupSecurityReportCategories", "INSERT INTO ReportCategories (Name) VALUES ('Query Reports')", "Que", "Query Reports")]
+	public void RolesAndReportCategoriesFindTheNamesTheSearchTextBegins(string menu, string otherRow, string search, string found)
+	{
+		Sql(db, otherRow);
+		using (frmCDIMain main = MainForm(true))
+		{
+			Field<MenuItem>(main, menu).PerformClick();
+			frmBase form = (frmBase)main.MdiChildren.Single();
+			Assert.Equal(2, ((DataView)Field<DataGrid>(form, "searchGrid").DataSource).Count);
+
+			Field<TextBox>(form, "txtSearchFor").Text = search;
+			Assert.Empty(Answering(() => Field<Button>(form, "btnGo").PerformClick()));
+			Assert.Equal(new[] { found }, ((DataView)Field<DataGrid>(form, "searchGrid").DataSource).Cast<DataRowView>().Select(r => r["Name"]));
+			Assert.Equal(found, Field<TextBox>(form, "txtName").Text);
+
+			Field<TextBox>(form, "txtSearchFor").Text = "Zz";
+			Assert.Equal(new[] { "No records found.  Please try another search." }, Answering(() => Field<Button>(form, "btnGo").PerformClick()));
+		}
+	}
+
+	/// <summary>
 	/// Quality Criteria through the Edit menu and toolbar: the refused dates and their message, the
 	/// subject written with the e-mail builder, then edit, find, delete; a record shown after another
 	/// stays in view mode when its fields are validated (Mono keeps the cleared bindings).

@@ -210,6 +210,28 @@ public class WorksheetTests : IClassFixture<WorksheetTests.Database>, IDisposabl
 		}
 	}
 
+	/// <summary>The address dialog the query mail opens stays open on a refused address and closes with OK once a good one is saved.</summary>
+	[Fact]
+	public void TheEmailAddressDialogClosesWithOkOnlyAfterASave()
+	{
+		bool openAfterRefusal = false;
+		DialogResult result = DialogResult.None;
+		List<string> boxes = Answering(() => result = new frmAssignEmail(new Physician(2, dbAccess), null, null, User, null).ShowDialog(),
+			Answer<frmAssignEmail>(f =>
+			{
+				Field<TextBox>(f, "txtEmailAddress").Text = "jones at hosp";
+				Field<Button>(f, "btnSave").PerformClick();
+				openAfterRefusal = f.DialogResult == DialogResult.None;
+				Field<TextBox>(f, "txtEmailAddress").Text = "baker@example.org";
+				Field<Button>(f, "btnSave").PerformClick();
+			}));
+
+		Assert.True(openAfterRefusal);
+		Assert.Contains("Please enter a valid email address.", boxes.Single());
+		Assert.Equal(DialogResult.OK, result);
+		Assert.Equal(new[] { "baker@example.org" }, Rows("SELECT Email FROM Physician WHERE RecID = 2"));
+	}
+
 	[Fact]
 	public void Job5_QualityQueryAddedMailedAnsweredInAFollowUpDeletedAndExpiredAtStart()
 	{

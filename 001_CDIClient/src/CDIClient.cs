@@ -321,7 +321,12 @@ namespace CDIClient
 
 		protected override void SetLookupGrid()
 		{
-			searchGrid.DataSource = ReportCategories.GetDisplayTable(dbAccess);
+			searchGrid.DataSource = FilterDisplayTable(ReportCategories.GetDisplayTable(dbAccess));
+		}
+
+		protected override int GetGridCount()
+		{
+			return FilterDisplayTable(ReportCategories.GetDisplayTable(dbAccess)).Count;
 		}
 		
 		public override int GetRecID()

@@ -110,7 +110,7 @@ namespace CDIClient
                 // The form closes only when Save returns true; otherwise it stays open and shows
                 // the object's Error text so the user can correct it.
                 if(this.physician.Save(this.userName))
-                    this.Close();
+                    this.DialogResult = DialogResult.OK;
                 else
                     MessageBox.Show("Please correct the following errors:\n\n" + this.physician.Error, "Invalid Save");
             }
@@ -119,7 +119,7 @@ namespace CDIClient
                 this.BindingContext[this.cds].EndCurrentEdit();
 
                 if (this.cds.Save(this.userName))
-                    this.Close();
+                    this.DialogResult = DialogResult.OK;
                 else
                     MessageBox.Show("Please correct the following errors:\n\n" + this.cds.Error, "Invalid Save");
 
@@ -129,7 +129,7 @@ namespace CDIClient
                 this.BindingContext[this.coder].EndCurrentEdit();
                 
                 if (this.coder.Save(this.userName))
-                    this.Close();
+                    this.DialogResult = DialogResult.OK;
                 else
                     MessageBox.Show("Please correct the following errors:\n\n" + this.coder.Error, "Invalid Save");
 
@@ -140,7 +140,7 @@ namespace CDIClient
                 this.BindingContext[this.qualityReviewer].EndCurrentEdit();
 
                 if (this.qualityReviewer.Save(this.userName))
-                    this.Close();
+                    this.DialogResult = DialogResult.OK;
                 else
                     MessageBox.Show("Please correct the following errors:\n\n" + this.qualityReviewer.Error, "Invalid Save");
             }
@@ -224,7 +224,6 @@ namespace CDIClient
             // 
             // btnSave
             // 
-            this.btnSave.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnSave.Location = new System.Drawing.Point(64, 152);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(128, 23);

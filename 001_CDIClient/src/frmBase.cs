@@ -761,6 +761,16 @@ namespace CDIClient
 			throw new Exception("frmBase FilterSQL must be implemented in the derived form class.");
 		}
 
+		/// <summary>
+		/// For screens that search a display table already read: the rows that FilterSQL's LIKE
+		/// finds for the search text followed by %.
+		/// </summary>
+		protected DataView FilterDisplayTable(DataView displayTable)
+		{
+			displayTable.RowFilter = FilterSQL() + "'" + txtSearchFor.Text.Replace("'", "''") + "%'";
+			return displayTable;
+		}
+
 
 		private void frmBase_Load(object sender, System.EventArgs e)
 		{

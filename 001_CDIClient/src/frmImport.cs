@@ -896,6 +896,9 @@ namespace CDIClient
 			Profiles returnProfiles=new Profiles();
 			XmlDataDocument xml=new XmlDataDocument();
 			
+			// No profile saved yet: an empty list, so ProcessAllImports says there are none.
+			if(parameters.ImportConfigurationXml.Trim()=="")
+				return returnProfiles;
 			xml.LoadXml(parameters.ImportConfigurationXml);
 			XmlNode profilesNode=xml.SelectSingleNode("/Profiles");
 			

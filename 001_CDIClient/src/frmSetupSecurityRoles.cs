@@ -199,7 +199,12 @@ namespace CDIClient
 
 		protected override void SetLookupGrid()
 		{
-			this.searchGrid.DataSource = Roles.GetDisplayTable(this.dbAccess);
+			this.searchGrid.DataSource = FilterDisplayTable(Roles.GetDisplayTable(this.dbAccess));
+		}
+
+		protected override int GetGridCount()
+		{
+			return FilterDisplayTable(Roles.GetDisplayTable(this.dbAccess)).Count;
 		}
 
 		public override int GetRecID()

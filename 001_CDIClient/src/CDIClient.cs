@@ -284,7 +284,7 @@ namespace CDIClient
 									{
 										if (node.Checked)
 										{
-											break;
+											continue;
 										}
 										else
 										{

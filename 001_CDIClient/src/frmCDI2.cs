@@ -1504,7 +1504,11 @@ namespace CDIClient
         // The review date is written again after a reviewer change. This way a record where only
         // the reviewer was chosen still gets the date already shown in the date box (today's date
         // by default).
-        if (cbxReviewType.SelectedItem.ToString() == CDS_INITIAL_REVIEW)
+        if (validationError != "")
+        {
+          // A date that does not validate is not written; the controls stay locked below.
+        }
+        else if (cbxReviewType.SelectedItem.ToString() == CDS_INITIAL_REVIEW)
         {
           cdi.CDSReviewDate = Convert.ToDateTime(txtReviewDate.Text);
         }
@@ -1796,7 +1800,7 @@ namespace CDIClient
 				this.physicians.Remove(vanquishedFoe);
 				// Names are compared by last name, so every entry with a removed physician's last
 				// name is taken out of the box.
-				foreach (string oldPhysicianName in this.drpPhysician.Items)
+				foreach (string oldPhysicianName in new ArrayList(this.drpPhysician.Items))
 				{
 					if (oldPhysicianName == vanquishedFoe.LastName)
 					{
@@ -1863,7 +1867,7 @@ namespace CDIClient
       foreach (PatientCareUnit vanquishedFoe in killList)
       {
         this.patientCareUnits.Remove(vanquishedFoe);
-        foreach (string oldPcuName in this.drpPCU.Items)
+        foreach (string oldPcuName in new ArrayList(this.drpPCU.Items))
         {
           if (oldPcuName == vanquishedFoe.Name)
           {
@@ -1984,7 +1988,7 @@ namespace CDIClient
 			foreach (Insurance vanquishedFoe in killList)
 			{
 				this.insurances.Remove(vanquishedFoe);
-				foreach (string oldInsuranceName in this.drpInsurance.Items)
+				foreach (string oldInsuranceName in new ArrayList(this.drpInsurance.Items))
 				{
 					if (oldInsuranceName == vanquishedFoe.Name)
 					{
@@ -2108,7 +2112,9 @@ namespace CDIClient
       LoadPhysicianDropdown();
       patientCareUnits = new PatientCareUnits(dbAccess, cdi.FacilityRecID, false);
 			LoadPatientCareUnitDropdown();
+			drpPhysician.SelectedIndexChanged -= new EventHandler(drpPhysician_SelectedIndexChanged);
 			drpPhysician.SelectedIndexChanged += new EventHandler(drpPhysician_SelectedIndexChanged);
+      drpPCU.SelectedIndexChanged -= new EventHandler(drpPCU_SelectedIndexChanged);
       drpPCU.SelectedIndexChanged += new EventHandler(drpPCU_SelectedIndexChanged);
 			// The query grid's physician column gets its own physician list, separate from the
 			// header dropdown. Removing inactive physicians from the header list therefore does

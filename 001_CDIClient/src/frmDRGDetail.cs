@@ -267,6 +267,7 @@ namespace CDIClient
             "2",
             "3",
             "4"});
+            this.drpSeverity.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.drpSeverity.Location = new System.Drawing.Point(88, 24);
             this.drpSeverity.Name = "drpSeverity";
             this.drpSeverity.Size = new System.Drawing.Size(48, 21);

@@ -219,8 +219,8 @@ namespace CDIClient
 						"LEFT OUTER JOIN CDS ON CDI.CDSRecID = CDS.RecID) " +
 						"LEFT OUTER JOIN Coder ON CDI.CoderRecID = Coder.RecID " +
 						"WHERE CDI.FacilityRecID IN (" + facilityIDList + ")");
-					// Starting from CDI with a left join means encounters with no queries produce
-					// a row whose query columns are all null.
+					// Starting from CDI with an inner join means encounters with no queries
+					// produce no row in the query set.
 					dsQuery = dbAccess.ExecuteDataSet("SELECT " +
 						"CDIQuery.[RecID], " +
 						"[CDIRECID] AS EncounterRecID, " +
@@ -230,7 +230,7 @@ namespace CDIClient
 						"[RESPONSE] AS Response, " +
 						"Query.[Name] AS Query, " +
 						"Physician.LastName AS QueryPhysician " +
-						"FROM ((CDI LEFT OUTER JOIN CDIQuery ON " +
+						"FROM ((CDI INNER JOIN CDIQuery ON " +
 						"CDI.RecID = CDIQuery.CDIRecID) " +
 						"LEFT OUTER JOIN Query ON CDIQuery.QueryRecID = Query.RecID) " +
 						"LEFT OUTER JOIN Physician ON CDIQuery.PhysicianRecID = Physician.RecID " +

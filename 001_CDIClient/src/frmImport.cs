@@ -849,10 +849,10 @@ namespace CDIClient
 				}
 				if(importRec.PaymentAmountIsProvided & importRec.PaymentAmountIsValid)
 				{
-					// The decimal passes through double to float before it is formatted, so it
-					// carries float precision. ToString uses the current culture.
-					float amount=(float)Convert.ToDouble(importRec.PaymentAmount);
-					updateStatement = updateStatement + " PaymentAmount = " + amount.ToString() + ",";
+					// The decimal is formatted as it is, so it keeps full precision, with the
+					// invariant culture's decimal point.
+					decimal amount=importRec.PaymentAmount;
+					updateStatement = updateStatement + " PaymentAmount = " + amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
 				}
 				
 				if(updateStatement != "")
@@ -2185,6 +2185,7 @@ namespace CDIClient
 				// Reset first so that values from the previous row never carry over when neither
 				// branch below builds a query.
 				insuranceId=0;
+				insuranceIsProvided=false;
 				insuranceIsMedicare=false;
 				insuranceIsValid=false;
 				

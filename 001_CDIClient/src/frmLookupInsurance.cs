@@ -50,7 +50,7 @@ namespace CDIClient
 				lbxItems.SelectedIndex = indx;
 				lbxItems.TopIndex = indx;
 			}
-			else
+			else if (lbxItems.Items.Count > 0)
 				lbxItems.SelectedIndex = 0;
 		}
 
@@ -190,6 +190,7 @@ namespace CDIClient
 
 		private void btnClose_Click(object sender, System.EventArgs e)
 		{
+			lbxItems.SelectedIndex = -1;
 			this.Close();
 		}
 	}

@@ -205,6 +205,7 @@ namespace CDIClient {
             } else {
                 radMAPIEmail.Checked = true;
             }
+            SetQueryEmailTabProperties();
             txtSmtpServer.DataBindings.Add("Text", this.parameters, "SmtpServer");
             txtMapiProfile.DataBindings.Add("Text", this.parameters, "MapiProfile");
             txtMapiPassword.DataBindings.Add("Text", this.parameters, "MapiPassword");
@@ -746,8 +747,10 @@ namespace CDIClient {
             if (MessageBox.Show("Are you sure you want to delete the profile?","Confirm Delete",MessageBoxButtons.OKCancel,MessageBoxIcon.Question) == DialogResult.OK) {
                 // The profile is removed, and the reduced collection is saved at once. The form
                 // then resets to an empty, new-profile state.
-                this.profiles.Remove(this.selectedProfile);
-                SaveProfile();
+                if (! this.newImportProfileIndicator) {
+                    this.profiles.Remove(this.selectedProfile);
+                    SaveProfile();
+                }
                 ImportConfigInit();
                 ProfileChangeInit();
 				ProfileChangeInitDataMappingControls();	
@@ -860,6 +863,7 @@ namespace CDIClient {
                 // SelectedItem must be non-null here. A missing selection throws, and the
                 // exception is rewrapped below.
                 profile.ProfileName = this.cbxProfileType.SelectedItem.ToString();
+                profile.BeginImportRow = this.selectedProfile.BeginImportRow;
                 // Only the chosen source's fields are kept. The other source's fields are blanked
                 // so the stored profile holds one location.
                 if (this.radNetworkFile.Checked) {
@@ -1299,6 +1303,14 @@ namespace CDIClient {
                     // Profiles are rebuilt from the stored XML on every visit to this tab. That
                     // XML is updated only by SaveProfile.
                     LoadProfiles();
+                    if (! this.newImportProfileIndicator) {
+                        foreach (Profile profile in this.profiles) {
+                            if (this.selectedProfile.ProfileName.Trim().ToUpper() == profile.ProfileName.Trim().ToUpper()) {
+                                this.selectedProfile = profile;
+                                break;
+                            }
+                        }
+                    }
                     break;
                 
             }

@@ -111,9 +111,9 @@ namespace CDIClient
 			string errorList = "";
 
 			// Validate Automatic Logoff Values.
-			if(this.cbxAutomaticLogoff.Checked == true)
+			if(this.cbxAutomaticLogoff.Checked == true || this.txtInactivityThreshold.Text != "")
 			{
-				// AutomaticLogoffEnabled is Checked, so should we save a (valid) value for InactivityThresholdTime?
+				// A value for InactivityThresholdTime is required or will be saved, so it must be valid.
 				if(this.txtInactivityThreshold.Text.Trim() == "")
 				{
 					// Whitespace-only input counts as empty.

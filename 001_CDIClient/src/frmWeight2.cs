@@ -81,6 +81,8 @@ namespace CDIClient
 			cbxSystemDRG.Enabled = false;
 			cbxAPRSeverity.Enabled = false;
 			grdDRGs.Enabled = false;
+			btnDeleteDRGs.Enabled = false;
+			btnImportDRGs.Enabled = false;
 		}
 
 		protected override void SetLookupGrid()

@@ -35,7 +35,7 @@ namespace VELLETRA.CDIMonitorObjects
 				++i;
 				string dRG = dataReader[i].GetType() == typeof(System.DBNull) ? "" : dataReader.GetString(i);
 				++i;
-				int severity = dataReader[i].GetType() == typeof(System.DBNull) ? 0 : dataReader.GetInt32(i);
+				int severity = dataReader[i].GetType() == typeof(System.DBNull) ? 0 : System.Convert.ToInt32(dataReader[i]);
 				++i;
 				string version = dataReader[i].GetType() == typeof(System.DBNull) ? "" : dataReader.GetString(i);
 				++i;

@@ -32,9 +32,9 @@ namespace VELLETRA.CDIMonitorObjects
 				DateTime paramEndDate = (drAP[fieldPos].GetType() == typeof(System.DBNull) ? new DateTime(1900, 1, 1): drAP.GetDateTime(fieldPos)); fieldPos++;
 				string paramDRG = (drAP[fieldPos].GetType() == typeof(System.DBNull) ? "" : drAP.GetString(fieldPos)); fieldPos++;
 				string paramDescription = (drAP[fieldPos].GetType() == typeof(System.DBNull) ? "" : drAP.GetString(fieldPos)); fieldPos++;
-				float paramRW = (drAP[fieldPos].GetType() == typeof(System.DBNull) ? 0 : Convert.ToSingle(drAP.GetString(fieldPos))); fieldPos++;
+				float paramRW = (drAP[fieldPos].GetType() == typeof(System.DBNull) ? 0 : Convert.ToSingle(drAP.GetValue(fieldPos))); fieldPos++;
 				string paramPotentialDRG = (drAP[fieldPos].GetType() == typeof(System.DBNull) ? "" : drAP.GetString(fieldPos)); fieldPos++;
-				float paramPotentialRW = (drAP[fieldPos].GetType() == typeof(System.DBNull) ? 0 : Convert.ToSingle(drAP.GetString(fieldPos))); fieldPos++;
+				float paramPotentialRW = (drAP[fieldPos].GetType() == typeof(System.DBNull) ? 0 : Convert.ToSingle(drAP.GetValue(fieldPos))); fieldPos++;
 				bool paramInactive = (drAP[fieldPos].GetType() == typeof(System.DBNull) ? false : drAP.GetBoolean(fieldPos));
 
 				APWeight apWeight = new APWeight(paramRecID, paramStartDate, paramEndDate, paramDRG, paramDescription, paramRW, paramPotentialDRG, paramPotentialRW, paramInactive);

@@ -293,7 +293,8 @@ namespace VELLETRA.CDIMonitorObjects
 			}
 			catch
 			{
-				//Do nothing, the exception is throw in the called function
+				//Pass on the exception thrown in the called function
+				throw;
 			}
 		
 			finally

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Data.OleDb;
+using System.Globalization;
 using VELLETRA.Data;
 using VELLETRA.Collections;
 
@@ -336,20 +337,21 @@ namespace VELLETRA.CDIMonitorObjects
 					// Insert
 					command.CommandText = "INSERT INTO BaseRate(StartDate, EndDate, DRGType, Rate, FacilityRecID, InsuranceRecID) " +
 						"VALUES(" + DatabaseAccess.FormatDate(this.startDate, databaseType) + ", " + DatabaseAccess.FormatDate(this.endDate, databaseType) + 
-						", '" + this.drgType.ToString() + "', " + this.rate + ", " + this.facilityRecID + ", " + this.insuranceRecID + ")";
+						", '" + this.drgType.ToString() + "', " + this.rate.ToString(CultureInfo.InvariantCulture) + ", " + this.facilityRecID + ", " + this.insuranceRecID + ")";
 					command.ExecuteNonQuery();
-
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					string insertText = command.CommandText;
 
 					// Also set the key
-					command.CommandText = "SELECT MAX(RecID) FROM BaseRate";
+					command.CommandText = "SELECT @@IDENTITY";
 					this.recID = Convert.ToInt32(command.ExecuteScalar());
+
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}
 				else
 				{
 					// Update
 					command.CommandText = "UPDATE BaseRate SET  startDate = " + DatabaseAccess.FormatDate(this.startDate, databaseType) + ", EndDate = " + DatabaseAccess.FormatDate(this.endDate, databaseType) + 
-						", DRGType = '" + this.DRGType.ToString() + "', Rate = " + this.rate + ", FacilityRecID = " + this.facilityRecID + 
+						", DRGType = '" + this.DRGType.ToString() + "', Rate = " + this.rate.ToString(CultureInfo.InvariantCulture) + ", FacilityRecID = " + this.facilityRecID + 
 						", InsuranceRecID = " + this.insuranceRecID + " WHERE RecID = " + this.RecID;
 					command.ExecuteNonQuery();
 

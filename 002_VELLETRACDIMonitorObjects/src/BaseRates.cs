@@ -28,8 +28,8 @@ namespace VELLETRA.CDIMonitorObjects
         /// <param name="parentID"></param>
         public BaseRates(int parentID)
         {
-            // The passed parentID is ignored; the list always reports parent 0.
-            this.parentID = 0;
+            // Keep the passed parentID
+            this.parentID = parentID;
         }
 
         public BaseRates(DatabaseAccess dbAccess, int passedFacilityRecID, int passedInsuranceRecID)

@@ -127,7 +127,7 @@ namespace VELLETRA.CDIMonitorObjects
 		{
 			this.dbAccess = dbAccess;
 			this.userName = userName;
-			this.password = password;
+			this.password = encryptor.Encrypt (password);
 
 			OleDbDataReader r = dbAccess.ExecuteDataReader (@"SELECT RecID, PasswordExpirationDate, MustChangePasswordIndicator, RoleRecID" +
 															@" FROM Users" +
@@ -135,6 +135,7 @@ namespace VELLETRA.CDIMonitorObjects
 															@"' AND Password = '" + this.password.Replace ("'", "''") + @"'");
 			if (r.HasRows == false)
 			{
+				r.Close();
 				throw new Exception ("Invalid user name or password");
 			}
 			r.Read();
@@ -469,6 +470,10 @@ namespace VELLETRA.CDIMonitorObjects
 
 		private void SetRole()
 		{
+			if (this.dbAccess == null)
+			{
+				return;
+			}
 			this.role = new Role (this.roleRecID, this.dbAccess);
 			dbAccess.CloseConnection ();
 		}

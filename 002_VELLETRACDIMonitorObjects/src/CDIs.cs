@@ -113,7 +113,9 @@ namespace VELLETRA.CDIMonitorObjects
 			}
 			catch (Exception e)
 			{
-				trans.Rollback();
+				if (trans != null)
+					trans.Rollback();
+				this.dbAccess.CloseConnection();
 				throw e;
 			}
 		}
@@ -333,7 +335,7 @@ namespace VELLETRA.CDIMonitorObjects
 
 			count = Convert.ToInt32(dbAccess.ExecuteScalar(
 				string.Format("SELECT COUNT(CDI.RecID) FROM CDI WHERE " 
-				+ "CDI.FacilityRecID IN ({0}) " + "AND {1}", 
+				+ "CDI.FacilityRecID IN ({0}) " + (whereClause == "" ? "" : "AND {1}"), 
 				facilityIDList, whereClause)));
 			dbAccess.CloseConnection();
 

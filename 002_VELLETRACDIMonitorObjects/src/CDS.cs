@@ -199,11 +199,12 @@ namespace VELLETRA.CDIMonitorObjects
 				{
 					command.CommandText = "INSERT INTO CDS(LastName, Inactive, FacilityRecID, Email) VALUES('" + this.lastName.ToString().Replace("'", "''") + "', " + DatabaseAccess.FormatBool(this.inactive, databaseType) + ", " + this.facilityRecID.ToString() + ", '" + this.Email.Replace("'", "''") + "')";
 					command.ExecuteNonQuery();
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+                    string insertText = command.CommandText;
 
 					//	Set the RecID on the new CDS
-                    command.CommandText = "SELECT MAX(RecID) FROM CDS";
+                    command.CommandText = "SELECT @@IDENTITY";
 					this.recID = System.Convert.ToInt32(command.ExecuteScalar());
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}
 				else
 				{

@@ -51,8 +51,8 @@ namespace VELLETRA.CDIMonitorObjects
 		/// <param name="parentID"></param>
 		public CMIWeight(int parentID)
 		{
-			// The passed parentID is not stored; the parent stays 0 until SetParentID is called.
-			this.parentID = 0;
+			// The passed parentID is stored as this object's parent.
+			this.parentID = parentID;
 		}
 		
 		/// <summary>
@@ -237,9 +237,9 @@ namespace VELLETRA.CDIMonitorObjects
             // An insurance record that is missing or has no Pay_Level gives "", which is mapped to
             // group 0. Validate rejects group 0, so such a lookup finds no valid weight.
             string payGroup = this.dbAccess.ExecuteScalar("SELECT Pay_Level FROM Insurance WHERE RecID = " + insuranceRecID.ToString());
-            // The group read here is used only in the query. payer_Group itself is not set, so it
-            // stays 0 after loading.
+            // The group read here is used in the query and is stored in payer_Group.
             int payerGroup = (payGroup == "" ? 0 : Convert.ToInt32(payGroup));
+            this.payer_Group = payerGroup;
             
             // Get the list
             OleDbDataReader dr = this.dbAccess.ExecuteDataReader(
@@ -569,12 +569,13 @@ namespace VELLETRA.CDIMonitorObjects
                         DatabaseAccess.FormatDate(this.effective_Date, databaseType) + ", '" + this.potentialDRG.Replace("'", "''") + "', " + this.potentialRW + ", '" + this.description.Replace("'", "''") + "', " + 
                         DatabaseAccess.FormatBool(this.inactive, databaseType) + ", " + DatabaseAccess.FormatDate(this.end_Date, databaseType) + ")";
                     command.ExecuteNonQuery();
-
-                    Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+                    string insertText = command.CommandText;
 
                     // Also set the key
-                    command.CommandText = "SELECT MAX(RecID) FROM Weights_CMI";
+                    command.CommandText = "SELECT @@IDENTITY";
                     this.recID = Convert.ToInt32(command.ExecuteScalar());
+
+                    Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
                 }
                 else
                 {

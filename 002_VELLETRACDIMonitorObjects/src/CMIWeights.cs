@@ -17,7 +17,7 @@ namespace VELLETRA.CDIMonitorObjects
 
 		public CMIWeights(int parentID)
 		{
-			this.parentID = 0;
+			this.parentID = parentID;
 		}
 
 		/// <summary>

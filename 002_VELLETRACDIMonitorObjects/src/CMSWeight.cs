@@ -382,9 +382,9 @@ namespace VELLETRA.CDIMonitorObjects
 			{
 				if (this.IsNewObject())
 				{
-					// Floats are written with ToString(), so the SQL text depends on the current
-					// culture's decimal separator.
-					command.CommandText = "INSERT INTO Weight(EffectiveDate, EndDate, Version, DRG, MDC, Medical, Surgical, Description, RW, PotentialDRG, PotentialRW, Inactive) VALUES(" + DatabaseAccess.FormatDate(effectiveDate, databaseType) + ", " + DatabaseAccess.FormatDate(endDate, databaseType) +", '" + version.Replace("'","''") + "', '" + dRG.Replace("'","''") + "', '" + mDC.Replace("'","''") + "', " + DatabaseAccess.FormatBool(medical, databaseType) + ", " + DatabaseAccess.FormatBool(surgical, databaseType) + ", '" + description.Replace("'","''") + "', " + rW.ToString() + ", '" + potentialDRG.Replace("'","''") + "', " + potentialRW.ToString() + ", " + DatabaseAccess.FormatBool(inactive, databaseType) + ")";
+					// Floats are written with the invariant culture, so the SQL text always uses a
+					// period as the decimal separator.
+					command.CommandText = "INSERT INTO Weight(EffectiveDate, EndDate, Version, DRG, MDC, Medical, Surgical, Description, RW, PotentialDRG, PotentialRW, Inactive) VALUES(" + DatabaseAccess.FormatDate(effectiveDate, databaseType) + ", " + DatabaseAccess.FormatDate(endDate, databaseType) +", '" + version.Replace("'","''") + "', '" + dRG.Replace("'","''") + "', '" + mDC.Replace("'","''") + "', " + DatabaseAccess.FormatBool(medical, databaseType) + ", " + DatabaseAccess.FormatBool(surgical, databaseType) + ", '" + description.Replace("'","''") + "', " + rW.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", '" + potentialDRG.Replace("'","''") + "', " + potentialRW.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + DatabaseAccess.FormatBool(inactive, databaseType) + ")";
 					command.ExecuteNonQuery();
 					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
 
@@ -395,7 +395,7 @@ namespace VELLETRA.CDIMonitorObjects
 				}
 				else
 				{
-					command.CommandText = "UPDATE Weight SET " + " EffectiveDate = " + DatabaseAccess.FormatDate(effectiveDate, databaseType) + ", EndDate = " + DatabaseAccess.FormatDate(endDate, databaseType) +", Version = '" + version.Replace("'","''") + "', DRG = '" + dRG.Replace("'","''") + "', MDC = '" + mDC.Replace("'","''") + "', Medical = " + DatabaseAccess.FormatBool(medical, databaseType) + ", Surgical = " + DatabaseAccess.FormatBool(surgical, databaseType) + ", [Description] = '" + description.Replace("'","''") + "', RW = " + rW.ToString() + ", PotentialDRG = '" + potentialDRG.Replace("'","''") + "', PotentialRW = " + potentialRW.ToString() + ", Inactive = " + DatabaseAccess.FormatBool(inactive, databaseType) + " WHERE RecID = " + this.recID.ToString();
+					command.CommandText = "UPDATE Weight SET " + " EffectiveDate = " + DatabaseAccess.FormatDate(effectiveDate, databaseType) + ", EndDate = " + DatabaseAccess.FormatDate(endDate, databaseType) +", Version = '" + version.Replace("'","''") + "', DRG = '" + dRG.Replace("'","''") + "', MDC = '" + mDC.Replace("'","''") + "', Medical = " + DatabaseAccess.FormatBool(medical, databaseType) + ", Surgical = " + DatabaseAccess.FormatBool(surgical, databaseType) + ", [Description] = '" + description.Replace("'","''") + "', RW = " + rW.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", PotentialDRG = '" + potentialDRG.Replace("'","''") + "', PotentialRW = " + potentialRW.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", Inactive = " + DatabaseAccess.FormatBool(inactive, databaseType) + " WHERE RecID = " + this.recID.ToString();
 					command.ExecuteNonQuery();
 					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseUpdate, command, command.CommandText.ToString());
 				}

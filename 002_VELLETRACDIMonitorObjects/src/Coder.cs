@@ -248,10 +248,11 @@ namespace VELLETRA.CDIMonitorObjects
 						"VALUES('" + lastName.Replace("'", "''") + "', " + DatabaseAccess.FormatBool(inactive, databaseType) + ", " + 
 						facilityRecID + ", '" + email.Replace("'", "''") + "', '" + clientID.Replace("'", "''") + "')";
 					command.ExecuteNonQuery();
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					string insertText = command.CommandText;
 
-					command.CommandText = "SELECT MAX(RecID) FROM Coder";
+					command.CommandText = "SELECT @@IDENTITY";
 					recID = System.Convert.ToInt32(command.ExecuteScalar());
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}
 				else
 				{

@@ -28,7 +28,7 @@ namespace VELLETRA.CDIMonitorObjects
 		{
 			this.dbAccess = dbAccess;
 
-			parentID = 0;
+			parentID = dRGSystemID;
 
 			string command = string.Format("SELECT RecID, DRGSystemID, DRG, SOI, [Description], RW FROM DRG WHERE DRGSystemID = {0} order by DRG, SOI",dRGSystemID.ToString());
 

@@ -192,10 +192,11 @@ namespace VELLETRA.CDIMonitorObjects
 														DatabaseAccess.FormatDate(reviewDate, databaseType) +
 														")";
 					command.ExecuteNonQuery();
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					string insertText = command.CommandText;
 
-					command.CommandText = "SELECT MAX(RecID) FROM FollowUpReviews";
+					command.CommandText = "SELECT @@IDENTITY";
 					recID = Convert.ToInt32(command.ExecuteScalar());
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 
 				}
 				else

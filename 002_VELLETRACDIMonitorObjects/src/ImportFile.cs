@@ -384,13 +384,13 @@ namespace VELLETRA.CDIMonitorObjects
 
 		private void AddColumnDelineator(int textPosition)
 		{
-			bool isPreviousDelineator = false;
+			bool isPreviousDelineator = (textPosition == 0);
 			bool isThisDelineator = false;
 			string[] sArray = new string[(int)TextAttributeIndex.IndexCount];
 
 			try
 			{
-				if (textPosition >= 0)
+				if (textPosition > 0)
 				{
 					// Looks at the entry before the click so that two delineators are never placed
 					// side by side.
@@ -411,7 +411,7 @@ namespace VELLETRA.CDIMonitorObjects
 
 					tempArray[(int)TextAttributeIndex.Character] = this.delineatorString;
 					tempArray[(int)TextAttributeIndex.CharacterType] = "DELINEATOR";
-					tempArray[(int)TextAttributeIndex.CharacterPosition] = textPosition.ToString();
+					tempArray[(int)TextAttributeIndex.CharacterPosition] = sArray[(int)TextAttributeIndex.CharacterPosition];
 					tempArray[(int)TextAttributeIndex.ColumnIndex] = "";
 					// A new delineator records the position of the character it precedes as the
 					// start of the column it opens.
@@ -670,7 +670,7 @@ namespace VELLETRA.CDIMonitorObjects
 						deliArray = new string[(int)TextAttributeIndex.IndexCount];
 						deliArray[(int)TextAttributeIndex.Character] = this.delineatorString;
 						deliArray[(int)TextAttributeIndex.CharacterType] = "DELINEATOR";
-						deliArray[(int)TextAttributeIndex.CharacterPosition] = texti.ToString();
+						deliArray[(int)TextAttributeIndex.CharacterPosition] = sArray[(int)TextAttributeIndex.CharacterPosition];
 						deliArray[(int)TextAttributeIndex.ColumnIndex] = "";
 						deliArray[(int)TextAttributeIndex.ColumnStartPosition] = sArray[(int)TextAttributeIndex.CharacterPosition];
 						deliArray[(int)TextAttributeIndex.IdentifierIndex] = identifierIndex.ToString();

@@ -306,12 +306,13 @@ namespace VELLETRA.CDIMonitorObjects
 				{
 					command.CommandText = "INSERT INTO Insurance(Name, Pay_Level, ClientID, Inactive, MedicareIndicator, facilityRecID) VALUES('" + name.ToString().Replace("'", "''") + "', " + pay_Level.ToString() + ", '" + clientID.ToString().Replace("'", "''") + "', " + DatabaseAccess.FormatBool(inactive, databaseType) + ", " + DatabaseAccess.FormatBool(medicareIndicator, databaseType) + ", " + facilityRecID.ToString() + ")";
 					command.ExecuteNonQuery();
-
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					string insertText = command.CommandText;
 
 					// get the inserted record's ID	
-					command.CommandText = "SELECT MAX(RecID) FROM Insurance";
+					command.CommandText = "SELECT @@IDENTITY";
 					recID = Convert.ToInt32(command.ExecuteScalar());
+
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}
 					//Performs Update
 				else

@@ -26,7 +26,7 @@ namespace VELLETRA.CDIMonitorObjects
 		/// </summary>
 		public Insurances(int parentID)
 		{
-			this.parentID = 0;
+			this.parentID = parentID;
 		}
 
 		/// <summary>

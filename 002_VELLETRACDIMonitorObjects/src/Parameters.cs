@@ -214,6 +214,7 @@ namespace VELLETRA.CDIMonitorObjects
       string valueConcurrentUploadEnabled = GetParameterValue("VELLETRA_ConcurrentUploadEnabled");
       if (valueConcurrentUploadEnabled != "") {
 	      this.enableDSS = Convert.ToBoolean(valueConcurrentUploadEnabled);
+	      this.concurrentUploadEnabled = this.enableDSS;
       }
 
       // Convert.ToSingle uses the current culture. A rate like "1.5" written under one decimal

@@ -274,10 +274,11 @@ namespace VELLETRA.CDIMonitorObjects
 						this.facilityRecID.ToString() + ")";
 
 					command.ExecuteNonQuery();
-                    Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
-
-					command.CommandText = "SELECT MAX(RecID) FROM Physician";
+					string insertText = command.CommandText;
+					command.CommandText = "SELECT @@IDENTITY";
 					this.recID = System.Convert.ToInt32(command.ExecuteScalar());
+					command.CommandText = insertText;
+                    Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
 				}
 				else
 				{

@@ -51,7 +51,7 @@ namespace VELLETRA.CDIMonitorObjects
 		/// </summary>
 		public QualityCriteria(int parentID)
 		{
-			this.parentID = 0;
+			this.parentID = parentID;
 		}
 
 		/// <summary>
@@ -311,12 +311,13 @@ namespace VELLETRA.CDIMonitorObjects
 				{
 					command.CommandText = String.Format("INSERT INTO QualityCriteria([Criteria], QualityMeasureRecID, StartDate, EndDate, Inactive, EmailMessage, EmailSubject) VALUES('{0}', {1}, {2}, {3}, {4}, '{5}', '{6}')", criteria.ToString().Replace("'", "''"), qualityMeasureRecID.ToString(), DatabaseAccess.FormatDate(startDate, databaseType), DatabaseAccess.FormatDate(endDate, databaseType), DatabaseAccess.FormatBool(inactive, databaseType), emailMessage.Replace("'", "''"), emailSubject.Replace("'", "''"));
 					command.ExecuteNonQuery();
-
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					string insertText = command.CommandText;
 
 					// get the inserted record's ID
-					command.CommandText = "SELECT MAX(RecID) FROM QualityCriteria";
+					command.CommandText = "SELECT @@IDENTITY";
 					recID = Convert.ToInt32(command.ExecuteScalar());
+
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}
 				//Performs Update
 				else

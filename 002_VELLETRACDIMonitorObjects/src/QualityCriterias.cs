@@ -90,11 +90,11 @@ namespace VELLETRA.CDIMonitorObjects
 
 			if(nameIsMeasurePlusCriteria)
 			{
-				sQuery = "SELECT QualityCriteria.RecID, QualityMeasure.QualityMeasure + '-' + [Criteria] as Criteria , QualityMeasureRecID, StartDate, EndDate, QualityCriteria.Inactive, EmailMessage, EmailSubject FROM QualityCriteria INNER JOIN QualityMeasure on QualityCriteria.QualityMeasureRecID = QualityMeasure.RecID WHERE StartDate <= '" + encounterDate.ToString() + "' and endDate >= '" + encounterDate.ToString() + "'";
+				sQuery = "SELECT QualityCriteria.RecID, QualityMeasure.QualityMeasure + '-' + [Criteria] as Criteria , QualityMeasureRecID, StartDate, EndDate, QualityCriteria.Inactive, EmailMessage, EmailSubject FROM QualityCriteria INNER JOIN QualityMeasure on QualityCriteria.QualityMeasureRecID = QualityMeasure.RecID WHERE StartDate <= " + this.dbAccess.FormatDate(encounterDate) + " and endDate >= " + this.dbAccess.FormatDate(encounterDate);
 			}
 			else
 			{
-				sQuery = "SELECT QualityCriteria.RecID, [Criteria] , QualityMeasureRecID, StartDate, EndDate, QualityCriteria.Inactive, EmailMessage, EmailSubject FROM QualityCriteria WHERE StartDate <= '" + encounterDate.ToString() + "' and endDate >= '" + encounterDate.ToString() + "'";
+				sQuery = "SELECT QualityCriteria.RecID, [Criteria] , QualityMeasureRecID, StartDate, EndDate, QualityCriteria.Inactive, EmailMessage, EmailSubject FROM QualityCriteria WHERE StartDate <= " + this.dbAccess.FormatDate(encounterDate) + " and endDate >= " + this.dbAccess.FormatDate(encounterDate);
 			}
 			
 

@@ -199,11 +199,14 @@ namespace VELLETRA.CDIMonitorObjects
 				{
 					command.CommandText = "INSERT INTO QualityReviewer([Name], Inactive, FacilityRecID, Email) VALUES('" + this.name.ToString().Replace("'", "''") + "', " + DatabaseAccess.FormatBool(this.inactive, databaseType) + ", " + this.facilityRecID.ToString() + ", '" + this.Email.Replace("'", "''") + "')";
 					command.ExecuteNonQuery();
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					string insertText = command.CommandText;
 
 					//	Set the RecID on the new quality reviewer
-                    command.CommandText = "SELECT MAX(RecID) FROM QualityReviewer";
+                    command.CommandText = "SELECT @@IDENTITY";
 					this.recID = System.Convert.ToInt32(command.ExecuteScalar());
+
+					command.CommandText = insertText;
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
 				}
 				else
 				{

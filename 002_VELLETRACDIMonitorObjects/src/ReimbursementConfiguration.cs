@@ -391,7 +391,7 @@ namespace VELLETRA.CDIMonitorObjects
 							facilityRecID.ToString(),
 							insuranceRecID.ToString(),
 							dRGSystemRecID.ToString(),
-							baseRate.ToString());
+							baseRate.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
 					command.ExecuteNonQuery();
 					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
@@ -409,7 +409,7 @@ namespace VELLETRA.CDIMonitorObjects
 						facilityRecID.ToString(),
 						insuranceRecID.ToString(),
 						dRGSystemRecID.ToString(),
-						baseRate.ToString(),
+						baseRate.ToString(System.Globalization.CultureInfo.InvariantCulture),
 						recID.ToString());
 					command.ExecuteNonQuery();
 					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseUpdate, command, command.CommandText.ToString());

@@ -197,13 +197,15 @@ namespace VELLETRA.CDIMonitorObjects
 						this.Name.ToString().Replace("'", "''") + "', " +
 						DatabaseAccess.FormatBool(Inactive, databaseType) + ")"; 
 					command.ExecuteNonQuery();
+					string insertText = command.CommandText;
+					// The identity is read on this connection before logging inserts any other rows,
+					// so it is the RecID of the row just inserted.
+					command.CommandText = "SELECT @@IDENTITY";
+					recID = Convert.ToInt32(command.ExecuteScalar());
+					command.CommandText = insertText;
 					// This logs on the same command, inside the caller's transaction. The
 					// statement text passed in is the insert just executed.
 					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
-					// The logging above writes only to log tables, so the highest Specialty RecID
-					// is still the row just inserted.
-					command.CommandText = "SELECT MAX(RecID) FROM Specialty";
-					recID = Convert.ToInt32(command.ExecuteScalar());
 				}
 				else
 				{

@@ -191,6 +191,8 @@ namespace VELLETRA.CDIMonitorObjects
 
 			try
 			{
+				if(sqlText == "")
+					return parsedText;
 				do
 				{
 					currentCharecter = sqlText.Substring(iCounter,1);

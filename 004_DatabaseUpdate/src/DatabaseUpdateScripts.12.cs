@@ -219,7 +219,7 @@ namespace DatabaseUpdate
 											// 19 with no period split.
 											dboscripts.Add(new SqlPackage(string.Format("insert into ReimbursementMapping(StartDate, EndDate, FacilityRecID, InsuranceRecID, DRGSystemRecID, BaseRate) values ('{0}', '{1}', {2}, {3}, {4}, {5})", row["StartDate"].ToString(), row["EndDate"].ToString(), row["FacilityRecID"], wt["RecID"], "19", row["Rate"])));
 										}
-										else if (apv == "NYAP")
+										else
 										{
 											// The bound 5 and the i == 4 check must match the five
 											// AP periods.

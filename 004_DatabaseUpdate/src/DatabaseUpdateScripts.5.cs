@@ -40,6 +40,10 @@ namespace DatabaseUpdate
 					commands.Add(new VELLETRA.Data.SqlPackage("INSERT INTO Weights_APR ([Description], RW, DRG, Severity, Version, Effective_Date, End_Date, Inactive) VALUES ('" + s[1].ToString().Replace("'", "''") + "', " + s[3].ToString() + ", '" + s[0].ToString().Replace("'", "''") + "', " + s[2].ToString() + ", '20', " + dbAccess.FormatDate("8/1/2004") + ", " + dbAccess.FormatDate("1/1/2010") + ", " + dbAccess.FormatBool("false") + ")"));				
 				}
 
+				// Run the delete and inserts so the select below reads the new rows
+				dbAccess.ExecuteSQL(commands);
+				commands = new ArrayList();
+
 				// Calculate potential severity and potential relative weight
 				ds = dbAccess.ExecuteDataSet("SELECT RecID, DRG, Severity FROM Weights_APR WHERE Version = '20'");
 				foreach(DataRow row in ds.Tables[0].Rows)
@@ -90,8 +94,8 @@ namespace DatabaseUpdate
 				// Added last so the version stamp follows every other statement in the list.
 				commands.Add(new VELLETRA.Data.SqlPackage("UPDATE Params SET Value1 = '20050425' WHERE ParameterName = 'VELLETRA_DB_VER'"));
 		
-				// Nothing runs against the database until this point. Every statement above is
-				// only queued.
+				// The weight delete and inserts have already run. Every statement queued after
+				// them runs at this point.
 				dbAccess.ExecuteSQL(commands);
 				return true;
 			}

@@ -229,7 +229,7 @@ namespace DatabaseUpdate
 						// Single quotes are doubled so that names and passwords containing an
 						// apostrophe stay inside the string literal. An empty expiration date is
 						// stored as the 1/1/1900 default.
-						string userCommand = "INSERT INTO Users(RecID, UserName, [Password], RoleRecID, PasswordExpirationDate) VALUES(" + newUserRecID.ToString() + ", '" + dr[0].ToString().Replace("'", "''") + "', '" + dr[1].ToString().Replace("'", "''") + "', " + newRoleRecID.ToString() + ", " + dbAccess.FormatDate(Convert.ToDateTime((dr[2].ToString() == "" ? "1/1/1900" : dr[2].ToString()))) + ")";
+						string userCommand = "INSERT INTO Users(RecID, UserName, [Password], RoleRecID, PasswordExpirationDate, MustChangePasswordIndicator) VALUES(" + newUserRecID.ToString() + ", '" + dr[0].ToString().Replace("'", "''") + "', '" + dr[1].ToString().Replace("'", "''") + "', " + newRoleRecID.ToString() + ", " + dbAccess.FormatDate(Convert.ToDateTime((dr[2].ToString() == "" ? "1/1/1900" : dr[2].ToString()))) + ", " + dbAccess.FormatBool(dr[3].ToString()) + ")";
 						commands.Add(new SqlPackage(userCommand));
 
 						foreach (DataRow factrow in activeFacilityDataSet.Tables[0].Rows)
@@ -318,8 +318,8 @@ namespace DatabaseUpdate
 				// The next two statements override rows whose CDSReview holds the 1/1/1900 value,
 				// using Admitted instead. Reordering these three statements changes the result.
 				commands.Add(new SqlPackage("UPDATE CDI SET CoderReviewDate = CDSReview WHERE CDSReview IS NOT NULL AND CoderRecID > 0"));
-				commands.Add(new SqlPackage("UPDATE CDI SET CoderReviewDate = Admitted WHERE CDSReview = '1/1/1900' and CDSRecID > 0"));
-				commands.Add(new SqlPackage("UPDATE CDI SET CoderReviewDate = Admitted WHERE CDSReview = '1/1/1900' and CoderRecID > 0"));
+				commands.Add(new SqlPackage("UPDATE CDI SET CoderReviewDate = Admitted WHERE CDSReview = " + dbAccess.FormatDate(new DateTime(1900, 1, 1)) + " and CDSRecID > 0"));
+				commands.Add(new SqlPackage("UPDATE CDI SET CoderReviewDate = Admitted WHERE CDSReview = " + dbAccess.FormatDate(new DateTime(1900, 1, 1)) + " and CoderRecID > 0"));
 
 				commands.Add(new SqlPackage("UPDATE Params SET Value1 = '20060718' WHERE ParameterName='VELLETRA_DB_VER'"));					
 				dbAccess.ExecuteSQL(commands);	

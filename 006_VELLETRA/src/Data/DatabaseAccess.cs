@@ -174,17 +174,18 @@ namespace VELLETRA.Data
 			OleDbParameterCollection outParameters = null;
 
 			OpenConnection();
-			command.CommandText = storedProcedureName;
-			command.CommandType = CommandType.StoredProcedure;
+			OleDbCommand procedureCommand = new OleDbCommand(storedProcedureName, connection);
+			procedureCommand.Transaction = command.Transaction;
+			procedureCommand.CommandType = CommandType.StoredProcedure;
 
 			foreach (OleDbParameter parameter in parameters)
 			{
-				command.Parameters.Add(parameter);
+				procedureCommand.Parameters.Add(parameter);
 			}
 
 			// Performs the individual process statements
-			command.ExecuteNonQuery();
-			outParameters = command.Parameters;
+			procedureCommand.ExecuteNonQuery();
+			outParameters = procedureCommand.Parameters;
 
 			return outParameters;
 		}
@@ -607,7 +608,7 @@ namespace VELLETRA.Data
 			outParameter.ParameterName = parameterName;
 			outParameter.SqlDbType = System.Data.SqlDbType.Float;
 			outParameter.Direction = System.Data.ParameterDirection.Input;
-			outParameter.Value = (float)parameterValue;
+			outParameter.Value = Convert.ToDouble(parameterValue);
 			return outParameter;
 		}
 

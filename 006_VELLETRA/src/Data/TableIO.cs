@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 using System.Collections;
+using System.Globalization;
 
 namespace VELLETRA.Data
 {
@@ -291,6 +292,7 @@ namespace VELLETRA.Data
                     switch (dc.DataType.ToString())
                     {
                         case "System.Byte":
+                            szSQL += (drv[dc.ColumnName] is byte ? drv[dc.ColumnName].ToString() : "0") + ",";
                             continue;
                         case "System.String":
                             szSQL =szSQL + "'" + drv[dc.ColumnName].ToString().Replace("'", "''") + "',";
@@ -317,20 +319,20 @@ namespace VELLETRA.Data
                             continue;
                         case "System.Decimal":
                             if (drv[dc.ColumnName].ToString() != "")
-                            { szSQL = szSQL + drv[dc.ColumnName] + ",";}
+                            { szSQL = szSQL + Convert.ToString(drv[dc.ColumnName], CultureInfo.InvariantCulture) + ",";}
                             else
                             { szSQL += " 0,";}
                             continue;
                         case "System.Double":
                             if (drv[dc.ColumnName].ToString() != "")
-                            { szSQL = szSQL + drv[dc.ColumnName] + ",";}
+                            { szSQL = szSQL + Convert.ToString(drv[dc.ColumnName], CultureInfo.InvariantCulture) + ",";}
                             else
                             { szSQL += " 0,";}
                             continue;
                         case "System.Boolean":
                              if (drv[dc.ColumnName].GetType()== typeof(System.DBNull))
                                 {
-							        drv[dc.ColumnName]="0";
+							        drv[dc.ColumnName]=false;
                                 }
                             if (Convert.ToBoolean(drv[dc.ColumnName]))
                             {szSQL += "1,";}
@@ -342,7 +344,7 @@ namespace VELLETRA.Data
                             szSQL += ",";
                             continue;
                         default:
-                            szSQL = szSQL + drv[dc.ColumnName] + ",";
+                            szSQL = szSQL + "'" + drv[dc.ColumnName].ToString().Replace("'", "''") + "',";
                             continue;
                     }
                 }
@@ -364,7 +366,7 @@ namespace VELLETRA.Data
             string szSQL = "INSERT INTO [" + szTable + "](";
             foreach (DataColumn dc in drv.Table.Columns)
             {
-                if (dc.ColumnName.ToString() != "RecID" && dc.ColumnName.ToString() != "DBUID")
+                if (dc.ColumnName.ToString() != "RecID" && dc.ColumnName.ToString() != "DBUID" && dc.DataType.ToString() != "System.Byte[]")
                 {
                     //Check for the NO_UPDATE tag
                     if (dc.ExtendedProperties.Count > 0)
@@ -382,7 +384,7 @@ namespace VELLETRA.Data
             szSQL += ") VALUES (";
             foreach (DataColumn dc in drv.Table.Columns)
             {
-                if (dc.ColumnName.ToString() != "RecID" && dc.DataType.ToString() != "System.Byte[]")
+                if (dc.ColumnName.ToString() != "RecID" && dc.ColumnName.ToString() != "DBUID" && dc.DataType.ToString() != "System.Byte[]")
                 {
                     //Check for the NO_UPDATE tag
                     if (dc.ExtendedProperties.Count > 0)
@@ -424,13 +426,13 @@ namespace VELLETRA.Data
                             continue;
                         case "System.Decimal":
                             if (drv[dc.ColumnName].ToString() != "")
-                            {szSQL = szSQL + drv[dc.ColumnName] + ",";}
+                            {szSQL = szSQL + Convert.ToString(drv[dc.ColumnName], CultureInfo.InvariantCulture) + ",";}
                             else
                             {szSQL += " 0,";}
                             continue;
                         case "System.Double":
                             if (drv[dc.ColumnName].ToString() != "")
-                            {szSQL = szSQL + drv[dc.ColumnName] + ",";}
+                            {szSQL = szSQL + Convert.ToString(drv[dc.ColumnName], CultureInfo.InvariantCulture) + ",";}
                             else
                             {szSQL += " 0,";}
                             continue;
@@ -458,7 +460,7 @@ namespace VELLETRA.Data
                             szSQL += ",";
                             continue;
                         default:
-                            szSQL = szSQL + drv[dc.ColumnName].ToString() + ",";
+                            szSQL = szSQL + "'" + drv[dc.ColumnName].ToString().Replace("'", "''") + "',";
                             continue;
                     }
                 }

@@ -651,7 +651,7 @@ namespace CDIClient
 				dbCommand.ExecuteNonQuery();
 				
 				// Get the newly inserted recID.
-				dbCommand.CommandText="SELECT Max(RecID) FROM CDI";
+				dbCommand.CommandText="SELECT @@IDENTITY";
 				string recID=dbCommand.ExecuteScalar().ToString();
 				
 				// Decrypt client ID.

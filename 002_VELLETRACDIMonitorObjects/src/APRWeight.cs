@@ -431,10 +431,11 @@ namespace VELLETRA.CDIMonitorObjects
 						"'" + potentialDRG.Replace("'", "''") + "', " + potentialSeverity + ", " +
 						potentialRW + ", " + DatabaseAccess.FormatBool(inactive, databaseType) + ")";
 					command.ExecuteNonQuery();
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					string insertText = command.CommandText;
 
-					command.CommandText = "SELECT MAX(RecID) FROM Weights_APR";
+					command.CommandText = "SELECT @@IDENTITY";
 					recID = System.Convert.ToInt32(command.ExecuteScalar());
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}
 				else
 				{

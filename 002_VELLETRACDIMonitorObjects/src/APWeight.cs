@@ -290,13 +290,14 @@ namespace VELLETRA.CDIMonitorObjects
 						+ this.potentialRW + ", "
 						+ DatabaseAccess.FormatBool(this.inactive, databaseType) + ")";
 					command.ExecuteNonQuery();
-				
-					// Log
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());	
+					string insertText = command.CommandText;
 				
 					// New item, we'll need to retrieve it's ID
-					command.CommandText = "SELECT MAX(RecID) FROM Weights_AP";
+					command.CommandText = "SELECT @@IDENTITY";
 					this.recID = Convert.ToInt32(command.ExecuteScalar());
+				
+					// Log
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);	
 				}
 				else
 				{	// Existing item - just need to update

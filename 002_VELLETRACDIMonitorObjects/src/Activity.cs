@@ -340,6 +340,10 @@ namespace VELLETRA.CDIMonitorObjects
 																				databaseVersion + ", '" + userName.Replace("'", "''") + "', '" + 												
 																				sqlStatement.Replace("'", "''") + "')";
 				commandObject.ExecuteNonQuery();
+
+				//Get the sql archive record id generated
+				commandObject.CommandText = "SELECT @@IDENTITY";
+				sqlArchiveRecID = commandObject.ExecuteScalar().ToString();
 		
 			}
 			
@@ -358,7 +362,7 @@ namespace VELLETRA.CDIMonitorObjects
 
 
 				//Get the record id generated
-				commandObject.CommandText = "SELECT MAX(RecId) FROM " + activityLogTableName;
+				commandObject.CommandText = "SELECT @@IDENTITY";
 				activityLogRecID = Convert.ToInt32(commandObject.ExecuteScalar().ToString());
 				
 			}
@@ -369,10 +373,6 @@ namespace VELLETRA.CDIMonitorObjects
 
 			try
 			{
-
-				//Get the sql archive record id generated
-				commandObject.CommandText = "SELECT MAX(RecId) FROM " + sqlArchiveTableName;
-				sqlArchiveRecID = commandObject.ExecuteScalar().ToString();
 
 
 				//Save the connection between the activity log and the sql archive
@@ -433,9 +433,9 @@ namespace VELLETRA.CDIMonitorObjects
 
 
 				//Get the record id generated
-				dbCommand.CommandText = "SELECT MAX(RecId) FROM " + activityLogTableName;
-				// The highest RecId is read inside the same transaction as the insert, so it
-				// reflects the row just added.
+				dbCommand.CommandText = "SELECT @@IDENTITY";
+				// The identity is read on this connection right after the insert, so it is the
+				// row just added.
 				activityLogRecID = Convert.ToInt32(dbCommand.ExecuteScalar().ToString());
 
 				//Log some details about the export event
@@ -492,7 +492,7 @@ namespace VELLETRA.CDIMonitorObjects
 
 
 				//Get the record id generated
-				dbCommand.CommandText = "SELECT MAX(RecId) FROM " + activityLogTableName;
+				dbCommand.CommandText = "SELECT @@IDENTITY";
 				activityLogRecID = Convert.ToInt32(dbCommand.ExecuteScalar().ToString());
 
 				
@@ -561,7 +561,7 @@ namespace VELLETRA.CDIMonitorObjects
 
 
 				//Get the record id generated
-				dbCommand.CommandText = "SELECT MAX(RecId) FROM " + activityLogTableName;
+				dbCommand.CommandText = "SELECT @@IDENTITY";
 				activityLogRecID = Convert.ToInt32(dbCommand.ExecuteScalar().ToString());
 
 				//Log some details about the upload event
@@ -611,7 +611,7 @@ namespace VELLETRA.CDIMonitorObjects
 
 
 				//Get the record id generated
-				dbCommand.CommandText = "SELECT MAX(RecId) FROM " + activityLogTableName;
+				dbCommand.CommandText = "SELECT @@IDENTITY";
 				activityLogRecID = Convert.ToInt32(dbCommand.ExecuteScalar().ToString());
 
 				//Log some details about the registry event

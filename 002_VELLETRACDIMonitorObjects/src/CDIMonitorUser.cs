@@ -516,10 +516,11 @@ namespace VELLETRA.CDIMonitorObjects
 						+ this.roleRecID.ToString () + ")";
 
 					command.ExecuteNonQuery();
-					Activity.LogDatabaseActivity (Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					string insertText = command.CommandText;
 
-					command.CommandText = "SELECT MAX(RecID) FROM Users";
+					command.CommandText = "SELECT @@IDENTITY";
 					this.recID = Convert.ToInt32 (command.ExecuteScalar());
+					Activity.LogDatabaseActivity (Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}
 				else
 				{

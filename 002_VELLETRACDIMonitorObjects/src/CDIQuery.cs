@@ -718,11 +718,12 @@ namespace VELLETRA.CDIMonitorObjects
 						this.sentEmailMessage.Replace("'", "''") + "', " + this.dbAccess.FormatDateTime(saveTime) + 
 						", " + this.dbAccess.FormatDateTime(saveTime) + ", " + this.cdsRecID.ToString() + ", " + this.coderRecID.ToString() + ")";
 					command.ExecuteNonQuery();
+					string insertText = command.CommandText;
 
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
-
-					command.CommandText = "SELECT MAX(RecID) FROM CDIQuery";
+					command.CommandText = "SELECT @@IDENTITY";
 					this.recID = Convert.ToInt32(command.ExecuteScalar());
+
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}
 				else //The object exists already in the database, update it.
 				{

@@ -386,12 +386,13 @@ namespace VELLETRA.CDIMonitorObjects
 					// period as the decimal separator.
 					command.CommandText = "INSERT INTO Weight(EffectiveDate, EndDate, Version, DRG, MDC, Medical, Surgical, Description, RW, PotentialDRG, PotentialRW, Inactive) VALUES(" + DatabaseAccess.FormatDate(effectiveDate, databaseType) + ", " + DatabaseAccess.FormatDate(endDate, databaseType) +", '" + version.Replace("'","''") + "', '" + dRG.Replace("'","''") + "', '" + mDC.Replace("'","''") + "', " + DatabaseAccess.FormatBool(medical, databaseType) + ", " + DatabaseAccess.FormatBool(surgical, databaseType) + ", '" + description.Replace("'","''") + "', " + rW.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", '" + potentialDRG.Replace("'","''") + "', " + potentialRW.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + DatabaseAccess.FormatBool(inactive, databaseType) + ")";
 					command.ExecuteNonQuery();
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					string insertText = command.CommandText;
 
-					// The new RecID is taken as the table's maximum RecID. This is correct only if
-					// no other insert runs between the two statements on this command.
-					command.CommandText = "SELECT MAX(RecID) FROM Weight";
+					// The new RecID is the identity that this insert generated on this connection,
+					// read before the logging inserts its own rows.
+					command.CommandText = "SELECT @@IDENTITY";
 					this.recID = Convert.ToInt32(command.ExecuteScalar());
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}
 				else
 				{

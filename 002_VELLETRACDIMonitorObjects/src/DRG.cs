@@ -198,10 +198,11 @@ namespace VELLETRA.CDIMonitorObjects
 				{
 					command.CommandText = string.Format("insert into DRG(DRGSystemID, DRG, SOI, [Description], RW) values({0}, '{1}', {2}, '{3}', {4})",this.dRGSystemID.ToString(), this.dRG.Replace("'","''"), this.sOI.ToString(), this.description.Replace("'","''"),this.rw.ToString());
 					command.ExecuteNonQuery();
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					string insertText = command.CommandText;
 
-					command.CommandText = "SELECT MAX(RecID) FROM DRG";
+					command.CommandText = "SELECT @@IDENTITY";
 					this.recID = Convert.ToInt32(command.ExecuteScalar());
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}//fi
 				else
 				{

@@ -189,11 +189,12 @@ namespace VELLETRA.CDIMonitorObjects
 				{
 					command.CommandText = string.Format("insert into DRGSystem (DRGSystemName, CDIMonitorDRGSet, APRSeverityIndicator) values('{0}', {1}, {2})", dRGSystemName.Replace("'","''"), VELLETRA.Data.DatabaseAccess.FormatBool(cDIMonitorDRGSet, databaseType), VELLETRA.Data.DatabaseAccess.FormatBool(aPRSeverityIndicator, databaseType));
 					command.ExecuteNonQuery();
+					string insertText = command.CommandText;
 
-					VELLETRA.CDIMonitorObjects.Activity.LogDatabaseActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
-
-					command.CommandText = "SELECT MAX(RecID) FROM DRGSystem";
+					command.CommandText = "SELECT @@IDENTITY";
 					recID = Convert.ToInt32(command.ExecuteScalar());
+
+					VELLETRA.CDIMonitorObjects.Activity.LogDatabaseActivity(VELLETRA.CDIMonitorObjects.Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 
 				}//fi
 				else

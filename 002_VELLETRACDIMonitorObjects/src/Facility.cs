@@ -206,11 +206,12 @@ namespace VELLETRA.CDIMonitorObjects
                 {
                     command.CommandText = "INSERT INTO Facility(Name, ClientID, Inactive) VALUES('" + this.name.ToString().Replace("'", "''") + "', '" + this.clientID.ToString().Replace("'", "''") + "', " + DatabaseAccess.FormatBool(this.inactive, databaseType) + ")";
                     command.ExecuteNonQuery();
-                    Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+                    string insertText = command.CommandText;
 
                     //	Set the RecID on the new facility
-                    command.CommandText = "SELECT MAX(RecID) FROM Facility";
+                    command.CommandText = "SELECT @@IDENTITY";
                     this.recID = System.Convert.ToInt32(command.ExecuteScalar());
+                    Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
                 }
                 else
                 {

@@ -232,7 +232,7 @@ namespace VELLETRA.CDIMonitorObjects
 				cdiMonitorCommand.CommandText=commandBuilder.ToString();
 				cdiMonitorCommand.ExecuteNonQuery();
 
-				cdiMonitorCommand.CommandText="SELECT Max(RecID) FROM CDI";
+				cdiMonitorCommand.CommandText="SELECT @@IDENTITY";
 				string CDIID=cdiMonitorCommand.ExecuteScalar().ToString();
 
 				Decryptor decryptor=new Decryptor();

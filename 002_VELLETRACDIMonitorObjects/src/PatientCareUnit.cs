@@ -405,11 +405,12 @@ namespace VELLETRA.CDIMonitorObjects
 						@"VALUES(" + this.facilityRecID + @", '" + this.name.Replace("'", "''") + 
 						@"', '" + this.clientID.Replace("'", "''") + @"', " + this.dbAccess.FormatBool(this.inactive) + ")";
 					command.ExecuteNonQuery();
+					string insertText = command.CommandText;
 
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
-
-					command.CommandText = @"SELECT MAX(RecID) FROM PatientCareUnit";
+					command.CommandText = "SELECT @@IDENTITY";
 					this.recID = Convert.ToInt32(command.ExecuteScalar());
+
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 
 				}
 				else //The object exists already, update it.

@@ -158,10 +158,11 @@ namespace VELLETRA.CDIMonitorObjects
                         VELLETRA.Data.DatabaseAccess.FormatBool(this.inactive, databaseType) + ")";
 
 					command.ExecuteNonQuery();
-					Activity.LogDatabaseActivity (Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+                    string insertText = command.CommandText;
 
-                    command.CommandText = "SELECT MAX(RecID) FROM QualityMeasure";
+                    command.CommandText = "SELECT @@IDENTITY";
 					this.recID = Convert.ToInt32 (command.ExecuteScalar());
+					Activity.LogDatabaseActivity (Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}
 				else
 				{

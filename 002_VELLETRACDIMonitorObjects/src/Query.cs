@@ -209,10 +209,11 @@ namespace VELLETRA.CDIMonitorObjects
 						this.emailSubject.Replace("'", "''") + "')";
 
 					command.ExecuteNonQuery();
-                    Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					string insertText = command.CommandText;
 
-					command.CommandText = "SELECT MAX(RecID) FROM Query";
+					command.CommandText = "SELECT @@IDENTITY";
 					this.recID = System.Convert.ToInt32(command.ExecuteScalar());
+                    Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}
 				else
 				{
@@ -553,10 +554,11 @@ namespace VELLETRA.CDIMonitorObjects
 						this.emailAddresses.Replace("'", "''") + "')";
 
 					command.ExecuteNonQuery();
-                    Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					string insertText = command.CommandText;
 
-					command.CommandText = "SELECT MAX(RecID) FROM QueryEmailCCGroup";
+					command.CommandText = "SELECT @@IDENTITY";
 					this.recID = System.Convert.ToInt32(command.ExecuteScalar());
+                    Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}
 				else
 				{

@@ -394,10 +394,11 @@ namespace VELLETRA.CDIMonitorObjects
 							baseRate.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
 					command.ExecuteNonQuery();
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					string insertText = command.CommandText;
 
-					command.CommandText				= "SELECT MAX(RecID) FROM ReimbursementMapping";
+					command.CommandText				= "SELECT @@IDENTITY";
 					recID							= Convert.ToInt32(command.ExecuteScalar());
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}
 				else
 				{

@@ -126,10 +126,11 @@ namespace VELLETRA.CDIMonitorObjects
 				{
 					command.CommandText="INSERT INTO ReportCategories([Name]) VALUES('" + this.Name.Replace("'", "''")+ "')";
 					command.ExecuteNonQuery();
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					string insertText = command.CommandText;
 
-					command.CommandText="SELECT MAX(RecID) FROM ReportCategories";
+					command.CommandText="SELECT @@IDENTITY";
 					this.recID=Convert.ToInt32(command.ExecuteScalar());
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}
 				else
 				{

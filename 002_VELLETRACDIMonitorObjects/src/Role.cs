@@ -354,14 +354,15 @@ namespace VELLETRA.CDIMonitorObjects
 					command.CommandText = "INSERT INTO Roles([Name]) VALUES('" + name.Replace("'", "''") + "')";
 
 					command.ExecuteNonQuery();
+					string insertText = command.CommandText;
 
-					//ACTIVITYDATABASE
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
-
-					//Get the Max Rec ID
-					command.CommandText = "SELECT MAX(RecID) FROM Roles";
+					//Get the new Rec ID
+					command.CommandText = "SELECT @@IDENTITY";
 
 					recID = Convert.ToInt32(command.ExecuteScalar());
+
+					//ACTIVITYDATABASE
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 
 					//save system permissions attached
 					SaveSystemPermissions(command);

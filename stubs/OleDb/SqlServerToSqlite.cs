@@ -29,6 +29,7 @@ namespace System.Data.OleDb
 			code = Regex.Replace(code, @"\bDEFAULT\s+GETDATE\s*\(\s*\)", "DEFAULT (datetime('now','localtime'))", I);
 			code = Regex.Replace(code, @"\bGETDATE\s*\(\s*\)", "datetime('now','localtime')", I);
 			code = Regex.Replace(code, @"\bLEN\s*\(", "length(", I);
+			code = Regex.Replace(code, @"@@IDENTITY\b", "last_insert_rowid()", I);
 			code = Regex.Replace(code, @"\bDATEDIFF\s*\(\s*(?:d|dd|day)\s*,", "DAYDIFF(", I);
 			// '00' + x: + next to a string literal joins strings.
 			code = Regex.Replace(code, "(\u0001\\d+\u0002)\\s*\\+", "$1 ||");

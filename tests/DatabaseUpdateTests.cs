@@ -126,6 +126,32 @@ public class DatabaseUpdateTests : IDisposable
 		Assert.Equal(9L, Scalar("SELECT COUNT(*) FROM ReimbursementMapping WHERE FacilityRecID = 1 AND DRGSystemRecID BETWEEN 1 AND 9"));
 	}
 
+	[Fact]
+	public void FacilityWideAPRatesOfAnUnknownAPVersionAreSplitOverTheAPPeriods()
+	{
+		SetClientId();
+		Update("", "20081002");
+		// The seeded AP weights (DRG 1 at 4.9024) match none of the three known versions.
+		Sql("UPDATE Params SET Value1 = 'AP' WHERE ParameterName = 'VELLETRA_DRG_Type';"
+			+ "INSERT INTO Facility (RecID, Name, Inactive) VALUES (1, 'North', 0);"
+			+ "INSERT INTO Insurance (RecID, Name, ClientID, Inactive, MedicareIndicator, FacilityRecID) VALUES (5, 'Aetna', 'A', 0, 0, 1);"
+			+ "INSERT INTO BaseRate (StartDate, EndDate, DRGType, Rate, FacilityRecID, InsuranceRecID) VALUES ('2006-01-01 00:00:00', '2007-12-31 00:00:00', 'AP', 4000, 1, 0);");
+
+		Assert.Equal("", Update());
+		Assert.Equal(new[] { "5|16|4000" }, Lines(db, "SELECT InsuranceRecID, DRGSystemRecID, BaseRate FROM ReimbursementMapping"));
+	}
+
+	[Fact]
+	public void AMigratedUserKeepsTheMustChangePasswordFlag()
+	{
+		SetClientId();
+		Update("", "20060715");
+		Sql("INSERT INTO Security (RecID, UserName, Password, ReadData, UpdateData, DeleteData, Administrator, MustChangePasswordIndicator) VALUES (1, 'ann', 'pw', 1, 0, 0, 0, 1), (2, 'bob', 'pw', 1, 0, 0, 0, NULL);");
+
+		Assert.Equal("", Update("", "20060716"));
+		Assert.Equal(new[] { "ann|True", "bob|False" }, Lines(db, "SELECT UserName, MustChangePasswordIndicator FROM Users ORDER BY UserName"));
+	}
+
 	#endregion
 
 	#region Helpers

@@ -476,6 +476,38 @@ public class RecordScreenTests : IClassFixture<RecordScreenTests.Database>, IDis
 		}
 	}
 
+	[Fact]
+	public void AViewOnlyRoleCannotDeleteOrImportTheDRGsOfASystem()
+	{
+		using (frmCDIMain main = MainForm(false))
+		{
+			Field<MenuItem>(main, "cmenuDRGSystems").PerformClick();
+			frmBase form = (frmBase)main.MdiChildren.Single();
+			Field<ComboBox>(form, "cbxSearchField").SelectedItem = "DRG System";
+			Field<TextBox>(form, "txtSearchFor").Text = "CMS Version 24";
+			Field<Button>(form, "btnGo").PerformClick();
+			Assert.Equal("CMS Version 24", ((DRGSystem)form.GetBusinessObject()).DRGSystemName);
+			Assert.Equal(new[] { false, false }, new[] { "btnDeleteDRGs", "btnImportDRGs" }.Select(b => Field<Button>(form, b).Enabled));
+		}
+	}
+
+	[Fact]
+	public void ThePhysicianLookupClosedWithoutAChoiceChoosesNoneAndTakesAnEmptyFacility()
+	{
+		using (frmLookup lookup = new frmLookup(dbAccess, 1))
+		{
+			TestSupport.Answering(() => lookup.ShowDialog(), null, f => Click(f, "btnClose"));
+			Assert.Equal(-1, lookup.lbxItems.SelectedIndex);
+		}
+		using (frmLookup lookup = new frmLookup(dbAccess, 2))
+		{
+			lookup.Show();
+			Field<TextBox>(lookup, "txtSearch").Text = "L";
+			Field<TextBox>(lookup, "txtSearch").Text = "";
+			Assert.Equal(-1, lookup.lbxItems.SelectedIndex);
+		}
+	}
+
 	#endregion
 
 	#region Helpers

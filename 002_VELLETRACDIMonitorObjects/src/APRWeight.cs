@@ -423,13 +423,13 @@ namespace VELLETRA.CDIMonitorObjects
 				{
 					command.CommandText = "INSERT INTO Weights_APR(Description, RW, DRG, Severity, Version, " +
 						"Effective_Date, End_Date, PotentialDRG, PotentialSeverity, PotentialRW, Inactive) " +
-						"VALUES('" + description.Replace("'", "''") + "', " + rW + ", " +
+						"VALUES('" + description.Replace("'", "''") + "', " + rW.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " +
 						"'" + dRG.Replace("'", "''") + "', " + severity + ", " +
 						"'" + version.Replace("'", "''") + "', " +
 						DatabaseAccess.FormatDate(effective_Date, databaseType) + ", " +
 						DatabaseAccess.FormatDate(end_Date, databaseType) + ", " +
 						"'" + potentialDRG.Replace("'", "''") + "', " + potentialSeverity + ", " +
-						potentialRW + ", " + DatabaseAccess.FormatBool(inactive, databaseType) + ")";
+						potentialRW.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + DatabaseAccess.FormatBool(inactive, databaseType) + ")";
 					command.ExecuteNonQuery();
 					string insertText = command.CommandText;
 
@@ -439,10 +439,10 @@ namespace VELLETRA.CDIMonitorObjects
 				}
 				else
 				{
-					command.CommandText = "UPDATE Weights_APR SET Description = '" + description.Replace("'", "''") + "',  RW = " + rW + ", DRG = '" + dRG.Replace("'", "''") + "', " +
+					command.CommandText = "UPDATE Weights_APR SET Description = '" + description.Replace("'", "''") + "',  RW = " + rW.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", DRG = '" + dRG.Replace("'", "''") + "', " +
 						"Severity = " + severity + ", Version = '" + version.Replace("'", "''") + "', Effective_Date = " + DatabaseAccess.FormatDate(effective_Date, databaseType) + ", " +
 						"End_Date = " + DatabaseAccess.FormatDate(end_Date, databaseType) + ", PotentialDRG = '" + potentialDRG.Replace("'", "''") + "', PotentialSeverity = " + potentialSeverity + ", " +
-						"PotentialRW = " + potentialRW + ", Inactive = " + DatabaseAccess.FormatBool(inactive, databaseType) + " " +
+						"PotentialRW = " + potentialRW.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", Inactive = " + DatabaseAccess.FormatBool(inactive, databaseType) + " " +
 						"WHERE RecID = " + recID;
 					command.ExecuteNonQuery();
 					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseUpdate, command, command.CommandText.ToString());

@@ -285,9 +285,9 @@ namespace VELLETRA.CDIMonitorObjects
 						+ DatabaseAccess.FormatDate(this.endDate, databaseType) + ", '" 
 						+ this.drg.Replace("'", "''") + "', '" 
 						+ this.description.Replace("'", "''") + "', " 
-						+ this.rW + ", '" 
+						+ this.rW.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", '" 
 						+ this.potentialDRG.Replace("'", "''") + "', " 
-						+ this.potentialRW + ", "
+						+ this.potentialRW.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", "
 						+ DatabaseAccess.FormatBool(this.inactive, databaseType) + ")";
 					command.ExecuteNonQuery();
 					string insertText = command.CommandText;
@@ -307,9 +307,9 @@ namespace VELLETRA.CDIMonitorObjects
 						+ ", EndDate = " + DatabaseAccess.FormatDate(this.endDate, databaseType) 
 						+ ", DRG = '" + this.drg.Replace("'", "''") 
 						+ "', [Description] = '" + this.description.Replace("'", "''") 
-						+ "', RW = " + this.rW 
+						+ "', RW = " + this.rW.ToString(System.Globalization.CultureInfo.InvariantCulture) 
 						+ ", PotentialDRG = '" + this.potentialDRG.Replace("'", "''") 
-						+ "', PotentialRW = " + this.potentialRW 
+						+ "', PotentialRW = " + this.potentialRW.ToString(System.Globalization.CultureInfo.InvariantCulture) 
 						+ ", Inactive = " + DatabaseAccess.FormatBool(this.inactive, databaseType) 
 						+ " WHERE RecID = " + this.recID;
 					command.ExecuteNonQuery();

@@ -1233,9 +1233,9 @@ namespace VELLETRA.CDIMonitorObjects
 						dRGFinal.Replace("'","''") + "', '" +
 						notes.Replace("'","''") + "', '" +
 						encounter.Replace("'","''") + "', " +
-						rW_Initial.ToString() + ", " + 
-						rW_Coder.ToString() + ", " + 
-						rW_Final.ToString() + ", " +
+						rW_Initial.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + 
+						rW_Coder.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + 
+						rW_Final.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " +
 						level_Working.ToString() + ", " + 
 						level_Coder.ToString() + ", " + 
 						level_Final.ToString() + ", " + 
@@ -1248,12 +1248,12 @@ namespace VELLETRA.CDIMonitorObjects
 						dbAccess.FormatDate(importDate) + ", '" + 
 						dRGCDS.Replace("'","''") + "', " + 
 						level_CDS + ", " +
-						rW_CDS.ToString() + ", " +
+						rW_CDS.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " +
 						dbAccess.FormatDate(billingImportDate) + ", '" + 
 						dRGPayment.Replace("'","''") + "', " +
 						level_Payment.ToString() + ", " + 
 						dbAccess.FormatDate(paymentDate) + ", " +
-						paymentAmount.ToString() + ", " + 
+						paymentAmount.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + 
 						dbAccess.FormatDate(paymentImportDate) + ", " + dbAccess.FormatDateTime(SaveTime) + ", " + dbAccess.FormatDateTime(SaveTime) + ", " +
 						dbAccess.FormatDate(qualityConcurrentReviewDate) + ", " + 
 						qualityConcurrentReviewerRecID.ToString() + ", " + 
@@ -1283,9 +1283,9 @@ namespace VELLETRA.CDIMonitorObjects
 						", DRGFinal = '" + dRGFinal.Replace("'","''") + 
 						"', Notes = '" + notes.Replace("'","''") + 
 						"', Encounter = '" + encounter.Replace("'","''") +
-						"', RW_Initial = " + rW_Initial.ToString() +
-						", RW_Coder = " + rW_Coder.ToString() +
-						", RW_Final = " + rW_Final.ToString() +
+						"', RW_Initial = " + rW_Initial.ToString(System.Globalization.CultureInfo.InvariantCulture) +
+						", RW_Coder = " + rW_Coder.ToString(System.Globalization.CultureInfo.InvariantCulture) +
+						", RW_Final = " + rW_Final.ToString(System.Globalization.CultureInfo.InvariantCulture) +
 						", Level_Working = " + level_Working.ToString() +
 						", Level_Coder = " + level_Coder.ToString() +
 						", Level_Final = " + level_Final.ToString() +
@@ -1298,12 +1298,12 @@ namespace VELLETRA.CDIMonitorObjects
 						", ImportDate = " + DatabaseAccess.FormatDate(importDate, databaseType) +
 						", DRGCDS = '" + dRGCDS.Replace("'","''") +
 						"', Level_CDS = " + level_CDS.ToString() +
-						", RW_CDS = " + rW_CDS.ToString() +
+						", RW_CDS = " + rW_CDS.ToString(System.Globalization.CultureInfo.InvariantCulture) +
 						", BillingImportDate = " + dbAccess.FormatDate(billingImportDate) +
 						", DRGPayment = '" + dRGPayment.Replace("'","''") +
 						"', Level_Payment = " + level_Payment +
 						", PaymentDate = " + dbAccess.FormatDate(paymentDate) +
-						", PaymentAmount = " + paymentAmount.ToString() +
+						", PaymentAmount = " + paymentAmount.ToString(System.Globalization.CultureInfo.InvariantCulture) +
 						", PaymentImportDate = " + dbAccess.FormatDate(paymentImportDate) +
 						", ModifyDate = " + dbAccess.FormatDateTime(DateTime.Now) +
 						", QualityConcurrentReviewDate = " + dbAccess.FormatDate(qualityConcurrentReviewDate) +

@@ -227,11 +227,11 @@ namespace VELLETRA.CDIMonitorObjects
 						+ "Level_CDS, RW_CDS) VALUES(" + c.RecID + ", '" + c.MedicalRecordNumber.Replace("'", "''") + "', '" + c.PatientLastName.Replace("'", "''") + "', "
 						+ DatabaseAccess.FormatDate(c.AdmitDate, dbType) + ", " + DatabaseAccess.FormatDate(c.DischargeDate, dbType) + ", '" + SqlText(c.DRGInitial) + "', '" + SqlText(c.DRGCoder) + "', "
 						+ DatabaseAccess.FormatDate(c.CDSReviewDate, dbType) + ", " + DatabaseAccess.FormatDate(c.CoderReviewDate, dbType) + ", '" + SqlText(c.DRGFinal) + "', '" + c.Notes.Replace("'", "''") + "', '" + c.Encounter.Replace("'", "''") + "', " 
-						+ c.RW_Initial + ", " + c.RW_Coder + ", " + c.RW_Final + ", " + c.LevelWorking + ", " + c.LevelCoder + ", " + c.LevelFinal + ", "
+						+ c.RW_Initial.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + c.RW_Coder.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + c.RW_Final.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + c.LevelWorking + ", " + c.LevelCoder + ", " + c.LevelFinal + ", "
 						+ c.FacilityRecID + ", " + c.InsuranceRecID + ", " + c.PhysicianRecID + ", " + c.CDSRecID + ", " + c.CoderRecID + ", "
 						+ DatabaseAccess.FormatDate(c.ImportDate, dbType) + ", " + DatabaseAccess.FormatDate(c.BillingImportDate, dbType) + ", " + (c.DRGPayment.ToString() == "" ? "0" : c.DRGPayment.ToString()) + ", " + c.LevelPayment + ", " 
-						+ DatabaseAccess.FormatDate(c.PaymentDate, dbType) + ", " + c.PaymentAmount.ToString() + ", " + DatabaseAccess.FormatDate(c.PaymentImportDate, dbType) + ", '"
-						+ SqlText(c.DRGCDS) + "', " + c.LevelCDS + ", " + c.RW_CDS + ")";
+						+ DatabaseAccess.FormatDate(c.PaymentDate, dbType) + ", " + c.PaymentAmount.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + DatabaseAccess.FormatDate(c.PaymentImportDate, dbType) + ", '"
+						+ SqlText(c.DRGCDS) + "', " + c.LevelCDS + ", " + c.RW_CDS.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")";
 					cmd.CommandText = exSQL;
 					cmd.ExecuteNonQuery();
 

@@ -565,8 +565,8 @@ namespace VELLETRA.CDIMonitorObjects
                 {
                     // Insert
                     command.CommandText = "INSERT INTO Weights_CMI(DRG, Payer_Group, Cases, Avg_Charge, Weight, Version, Effective_Date, PotentialDRG, PotentialRW, Description, Inactive, End_Date) " +
-                        "VALUES('" + this.dRG.Replace("'", "''") + "', " + this.payer_Group + ", " + this.cases + ", " + this.avg_Charge + ", " + this.weight + ", '" + this.version.Replace("'", "''") + "', " + 
-                        DatabaseAccess.FormatDate(this.effective_Date, databaseType) + ", '" + this.potentialDRG.Replace("'", "''") + "', " + this.potentialRW + ", '" + this.description.Replace("'", "''") + "', " + 
+                        "VALUES('" + this.dRG.Replace("'", "''") + "', " + this.payer_Group + ", " + this.cases.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + this.avg_Charge.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + this.weight.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", '" + this.version.Replace("'", "''") + "', " + 
+                        DatabaseAccess.FormatDate(this.effective_Date, databaseType) + ", '" + this.potentialDRG.Replace("'", "''") + "', " + this.potentialRW.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", '" + this.description.Replace("'", "''") + "', " + 
                         DatabaseAccess.FormatBool(this.inactive, databaseType) + ", " + DatabaseAccess.FormatDate(this.end_Date, databaseType) + ")";
                     command.ExecuteNonQuery();
                     string insertText = command.CommandText;
@@ -580,9 +580,9 @@ namespace VELLETRA.CDIMonitorObjects
                 else
                 {
                     // Update
-                    command.CommandText = "UPDATE Weights_CMI SET DRG = '" + this.dRG.Replace("'", "''") + "', Payer_Group = " + this.payer_Group + ", Cases = " + this.cases + 
-                        ", Avg_Charge = " + this.avg_Charge + ", Weight = " + this.weight + ", Version = '" + this.version.Replace("'", "''") + "', Effective_Date = " + 
-                        DatabaseAccess.FormatDate(this.effective_Date, databaseType) + ", PotentialDRG = '" + this.potentialDRG.Replace("'", "''") + "', PotentialRW = " + this.potentialRW + 
+                    command.CommandText = "UPDATE Weights_CMI SET DRG = '" + this.dRG.Replace("'", "''") + "', Payer_Group = " + this.payer_Group + ", Cases = " + this.cases.ToString(System.Globalization.CultureInfo.InvariantCulture) + 
+                        ", Avg_Charge = " + this.avg_Charge.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", Weight = " + this.weight.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", Version = '" + this.version.Replace("'", "''") + "', Effective_Date = " + 
+                        DatabaseAccess.FormatDate(this.effective_Date, databaseType) + ", PotentialDRG = '" + this.potentialDRG.Replace("'", "''") + "', PotentialRW = " + this.potentialRW.ToString(System.Globalization.CultureInfo.InvariantCulture) + 
                         ", Description = '" + this.description.Replace("'", "''") + "', Inactive = " + DatabaseAccess.FormatBool(this.inactive, databaseType) + ", End_Date = " + 
                         DatabaseAccess.FormatDate(this.end_Date, databaseType) + " WHERE RecID = " + this.recID;
                     command.ExecuteNonQuery();

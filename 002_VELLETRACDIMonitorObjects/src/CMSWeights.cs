@@ -45,9 +45,9 @@ namespace VELLETRA.CDIMonitorObjects
 				bool medical = reader[i].GetType() == typeof(System.DBNull) ? false : reader.GetBoolean(i);i++;
 				bool surgical = reader[i].GetType() == typeof(System.DBNull) ? false : reader.GetBoolean(i);i++;
 				string description = Convert.ToString(reader[i].GetType() == typeof(System.DBNull) ? "" : reader.GetString(i));i++;
-				float rW = reader[i].GetType() == typeof(System.DBNull) ? 0f : Convert.ToSingle(reader.GetString(i));i++;
+				float rW = reader[i].GetType() == typeof(System.DBNull) ? 0f : Convert.ToSingle(reader.GetValue(i));i++;
 				string potentialDRG = Convert.ToString(reader[i].GetType() == typeof(System.DBNull) ? "" : reader.GetString(i));i++;
-				float potentialRW = reader[i].GetType() == typeof(System.DBNull) ? 0f : Convert.ToSingle(reader.GetString(i));i++;
+				float potentialRW = reader[i].GetType() == typeof(System.DBNull) ? 0f : Convert.ToSingle(reader.GetValue(i));i++;
 				bool inactive = reader[i].GetType() == typeof(System.DBNull) ? false : reader.GetBoolean(i);
 
 

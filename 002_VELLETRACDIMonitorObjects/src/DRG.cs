@@ -196,7 +196,7 @@ namespace VELLETRA.CDIMonitorObjects
 			{
 				if(base.IsNewObject())
 				{
-					command.CommandText = string.Format("insert into DRG(DRGSystemID, DRG, SOI, [Description], RW) values({0}, '{1}', {2}, '{3}', {4})",this.dRGSystemID.ToString(), this.dRG.Replace("'","''"), this.sOI.ToString(), this.description.Replace("'","''"),this.rw.ToString());
+					command.CommandText = string.Format("insert into DRG(DRGSystemID, DRG, SOI, [Description], RW) values({0}, '{1}', {2}, '{3}', {4})",this.dRGSystemID.ToString(), this.dRG.Replace("'","''"), this.sOI.ToString(), this.description.Replace("'","''"),this.rw.ToString(System.Globalization.CultureInfo.InvariantCulture));
 					command.ExecuteNonQuery();
 					string insertText = command.CommandText;
 
@@ -206,7 +206,7 @@ namespace VELLETRA.CDIMonitorObjects
 				}//fi
 				else
 				{
-					command.CommandText = string.Format("update DRG set DRGSystemID = {0}, DRG = '{1}', SOI = {2}, [Description] = '{3}', rw = {4} where RecID = {5}", this.dRGSystemID.ToString(), this.dRG.Replace("'","''"), this.sOI.ToString(), this.description.Replace("'","''"),this.rw.ToString(), this.recID.ToString());
+					command.CommandText = string.Format("update DRG set DRGSystemID = {0}, DRG = '{1}', SOI = {2}, [Description] = '{3}', rw = {4} where RecID = {5}", this.dRGSystemID.ToString(), this.dRG.Replace("'","''"), this.sOI.ToString(), this.description.Replace("'","''"),this.rw.ToString(System.Globalization.CultureInfo.InvariantCulture), this.recID.ToString());
 					command.ExecuteNonQuery();
 					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseUpdate, command, command.CommandText.ToString());
 				}//esle

@@ -282,6 +282,29 @@ public class ImportTests : IClassFixture<ImportTests.NewestDatabase>, IDisposabl
 		Assert.Equal(value, Text(check));
 	}
 
+	/// <summary>Saved fields with a gap before a one-character field are laid out again where the profile puts them.</summary>
+	[Fact]
+	public void SavedFieldsAfterAGapKeepTheirColumns()
+	{
+		string path = Path.Combine(dir, "gap.txt");
+		File.WriteAllLines(path, new[] { "M0001     XSMITH JOHN          " });
+		ImportFile file = new ImportFile(path);
+		foreach (string name in new[] { "", "MedicalRecordNumber", "Flag", "PatientName" })
+			file.Identifiers.Add(name, name, "String", false);
+		file.GetFileContents();
+		file.AddDefintion("MedicalRecordNumber", 0, 5, "String", true);
+		file.AddDefintion("Flag", 10, 1, "String", false);
+		file.AddDefintion("PatientName", 11, 10, "String", false);
+		var columns = new System.Collections.Generic.List<string>();
+		for (file.Columns.MoveFirst(); ; file.Columns.MoveNext())
+		{
+			columns.Add(file.Columns.ColumnName + " " + file.Columns.ColumnStart + "-" + file.Columns.ColumnEnd);
+			if (file.Columns.IsLastColumn)
+				break;
+		}
+		Assert.Equal(new[] { "MedicalRecordNumber 0-4", " 5-9", "Flag 10-10", "PatientName 11-20", " 21-30" }, columns);
+	}
+
 	#endregion
 
 	#region helpers

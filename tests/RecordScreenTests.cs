@@ -326,6 +326,24 @@ public class RecordScreenTests : IClassFixture<RecordScreenTests.Database>, IDis
 			+ "JOIN ActivityLogToSqlArchive l ON l.ActivityLogRecid = a.RecID JOIN SQLArchive s ON s.RecID = l.SqlArchiveRecid WHERE a.RecID > " + last + " ORDER BY a.RecID"));
 	}
 
+	/// <summary>A fractional weight saved under a culture with a decimal comma is stored and read back whole.</summary>
+	[Fact]
+	public void CmsWeightWithAFractionIsSavedUnderADecimalCommaCulture()
+	{
+		System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+		System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+		try
+		{
+			CMSWeight weight = Saved(new CMSWeight(dbAccess) { EffectiveDate = new DateTime(2024, 10, 1), EndDate = new DateTime(2025, 9, 30), Version = "42", DRG = "291", MDC = "05", Description = "Heart failure", RW = 1.5f, PotentialDRG = "", PotentialRW = 0.25f });
+			CMSWeight shown = new CMSWeight(weight.RecID, dbAccess);
+			Assert.Equal(new[] { 1.5f, 0.25f }, new[] { shown.RW, shown.PotentialRW });
+		}
+		finally
+		{
+			System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+		}
+	}
+
 	#endregion
 
 	#region Forms (Xvfb)

@@ -342,7 +342,7 @@ namespace VELLETRA.CDIMonitorObjects
 				i++;
 				paymentDate = dr[i].GetType() == typeof(DBNull) ? new DateTime(1900, 1, 1) : dr.GetDateTime(i);
 				i++;
-				paymentAmount = (dr[i].GetType() == typeof(DBNull)) ? 0.0f : Convert.ToSingle(dr[i].ToString());
+				paymentAmount = (dr[i].GetType() == typeof(DBNull)) ? 0.0f : Convert.ToDouble(dr[i].ToString());
 				i++;
 				paymentImportDate = dr[i].GetType() == typeof(DBNull) ? new DateTime(1900, 1, 1) : dr.GetDateTime(i);
 				i++;

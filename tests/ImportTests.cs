@@ -265,6 +265,7 @@ public class ImportTests : IClassFixture<ImportTests.NewestDatabase>, IDisposabl
 	[InlineData("Billing", "Encounter=E1001|DischargeDate=01/01/2025", "The discharge date is less than the admission date.", "SELECT COUNT(*) FROM CDI WHERE BillingImportDate IS NOT NULL", "0")]
 	[InlineData("Payment", "Encounter=E1001|ReimbursedDRG=1|PaymentDate=03/01/2025|PaymentAmount=1234.56", "Total Rows Imported      : 1",
 		"SELECT DRGPayment || '/' || PaymentDate || '/' || PaymentAmount FROM CDI WHERE Encounter = 'E1001'", "001/2025-03-01 00:00:00/1234.56")]
+	[InlineData("Payment", "Encounter=E1001|PaymentDate=03/01/2025|PaymentAmount=123456.78", "Total Rows Imported      : 1", "SELECT PaymentAmount FROM CDI WHERE Encounter = 'E1001'", "123456.78")]
 	[InlineData("Payment", "Encounter=E1001|PaymentAmount=12x4", "The payment amount was not in a valid format.", "SELECT COUNT(*) FROM CDI WHERE PaymentImportDate IS NOT NULL", "0")]
 	[InlineData("Payment", "Encounter=E1001|PaymentDate=2/30/2025", "The payment date is invalid.", "SELECT COUNT(*) FROM CDI WHERE PaymentImportDate IS NOT NULL", "0")]
 	[InlineData("Payment", "Encounter=E1001|PaymentDate=01/10/2025", "The payment date is less than the admission date.", "SELECT COUNT(*) FROM CDI WHERE PaymentImportDate IS NOT NULL", "0")]

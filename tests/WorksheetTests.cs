@@ -306,6 +306,57 @@ public class WorksheetTests : IClassFixture<WorksheetTests.Database>, IDisposabl
 		Assert.Equal(new[] { "tester|2008", "tester|2009" }, Rows("SELECT UserName, ActivityId FROM ActivityLog WHERE ActivityId IN (2008, 2009, 2010) ORDER BY RecID"));
 	}
 
+	[Fact]
+	public void AnEncounterWhosePhysicianSharesALastNameKeepsItsPhysician()
+	{
+		dbAccess.ExecuteNonQuery("INSERT INTO Physician (LastName, Inactive, ID, SpecialtyRecID, Email, FacilityRecID) VALUES ('Adams', 0, 'P4', 1, '', 1)");
+		dbAccess.ExecuteNonQuery("INSERT INTO CDI (MedicalRecordNumber, Encounter, PatientLastName, Admitted, FacilityRecID, PhysicianRecID, InsuranceRecID, PatientCareUnitRecID) VALUES ('M9', 'E900', 'Nine', '2007-02-10 00:00:00', 1, 4, 1, 1)");
+		dbAccess.CloseConnection();
+		using (frmCDIMain main = MainForm())
+		{
+			frmCDI2 ws = Worksheet(main);
+			Search(ws, "Encounter", "E900");
+			Enter(ws, "txtNotes", "Seen");
+			Assert.Empty(Answering(() => Toolbar(main, "Save")));
+
+			Assert.Equal(new[] { "4|Seen" }, Rows("SELECT PhysicianRecID, Notes FROM CDI WHERE Encounter = 'E900'"));
+		}
+	}
+
+	[Fact]
+	public void APaymentOfSixFiguresKeepsItsCentsWhenTheEncounterIsSaved()
+	{
+		dbAccess.ExecuteNonQuery("INSERT INTO CDI (MedicalRecordNumber, Encounter, PatientLastName, Admitted, FacilityRecID, PhysicianRecID, InsuranceRecID, PatientCareUnitRecID, PaymentAmount) VALUES ('M9', 'E901', 'Nine', '2007-02-10 00:00:00', 1, 1, 1, 1, 123456.78)");
+		dbAccess.CloseConnection();
+		using (frmCDIMain main = MainForm())
+		{
+			frmCDI2 ws = Worksheet(main);
+			Search(ws, "Encounter", "E901");
+			Enter(ws, "txtNotes", "Seen");
+			Assert.Empty(Answering(() => Toolbar(main, "Save")));
+			Assert.Equal(new[] { "123456.78" }, Rows("SELECT PaymentAmount FROM CDI WHERE Encounter = 'E901'"));
+		}
+	}
+
+	[Fact]
+	public void AReviewerChosenWhileTheReviewDateIsNotADateLeavesTheDateUnwritten()
+	{
+		using (frmCDIMain main = MainForm())
+		{
+			frmCDI2 ws = Worksheet(main);
+			Toolbar(main, "Add");
+			Pick(ws, "drpFacility", "North");
+			Pick(ws, "cbxReviewType", "CDS Initial Review");
+			TextBox date = Field<TextBox>(ws, "txtReviewDate");
+			date.Text = "2/30/2007";
+			Assert.Equal(new[] { "Please enter a valid review date." }, Answering(() => { Call(date, "OnKeyPress", new KeyPressEventArgs('7')); Call(date, "OnLeave", EventArgs.Empty); }));
+			Pick(ws, "cbxReviewedBy", "Ann");
+
+			Assert.Equal("Ann", ((CDI)ws.GetBusinessObject()).CDSText);
+			Assert.False(Field<TextBox>(ws, "txtEncounter").Enabled);
+		}
+	}
+
 	#endregion
 
 	#region Rules the jobs rest on

@@ -9,7 +9,7 @@ using VELLETRA.Security.Cryptography;
 using Xunit;
 using static TestSupport;
 
-// Issue 9: ConcurrentDatabaseUpload.exe runs as a process against the ArchiveUploadService stand-in
+// ConcurrentDatabaseUpload.exe runs as a process against the ArchiveUploadService stand-in
 // on 127.0.0.1, on a copy of a database that DatabaseUpdate.exe built from schema.sql.
 public class ArchiveUploaderTests : IClassFixture<ArchiveUploaderTests.Database>, IDisposable
 {

@@ -8,7 +8,7 @@ using VELLETRA.Security.Cryptography;
 using Xunit;
 using static TestSupport;
 
-// Issue 2: DatabaseUpdate.exe run as a process (mono, MONO_IOMAP=all) on a temp database made from
+// DatabaseUpdate.exe run as a process (mono, MONO_IOMAP=all) on a temp database made from
 // 004_DatabaseUpdate/schema.sql through the System.Data.OleDb stand-in (stubs/OleDb).
 public class DatabaseUpdateTests : IDisposable
 {

@@ -9,7 +9,7 @@ using VELLETRA.Security.Cryptography;
 using Xunit;
 using static TestSupport;
 
-// Issue 7: HP3Import.exe runs as a process in a temp folder holding Profiles.xml (written with the
+// HP3Import.exe runs as a process in a temp folder holding Profiles.xml (written with the
 // profile classes, as frmSetup does) and a fixed-width data file; FTP against pyftpdlib on 127.0.0.1.
 public class HP3ImportTests : IDisposable
 {

@@ -14,7 +14,7 @@ using VELLETRA.Security.Cryptography;
 using Xunit;
 using static TestSupport;
 
-// Issue 8: import profiles (frmSetup), Tools > Import Data (frmImport running HP3Import.exe), the auto
+// Import profiles (frmSetup), Tools > Import Data (frmImport running HP3Import.exe), the auto
 // import at start (frmCDIMain.ProcessAutoImport) and the HL7 import (HL7Import) on temp databases made
 // from 004_DatabaseUpdate/schema.sql (brought up by DatabaseUpdate.exe) and hl7schema.sql. frmImport
 // writes Profiles.xml and starts HP3Import.exe in the working directory, so these tests run alone.

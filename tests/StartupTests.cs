@@ -13,7 +13,7 @@ using VELLETRA.Security.Cryptography;
 using Xunit;
 using static TestSupport;
 
-// Issue 3: CDIClient's start. The connection-string prompt and the INI through frmCDIMain's own
+// CDIClient's start. The connection-string prompt and the INI through frmCDIMain's own
 // methods, frmClientID, the upgrade and version check by running CDIClient.exe from a temp folder,
 // frmLogin with the role's menus, and the auto logout through frmCDIMain's timer handler and
 // frmAutoLogout. The users are admin (Administrator, every right) and viewer (View Encounter Data

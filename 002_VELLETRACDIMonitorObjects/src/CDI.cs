@@ -601,8 +601,9 @@ namespace VELLETRA.CDIMonitorObjects
 					ItemChanged = true;
 					// This mirrors CDSText. The key is resolved from the Coder last name, and
 					// duplicate last names are not told apart.
-					coderRecID = Convert.ToInt32(dbAccess.ExecuteScalar("SELECT RecID FROM Coder WHERE [LastName] = '" + 
-						coderText.Replace("'","''") + "'"));
+					string coderRecIDText = dbAccess.ExecuteScalar("SELECT RecID FROM Coder WHERE [LastName] = '" + 
+						coderText.Replace("'","''") + "'");
+					coderRecID = (coderRecIDText == "") ? 0 : Convert.ToInt32(coderRecIDText);
 					dbAccess.CloseConnection();
 				}
 			}
@@ -745,10 +746,10 @@ namespace VELLETRA.CDIMonitorObjects
 				if (qualityConcurrentReviewerText != qualityConcurrentReviewerTextOld) 
 				{
 					ItemChanged = true;
-					// The key is resolved from the reviewer name. When no row matches, the value
-					// given to Convert.ToInt32 decides the result.
-					qualityConcurrentReviewerRecID = Convert.ToInt32(dbAccess.ExecuteScalar("SELECT RecID FROM QualityReviewer WHERE [Name] = '" + 
-						qualityConcurrentReviewerText.Replace("'","''") + "'"));
+					// The key is resolved from the reviewer name. When no row matches, the key is 0.
+					string qualityConcurrentReviewerRecIDText = dbAccess.ExecuteScalar("SELECT RecID FROM QualityReviewer WHERE [Name] = '" + 
+						qualityConcurrentReviewerText.Replace("'","''") + "'");
+					qualityConcurrentReviewerRecID = (qualityConcurrentReviewerRecIDText == "") ? 0 : Convert.ToInt32(qualityConcurrentReviewerRecIDText);
 					dbAccess.CloseConnection();
 				} 
 			}
@@ -792,8 +793,9 @@ namespace VELLETRA.CDIMonitorObjects
 				if (qualityRetroReviewerText != qualityRetroReviewerTextOld) 
 				{
 					ItemChanged = true;
-					qualityRetroReviewerRecID = Convert.ToInt32(dbAccess.ExecuteScalar("SELECT RecID FROM QualityReviewer WHERE [Name] = '" + 
-						qualityRetroReviewerText.Replace("'","''") + "'"));
+					string qualityRetroReviewerRecIDText = dbAccess.ExecuteScalar("SELECT RecID FROM QualityReviewer WHERE [Name] = '" + 
+						qualityRetroReviewerText.Replace("'","''") + "'");
+					qualityRetroReviewerRecID = (qualityRetroReviewerRecIDText == "") ? 0 : Convert.ToInt32(qualityRetroReviewerRecIDText);
 					dbAccess.CloseConnection();
 				} 
 			}

@@ -503,7 +503,8 @@ namespace VELLETRA.CDIMonitorObjects
 				if(this.queryText != this.queryTextOld)
 				{
 					this.ItemChanged = true;
-					this.queryRecID = Convert.ToInt32(this.dbAccess.ExecuteScalar("SELECT RecID FROM Query WHERE [Name] = '" + (this.queryText ?? "").Replace("'", "''") + "'"));
+					string queryRecIDText = this.dbAccess.ExecuteScalar("SELECT RecID FROM Query WHERE [Name] = '" + (this.queryText ?? "").Replace("'", "''") + "'");
+					this.queryRecID = (queryRecIDText == "") ? 0 : Convert.ToInt32(queryRecIDText);
 				}
 			}
 		}
@@ -541,7 +542,8 @@ namespace VELLETRA.CDIMonitorObjects
 				if(this.physicianText != this.physicianTextOld)
 				{
 					this.ItemChanged = true;
-					this.physicianRecID = Convert.ToInt32(this.dbAccess.ExecuteScalar("SELECT RecID FROM Physician WHERE [LastName] = '" + (this.physicianText ?? "").Replace("'", "''") + "'"));
+					string physicianRecIDText = this.dbAccess.ExecuteScalar("SELECT RecID FROM Physician WHERE [LastName] = '" + (this.physicianText ?? "").Replace("'", "''") + "'");
+					this.physicianRecID = (physicianRecIDText == "") ? 0 : Convert.ToInt32(physicianRecIDText);
 					this.dbAccess.CloseConnection();
 				}
 			}

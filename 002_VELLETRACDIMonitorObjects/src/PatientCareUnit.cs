@@ -296,7 +296,8 @@ namespace VELLETRA.CDIMonitorObjects
 				if(this.facilityText != this.facilityTextOld)
 				{
 					this.ItemChanged = true;
-					this.facilityRecID = Convert.ToInt32(this.dbAccess.ExecuteScalar(@"SELECT RecID FROM Facility WHERE [Name] = '" + this.facilityText.Replace("'", "''") + "'"));
+					string facilityRecIDText = this.dbAccess.ExecuteScalar(@"SELECT RecID FROM Facility WHERE [Name] = '" + this.facilityText.Replace("'", "''") + "'");
+					this.facilityRecID = (facilityRecIDText == "") ? 0 : Convert.ToInt32(facilityRecIDText);
 				}
 			}
 		}

@@ -207,8 +207,9 @@ namespace VELLETRA.CDIMonitorObjects
 					ItemChanged = true;
 					// Looks the physician up by last name. With several physicians sharing a last
 					// name, the RecID depends on which row the database returns first. With no
-					// match, the lookup result is passed to Convert.ToInt32.
-					this.physicianRecID = Convert.ToInt32(this.dbAccess.ExecuteScalar("SELECT RecID FROM Physician WHERE [LastName] = " + "'" + (this.physicianText == null ? "" : this.physicianText.Replace("'", "''")) + "'"));
+					// match, the RecID is 0.
+					string physicianRecIDText = this.dbAccess.ExecuteScalar("SELECT RecID FROM Physician WHERE [LastName] = " + "'" + (this.physicianText == null ? "" : this.physicianText.Replace("'", "''")) + "'");
+					this.physicianRecID = (physicianRecIDText == "") ? 0 : Convert.ToInt32(physicianRecIDText);
 					this.dbAccess.CloseConnection();
 				}
 			}
@@ -254,7 +255,8 @@ namespace VELLETRA.CDIMonitorObjects
 					// Reverse lookup on the combined "measure-criteria" text built the same way as
 					// in QueryText, so the text must match that exact format to resolve to a
 					// RecID.
-					this.qualityCriteriaRecID = Convert.ToInt32(this.dbAccess.ExecuteScalar("SELECT QualityCriteria.RecID FROM QualityCriteria inner join QualityMeasure on QualityCriteria.QualityMeasureRecID = QualityMeasure.RecID WHERE (QualityMeasure + '-' + [Criteria]) = '" + (this.qualityCriteriaText == null ? "" : this.qualityCriteriaText.Replace("'", "''")) + "'"));
+					string qualityCriteriaRecIDText = this.dbAccess.ExecuteScalar("SELECT QualityCriteria.RecID FROM QualityCriteria inner join QualityMeasure on QualityCriteria.QualityMeasureRecID = QualityMeasure.RecID WHERE (QualityMeasure + '-' + [Criteria]) = '" + (this.qualityCriteriaText == null ? "" : this.qualityCriteriaText.Replace("'", "''")) + "'");
+					this.qualityCriteriaRecID = (qualityCriteriaRecIDText == "") ? 0 : Convert.ToInt32(qualityCriteriaRecIDText);
 				}
 			}
 		}

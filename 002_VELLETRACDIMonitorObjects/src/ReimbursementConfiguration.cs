@@ -266,7 +266,8 @@ namespace VELLETRA.CDIMonitorObjects
 				if (dRGSystemText != dRGSystemTextOld)
 				{
 					ItemChanged				= true;
-					dRGSystemRecID			= Convert.ToInt32(dbAccess.ExecuteScalar("SELECT RecID FROM DRGSystem WHERE DRGSystemName = '" + dRGSystemText.Replace("'", "''") + "'"));
+					string dRGSystemRecIDText			= dbAccess.ExecuteScalar("SELECT RecID FROM DRGSystem WHERE DRGSystemName = '" + dRGSystemText.Replace("'", "''") + "'");
+					dRGSystemRecID			= (dRGSystemRecIDText == "") ? 0 : Convert.ToInt32(dRGSystemRecIDText);
 				}
 			}
 		}
@@ -312,7 +313,8 @@ namespace VELLETRA.CDIMonitorObjects
 				if (facilityText != facilityTextOld)
 				{
 					ItemChanged			= true;
-					facilityRecID		= Convert.ToInt32(dbAccess.ExecuteScalar("SELECT RecID FROM Facility WHERE [Name] = '" + facilityText.Replace("'", "''") + "'"));
+					string facilityRecIDText		= dbAccess.ExecuteScalar("SELECT RecID FROM Facility WHERE [Name] = '" + facilityText.Replace("'", "''") + "'");
+					facilityRecID		= (facilityRecIDText == "") ? 0 : Convert.ToInt32(facilityRecIDText);
 				}
 			}
 		}

@@ -306,6 +306,21 @@ public class ImportTests : IClassFixture<ImportTests.NewestDatabase>, IDisposabl
 		Assert.Equal(new[] { "MedicalRecordNumber 0-4", " 5-9", "Flag 10-10", "PatientName 11-20", " 21-30" }, columns);
 	}
 
+	[Fact]
+	public void DeletingATypeWithNoSavedProfileSavesNothing()
+	{
+		OnUiThread(() =>
+		{
+			frmSetup setup = OpenImportTab();
+			Field<CheckBox>(setup, "chkAllowImportAdmission").Checked = true;
+			Call(setup, "chkAllowImportAdmission_Click", null, EventArgs.Empty);	// lists and selects "Admission"
+			Assert.Equal(new[] { "Are you sure you want to delete the profile?" }, TestSupport.Answering(() => Call(setup, "DeleteProfile"), () => DialogResult.OK));
+			setup.Close();
+		});
+
+		Assert.Equal("", parameters.ImportConfigurationXml);
+	}
+
 	#endregion
 
 	#region helpers

@@ -205,8 +205,7 @@ namespace VELLETRA.CDIMonitorObjects
                     command.CommandText = "SELECT @@IDENTITY";
 					this.recID = System.Convert.ToInt32(command.ExecuteScalar());
 
-					command.CommandText = insertText;
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}
 				else
 				{

@@ -202,10 +202,9 @@ namespace VELLETRA.CDIMonitorObjects
 					// so it is the RecID of the row just inserted.
 					command.CommandText = "SELECT @@IDENTITY";
 					recID = Convert.ToInt32(command.ExecuteScalar());
-					command.CommandText = insertText;
 					// This logs on the same command, inside the caller's transaction. The
 					// statement text passed in is the insert just executed.
-					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, command.CommandText.ToString());
+					Activity.LogDatabaseActivity(Activity.ActivityType.Database.DatabaseInsert, command, insertText);
 				}
 				else
 				{

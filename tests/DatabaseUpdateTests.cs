@@ -142,6 +142,21 @@ public class DatabaseUpdateTests : IDisposable
 	}
 
 	[Fact]
+	public void AnInsurancesOwnAPRatesReplaceTheFacilityWideCopiesAndKeepItsCMSRates()
+	{
+		SetClientId();
+		Update("", "20081002");
+		Sql("UPDATE Params SET Value1 = 'AP' WHERE ParameterName = 'VELLETRA_DRG_Type';"
+			+ "INSERT INTO Facility (RecID, Name, Inactive) VALUES (1, 'North', 0);"
+			+ "INSERT INTO Insurance (RecID, Name, ClientID, Inactive, MedicareIndicator, FacilityRecID) VALUES (5, 'Aetna', 'A', 0, 0, 1);"
+			+ "INSERT INTO BaseRate (StartDate, EndDate, DRGType, Rate, FacilityRecID, InsuranceRecID) VALUES ('2006-01-01 00:00:00', '2007-12-31 00:00:00', 'AP', 4000, 1, 0),"
+			+ " ('2007-01-01 00:00:00', '2007-06-30 00:00:00', 'CMS', 3000, 1, 5), ('2006-01-01 00:00:00', '2007-12-31 00:00:00', 'AP', 4500, 1, 5);");
+
+		Assert.Equal("", Update());
+		Assert.Equal(new[] { "5|7|3000", "5|16|4500" }, Lines(db, "SELECT InsuranceRecID, DRGSystemRecID, BaseRate FROM ReimbursementMapping ORDER BY RecID"));
+	}
+
+	[Fact]
 	public void AMigratedUserKeepsTheMustChangePasswordFlag()
 	{
 		SetClientId();

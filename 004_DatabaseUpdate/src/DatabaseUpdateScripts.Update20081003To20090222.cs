@@ -251,10 +251,12 @@ namespace DatabaseUpdate
 							if (row["DRGType"].ToString() == "AP" && Convert.ToInt32(row["InsuranceRecID"]) > 0)
 							{
 								// Queued after the facility-wide inserts, so insurance-specific AP
-								// rates replace any copies made above for the same insurance. A
-								// delete is queued once per matching row, so duplicate
-								// InsuranceRecIDs repeat it harmlessly.
-								dboscripts.Add(new SqlPackage(string.Format("delete from ReimbursementMapping where InsuranceRecID = {0}", row["InsuranceRecID"])));
+								// rates replace any copies made above for the same insurance; only
+								// the AP systems of this version are deleted, so its CMS-type rates
+								// stay, save that CMS24 shares system 7 with the 2006-10-01 to
+								// 2007-09-30 CMS period. A delete is queued once per matching
+								// row, so duplicate InsuranceRecIDs repeat it harmlessly.
+								dboscripts.Add(new SqlPackage(string.Format("delete from ReimbursementMapping where InsuranceRecID = {0} and DRGSystemRecID in ({1})", row["InsuranceRecID"], apv == "CMS24" ? "7" : apv == "MAP" ? "19" : "15, 16, 17, 18, 20")));
 							}
 						}
 

@@ -46,9 +46,8 @@ namespace DatabaseUpdate
 					/////////////////////////////////////////////////////
 					if(dbAccess.GetDatabaseType() == VELLETRA.Data.DatabaseType.Access)
 					{
-						// The Access form has no collation or filegroup clauses and stores the
-						// statement as TEXT; the other branch limits it to varchar(5000), so
-						// longer archived statements fit only under Access.
+						// The Access form has no collation or filegroup clauses; both forms store
+						// the statement as text, so a long archived statement fits.
 						SQLArray.Add(new VELLETRA.Data.SqlPackage("CREATE TABLE SQLArchive\t(RecID int IDENTITY (1, 1) NOT NULL, SQLDateTime DATETIME NOT NULL, DatabaseVersion INT NOT NULL, UserName VARCHAR(100) NULL, [SQL] TEXT NOT NULL, UploadedIndicator BIT DEFAULT 0 NOT NULL)"));
 						// Under Access the primary key is a unique index named PrimaryKey instead
 						// of a constraint.
@@ -57,7 +56,7 @@ namespace DatabaseUpdate
 					}
 					else
 					{
-						SQLArray.Add(new VELLETRA.Data.SqlPackage("CREATE TABLE SQLArchive ([RecID] [int] IDENTITY (1, 1) NOT NULL, [SQLDateTime] [datetime] NOT NULL, [DatabaseVersion] [int] NOT NULL, [UserName] [varchar] (100) COLLATE SQL_Latin1_General_CP1_CI_AS NULL, [SQL] [varchar] (5000) COLLATE SQL_Latin1_General_CP1_CI_AS NOT NULL, [UploadedIndicator] [bit] NOT NULL DEFAULT 0) ON [PRIMARY]"));
+						SQLArray.Add(new VELLETRA.Data.SqlPackage("CREATE TABLE SQLArchive ([RecID] [int] IDENTITY (1, 1) NOT NULL, [SQLDateTime] [datetime] NOT NULL, [DatabaseVersion] [int] NOT NULL, [UserName] [varchar] (100) COLLATE SQL_Latin1_General_CP1_CI_AS NULL, [SQL] [text] COLLATE SQL_Latin1_General_CP1_CI_AS NOT NULL, [UploadedIndicator] [bit] NOT NULL DEFAULT 0) ON [PRIMARY]"));
 						// WITH NOCHECK skips checking existing rows, which is harmless here
 						// because the table is created empty in the same batch.
 						SQLArray.Add(new VELLETRA.Data.SqlPackage("ALTER TABLE SQLArchive WITH NOCHECK ADD CONSTRAINT [PK_SQLArchive] PRIMARY KEY CLUSTERED ([RecID])  ON [PRIMARY]"));
